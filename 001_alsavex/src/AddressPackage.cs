@@ -1,0 +1,25 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+public class AddressPackage : NetPackage
+{
+    public AddressPackage(int pageindex, string pagewhere) : base(22)
+    {
+        PacketCommand = 302;
+        JsonData["FunName"] = "HT_shdzb_GetList";
+        JArray Param = new JArray();
+        for (int i = 0; i < 5; i++)
+        {
+            JArray arrCursor = new JArray();
+            arrCursor.Add(new JValue((long)5));
+            arrCursor.Add(new JValue(""));
+            Param.Add(arrCursor);
+        }
+        JsonData["Param"] = Param;
+        JsonData["Param"][0][1] = pageindex.ToString();
+        JsonData["Param"][1][1] = "10";
+        JsonData["Param"][2][1] = pagewhere;
+        JsonData["Param"][3][1] = " order by sycs desc";
+        JsonData["Param"][4][1] = "";
+    }
+}

@@ -1,0 +1,26 @@
+using Newtonsoft.Json.Linq;
+
+public class ConstantPackage : NetPackage
+{
+	public ConstantPackage():base(2)
+	{
+		this.PacketCommand = 302;
+		this.JsonData["FunName"] = "HT_clb_GetList";
+
+		JArray param = new JArray();
+		for (int i = 0; i < 5; ++i)
+		{
+			JArray temp = new JArray();
+			temp.Add(new JValue(ParamValueType.paramValue_VarChar));
+			temp.Add(new JValue(""));
+			param.Add(temp);
+		}
+
+		this.JsonData["Param"] = param;
+		this.JsonData["Param"][0][1] = "1";
+		this.JsonData["Param"][1][1] = "10000";
+		this.JsonData["Param"][2][1] = " ";
+		this.JsonData["Param"][3][1] = " ";
+		this.JsonData["Param"][4][1] = "";
+	}
+}

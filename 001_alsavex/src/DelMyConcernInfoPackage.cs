@@ -1,0 +1,22 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+public class DelMyConcernInfoPackage : NetPackage
+{
+    public DelMyConcernInfoPackage(string ID)
+        : base(26)
+    {
+        PacketCommand = 302;
+        JsonData["FunName"] = "HT_WDGZB_Delete";
+        JArray Param = new JArray();
+        for (int i = 0; i < 1; i++)
+        {
+            JArray arrCursor = new JArray();
+            arrCursor.Add(new JValue((long)5));
+            arrCursor.Add(new JValue(""));
+            Param.Add(arrCursor);
+        }
+        JsonData["Param"] = Param;
+        JsonData["Param"][0][1] = ID;
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+
+
+
+public class DownImagePackage : NetPackage
+{
+    public DownImagePackage(String imagePath)
+        : base(4)
+    {
+        this.PacketCommand = 306;
+
+        JArray Params = new JArray();
+
+        JsonData["FunName"] = imagePath;
+    }  
+}

@@ -1,0 +1,21 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+public class GetAddressModelPackage : NetPackage
+{
+    public GetAddressModelPackage(string id) : base(34)
+    {
+        PacketCommand = 302;
+        JsonData["FunName"] = "HT_shdzb_GetModel";
+        JArray Param = new JArray();
+        for (int i = 0; i < 1; i++)
+        {
+            JArray arrCursor = new JArray();
+            arrCursor.Add(new JValue((long)5));
+            arrCursor.Add(new JValue(""));
+            Param.Add(arrCursor);
+        }
+        JsonData["Param"] = Param;
+        JsonData["Param"][0][1] = id;
+    }
+}

@@ -1,0 +1,22 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+public class ShoppingCartPackage : NetPackage
+{
+    public ShoppingCartPackage(string pagewhere)
+        : base(27)
+    {
+        PacketCommand = 302;
+        JsonData["FunName"] = "QT_Get_Shopping_Cart_Info";
+        JArray Param = new JArray();
+        for (int i = 0; i < 1; i++)
+        {
+            JArray arrCursor = new JArray();
+            arrCursor.Add(new JValue((long)5));
+            arrCursor.Add(new JValue(""));
+            Param.Add(arrCursor);
+        }
+        JsonData["Param"] = Param;
+        JsonData["Param"][0][1] = pagewhere;
+    }
+}

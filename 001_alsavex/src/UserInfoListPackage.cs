@@ -1,0 +1,22 @@
+using Newtonsoft.Json.Linq;
+
+public class UserInfoListPackage : NetPackage
+{
+	public UserInfoListPackage(string userid):base(19)
+	{
+		this.PacketCommand = 302;
+		this.JsonData["FunName"] = "HT_HYB_GetModel";
+
+		JArray param = new JArray();
+		for (int i = 0; i < 1; ++i)
+		{
+			JArray temp = new JArray();
+			temp.Add(new JValue(ParamValueType.paramValue_VarChar));
+			temp.Add(new JValue(""));
+			param.Add(temp);
+		}
+
+		this.JsonData["Param"] = param;
+		this.JsonData["Param"][0][1] = userid;
+	}
+}

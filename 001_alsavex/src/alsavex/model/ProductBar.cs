@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Util;
+using Newtonsoft.Json;
+using alsavex;
+
+namespace alsavex.model
+{
+    public class ProductBar
+    {
+        public String SPID { get; set; }
+        public String IMAGE { get; set; }
+
+
+        /// <summary>
+        /// 创建消息体
+        /// </summary>
+        /// <param name="strList"></param>
+        /// <returns></returns>
+        public static ProductBar Create(List<string> strList)
+        {
+            if (strList == null || strList.Count <= 1)
+            {
+                Log.Error("crate data array error", "");
+                return null;
+            }
+            ProductBar item = new ProductBar();
+            int index = 0;
+            item.SPID = strList[index++];
+            item.IMAGE = strList[index++];
+
+            return item;
+        }
+
+        /// <summary>
+        /// 创建消息列表
+        /// </summary>
+        /// <param name="strs"></param>
+        /// <param name="datalist_begin_index"></param>
+        /// <returns></returns>
+        public static List<ProductBar> Create(string[] strs, int datalist_begin_index = 0)
+        {
+            List<ProductBar> list = new List<ProductBar>();
+            if (strs == null) return list;
+
+            string temp;
+            for (int i = datalist_begin_index; i < strs.Length; i++)
+            {
+                temp = strs[i];
+                List<string> arraydata = JsonConvert.DeserializeObject<List<string>>(temp);
+                var item = Create(arraydata);
+                if (item != null)
+                    list.Add(item);
+            }
+
+            return list;
+        }
+
+    }
+}
