@@ -1,0 +1,281 @@
+// Stand-in for Android.Views: the view tree of the headless device (no drawing: it stores state and fires events).
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Util;
+
+namespace Android.Views
+{
+    public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
+
+    public interface IViewParent : Android.Runtime.IJavaObject { }
+
+    public partial class View : Java.Lang.Object
+    {
+        public interface IOnClickListener : Android.Runtime.IJavaObject { void OnClick(View v); }
+        public interface IOnLongClickListener : Android.Runtime.IJavaObject { bool OnLongClick(View v); }
+        public interface IOnTouchListener : Android.Runtime.IJavaObject { bool OnTouch(View v, MotionEvent e); }
+        public interface IOnFocusChangeListener : Android.Runtime.IJavaObject { void OnFocusChange(View v, bool hasFocus); }
+        public interface IOnKeyListener : Android.Runtime.IJavaObject { bool OnKey(View v, Keycode keyCode, KeyEvent e); }
+
+        public class LongClickEventArgs : EventArgs
+        {
+            public LongClickEventArgs(bool handled) { Handled = handled; }
+            public bool Handled { get; set; }
+        }
+        public class TouchEventArgs : EventArgs
+        {
+            public TouchEventArgs(bool handled, MotionEvent e) { Handled = handled; Event = e; }
+            public bool Handled { get; set; }
+            public MotionEvent Event { get; }
+        }
+        public class FocusChangeEventArgs : EventArgs
+        {
+            public FocusChangeEventArgs(bool hasFocus) { HasFocus = hasFocus; }
+            public bool HasFocus { get; }
+        }
+        public class KeyEventArgs : EventArgs
+        {
+            public KeyEventArgs(bool handled, Keycode keyCode, KeyEvent e) { Handled = handled; KeyCode = keyCode; Event = e; }
+            public bool Handled { get; set; }
+            public Keycode KeyCode { get; }
+            public KeyEvent Event { get; }
+        }
+
+        readonly Context context;
+        IOnClickListener clickListener;
+        readonly Dictionary<int, Java.Lang.Object> keyedTags = new Dictionary<int, Java.Lang.Object>();
+
+        public View(Context context) { this.context = context; }
+        public View(Context context, IAttributeSet attrs) : this(context) { ApplyAttributes(attrs); }
+        public View(Context context, IAttributeSet attrs, int defStyle) : this(context, attrs) { }
+        protected View(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        /// <summary>The attributes of the layout element this view was inflated from, if any.</summary>
+        public LayoutAttributes Attributes { get; private set; }
+
+        protected virtual void ApplyAttributes(IAttributeSet attrs)
+        {
+            Attributes = attrs as LayoutAttributes;
+            if (Attributes == null) return;
+            string v = Attributes["visibility"];
+            if (v == "gone") Visibility = ViewStates.Gone;
+            else if (v == "invisible") Visibility = ViewStates.Invisible;
+            if (Attributes["enabled"] == "false") Enabled = false;
+        }
+
+        public Context Context => context;
+        public virtual int Id { get; set; } = -1;
+        public virtual ViewStates Visibility { get; set; }
+        public virtual bool Enabled { get; set; } = true;
+        public bool Clickable { get; set; }
+        public bool LongClickable { get; set; }
+        public bool Focusable { get; set; }
+        public bool FocusableInTouchMode { get; set; }
+        public virtual bool Selected { get; set; }
+        public bool Activated { get; set; }
+        public float ScaleX { get; set; } = 1;
+        public float ScaleY { get; set; } = 1;
+        public float Alpha { get; set; } = 1;
+        public float TranslationX { get; set; }
+        public float TranslationY { get; set; }
+        public float Rotation { get; set; }
+        public Java.Lang.Object Tag { get; set; }
+        public IViewParent Parent { get; internal set; }
+        public ViewGroup.LayoutParams LayoutParameters { get; set; }
+        public virtual int Width => LayoutParameters?.Width > 0 ? LayoutParameters.Width : 0;
+        public virtual int Height => LayoutParameters?.Height > 0 ? LayoutParameters.Height : 0;
+        public int MeasuredWidth => Width;
+        public int MeasuredHeight => Height;
+        public int Left => 0;
+        public int Top => 0;
+        public int Right => Width;
+        public int Bottom => Height;
+        public int PaddingLeft { get; private set; }
+        public int PaddingTop { get; private set; }
+        public int PaddingRight { get; private set; }
+        public int PaddingBottom { get; private set; }
+        public int ScrollX { get; set; }
+        public int ScrollY { get; set; }
+        public bool IsShown
+        {
+            get
+            {
+                for (View v = this; v != null; v = v.Parent as View) if (v.Visibility != ViewStates.Visible) return false;
+                return true;
+            }
+        }
+        public View RootView { get { View v = this; while (v.Parent is View p) v = p; return v; } }
+        public Android.Graphics.Drawables.Drawable Background { get; set; }
+        public int BackgroundResource { get; private set; }
+
+        public event EventHandler Click;
+        public event EventHandler<LongClickEventArgs> LongClick;
+        public event EventHandler<TouchEventArgs> Touch;
+        public event EventHandler<FocusChangeEventArgs> FocusChange;
+        public event EventHandler<KeyEventArgs> KeyPress;
+
+        public void SetOnClickListener(IOnClickListener l) { clickListener = l; Clickable = true; }
+        public void SetOnLongClickListener(IOnLongClickListener l) { LongClick += (s, e) => e.Handled = l.OnLongClick(this); }
+        public void SetOnTouchListener(IOnTouchListener l) { Touch += (s, e) => e.Handled = l.OnTouch(this, e.Event); }
+        public IOnFocusChangeListener OnFocusChangeListener { get; set; }
+        public void SetOnKeyListener(IOnKeyListener l) { KeyPress += (s, e) => e.Handled = l.OnKey(this, e.KeyCode, e.Event); }
+
+        public virtual bool PerformClick()
+        {
+            bool handled = false;
+            if (Click != null) { Click(this, EventArgs.Empty); handled = true; }
+            if (clickListener != null) { clickListener.OnClick(this); handled = true; }
+            return OnClickPerformed() || handled;
+        }
+
+        /// <summary>What a view does itself when clicked (a check box toggles...).</summary>
+        internal virtual bool OnClickPerformed() => false;
+
+        public bool PerformLongClick()
+        {
+            if (LongClick == null) return false;
+            var e = new LongClickEventArgs(true);
+            LongClick(this, e);
+            return e.Handled;
+        }
+
+        public virtual bool DispatchTouchEvent(MotionEvent e)
+        {
+            if (Touch != null) { var a = new TouchEventArgs(true, e); Touch(this, a); if (a.Handled) return true; }
+            return OnTouchEvent(e);
+        }
+        public virtual bool OnTouchEvent(MotionEvent e) => false;
+
+        internal bool RaiseKey(Keycode code, KeyEvent e)
+        {
+            if (KeyPress == null) return false;
+            var a = new KeyEventArgs(true, code, e);
+            KeyPress(this, a);
+            return a.Handled;
+        }
+
+        public bool RequestFocus()
+        {
+            FocusChange?.Invoke(this, new FocusChangeEventArgs(true));
+            OnFocusChangeListener?.OnFocusChange(this, true);
+            return true;
+        }
+        public void ClearFocus() { }
+        public bool HasFocus => false;
+        public bool IsFocused => false;
+
+        public void SetTag(int key, Java.Lang.Object tag) => keyedTags[key] = tag;
+        public Java.Lang.Object GetTag(int key) => keyedTags.TryGetValue(key, out var t) ? t : null;
+
+        public virtual View FindViewById(int id) => Id == id ? this : null;
+        public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
+        public View FindViewWithTag(Java.Lang.Object tag) => Equals(Tag, tag) ? this : null;
+
+        public virtual void SetBackgroundResource(int resid) { BackgroundResource = resid; }
+        public virtual void SetBackgroundColor(Android.Graphics.Color color) { }
+        public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { Background = d; }
+        public void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
+        public void SetMinimumHeight(int h) { }
+        public void SetMinimumWidth(int w) { }
+
+        public bool Post(Action action) { Device.Phone.Looper.Post(action); return true; }
+        public bool PostDelayed(Action action, long delay) { Device.Phone.Looper.Post(action, delay); return true; }
+        public void Invalidate() { }
+        public void PostInvalidate() { }
+        public void RequestLayout() { }
+        public void Measure(int w, int h) { }
+        public void Layout(int l, int t, int r, int b) { }
+        public void BringToFront() { }
+        public void ScrollTo(int x, int y) { ScrollX = x; ScrollY = y; }
+        public void ScrollBy(int x, int y) { ScrollX += x; ScrollY += y; }
+        public void StartAnimation(Android.Views.Animations.Animation a) { }
+        public void ClearAnimation() { }
+        public void GetLocationOnScreen(int[] location) { }
+        public void GetLocationInWindow(int[] location) { }
+
+        protected virtual void OnDraw(Android.Graphics.Canvas canvas) { }
+        protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) { }
+        protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
+        protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
+        protected void SetMeasuredDimension(int w, int h) { }
+        public static int MeasureSpecMakeMeasureSpec(int size, MeasureSpecMode mode) => size;
+
+        /// <summary>What the device prints for this view after its type and id: its text and state.</summary>
+        public virtual string Describe() => null;
+    }
+
+    public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824, AtMost = -2147483648 }
+
+    public static class MeasureSpec
+    {
+        public static int MakeMeasureSpec(int size, MeasureSpecMode mode) => size;
+        public static int GetSize(int spec) => spec;
+        public static MeasureSpecMode GetMode(int spec) => MeasureSpecMode.Exactly;
+    }
+
+    public class ViewGroup : View, IViewParent
+    {
+        public class LayoutParams : Java.Lang.Object
+        {
+            public const int MatchParent = -1;
+            public const int FillParent = -1;
+            public const int WrapContent = -2;
+            public int Width;
+            public int Height;
+            public LayoutParams(int width, int height) { Width = width; Height = height; }
+            public LayoutParams(LayoutParams source) { Width = source.Width; Height = source.Height; }
+        }
+        public class MarginLayoutParams : LayoutParams
+        {
+            public int LeftMargin, TopMargin, RightMargin, BottomMargin;
+            public MarginLayoutParams(int width, int height) : base(width, height) { }
+            public MarginLayoutParams(LayoutParams source) : base(source) { }
+            public void SetMargins(int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
+        }
+
+        readonly List<View> children = new List<View>();
+
+        public ViewGroup(Context context) : base(context) { }
+        public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public ViewGroup(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+        protected ViewGroup(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public int ChildCount => children.Count;
+        public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
+        public int IndexOfChild(View child) => children.IndexOf(child);
+
+        public virtual void AddView(View child) => AddView(child, -1);
+        public virtual void AddView(View child, int index)
+        {
+            if (child.Parent is ViewGroup old) old.RemoveView(child);
+            if (index < 0 || index > children.Count) children.Add(child); else children.Insert(index, child);
+            child.Parent = this;
+        }
+        public virtual void AddView(View child, LayoutParams lp) { child.LayoutParameters = lp; AddView(child, -1); }
+        public virtual void AddView(View child, int index, LayoutParams lp) { child.LayoutParameters = lp; AddView(child, index); }
+        public virtual void AddView(View child, int width, int height) { child.LayoutParameters = new LayoutParams(width, height); AddView(child, -1); }
+        public virtual void RemoveView(View child) { if (children.Remove(child)) child.Parent = null; }
+        public virtual void RemoveViewAt(int index) { if (index >= 0 && index < children.Count) RemoveView(children[index]); }
+        public virtual void RemoveAllViews() { foreach (var c in children.ToArray()) RemoveView(c); }
+        public void RemoveAllViewsInLayout() => RemoveAllViews();
+
+        /// <summary>The views the device walks when it prints or finds views: the children here.</summary>
+        public virtual IEnumerable<View> VisibleChildren => children.ToArray();
+
+        public override View FindViewById(int id)
+        {
+            if (Id == id) return this;
+            foreach (var c in children.ToArray())
+            {
+                var f = c.FindViewById(id);
+                if (f != null) return f;
+            }
+            return null;
+        }
+
+        public virtual bool OnInterceptTouchEvent(MotionEvent e) => false;
+        public bool RequestDisallowInterceptTouchEvent(bool disallow) => false;
+        public bool DescendantFocusability { get; set; }
+    }
+}

@@ -1,0 +1,292 @@
+// Stand-in for Android.Widget adapter views: the device renders their items through the app's adapter.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Database;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public interface IAdapter : Android.Runtime.IJavaObject
+    {
+        int Count { get; }
+        Java.Lang.Object GetItem(int position);
+        long GetItemId(int position);
+        View GetView(int position, View convertView, ViewGroup parent);
+        void RegisterDataSetObserver(DataSetObserver observer);
+        void UnregisterDataSetObserver(DataSetObserver observer);
+    }
+    public interface IListAdapter : IAdapter { }
+    public interface ISpinnerAdapter : IAdapter { }
+
+    public abstract class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter
+    {
+        readonly List<DataSetObserver> observers = new List<DataSetObserver>();
+        public BaseAdapter() { }
+        protected BaseAdapter(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public abstract int Count { get; }
+        public abstract Java.Lang.Object GetItem(int position);
+        public abstract long GetItemId(int position);
+        public abstract View GetView(int position, View convertView, ViewGroup parent);
+        public virtual int ViewTypeCount => 1;
+        public virtual int GetItemViewType(int position) => 0;
+        public virtual bool IsEmpty => Count == 0;
+        public virtual bool HasStableIds => false;
+        public virtual bool IsEnabled(int position) => true;
+        public void RegisterDataSetObserver(DataSetObserver observer) => observers.Add(observer);
+        public void UnregisterDataSetObserver(DataSetObserver observer) => observers.Remove(observer);
+        public virtual void NotifyDataSetChanged() { foreach (var o in observers.ToArray()) o.OnChanged(); }
+        public virtual void NotifyDataSetInvalidated() { foreach (var o in observers.ToArray()) o.OnInvalidated(); }
+    }
+
+    public abstract class BaseAdapter<T> : BaseAdapter
+    {
+        public abstract T this[int position] { get; }
+        public override Java.Lang.Object GetItem(int position) => this[position] as Java.Lang.Object;
+    }
+
+    public abstract class AdapterView : ViewGroup
+    {
+        public class ItemClickEventArgs : EventArgs
+        {
+            public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
+            public AdapterView Parent { get; }
+            public View View { get; }
+            public int Position { get; }
+            public long Id { get; }
+        }
+        public class ItemLongClickEventArgs : EventArgs
+        {
+            public ItemLongClickEventArgs(bool handled, AdapterView parent, View view, int position, long id) { Handled = handled; Parent = parent; View = view; Position = position; Id = id; }
+            public bool Handled { get; set; }
+            public AdapterView Parent { get; }
+            public View View { get; }
+            public int Position { get; }
+            public long Id { get; }
+        }
+        public class ItemSelectedEventArgs : EventArgs
+        {
+            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
+            public AdapterView Parent { get; }
+            public View View { get; }
+            public int Position { get; }
+            public long Id { get; }
+        }
+        public interface IOnItemClickListener : Android.Runtime.IJavaObject { void OnItemClick(AdapterView parent, View view, int position, long id); }
+
+        protected AdapterView(Context context) : base(context) { }
+        protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        protected AdapterView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+        protected AdapterView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public event EventHandler<ItemClickEventArgs> ItemClick;
+        public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
+        public event EventHandler<ItemSelectedEventArgs> ItemSelected;
+        public IOnItemClickListener OnItemClickListener { get; set; }
+
+        public IAdapter RawAdapter { get; protected set; }
+        public int Count => RawAdapter?.Count ?? 0;
+        public View EmptyView { get; set; }
+        public int SelectedItemPosition { get; protected set; } = -1;
+        public int FirstVisiblePosition => 0;
+        public int LastVisiblePosition => Count - 1;
+        public Java.Lang.Object GetItemAtPosition(int position) => RawAdapter?.GetItem(position);
+        public long GetItemIdAtPosition(int position) => RawAdapter?.GetItemId(position) ?? 0;
+
+        /// <summary>The item views as the adapter renders them now, one for each position.</summary>
+        public virtual List<View> RenderItems()
+        {
+            var list = new List<View>();
+            for (int i = 0; i < Count; i++)
+            {
+                var v = RawAdapter.GetView(i, null, this);
+                if (v != null) v.Parent = this;
+                list.Add(v);
+            }
+            return list;
+        }
+
+        public virtual bool PerformItemClick(View view, int position, long id)
+        {
+            bool handled = false;
+            if (ItemClick != null) { ItemClick(this, new ItemClickEventArgs(this, view, position, id)); handled = true; }
+            if (OnItemClickListener != null) { OnItemClickListener.OnItemClick(this, view, position, id); handled = true; }
+            return handled;
+        }
+
+        public void SetSelection(int position)
+        {
+            SelectedItemPosition = position;
+            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, null, position, GetItemIdAtPosition(position)));
+        }
+    }
+
+    public abstract class AbsListView : AdapterView
+    {
+        public class ScrollEventArgs : EventArgs
+        {
+            public ScrollEventArgs(AbsListView view, int firstVisibleItem, int visibleItemCount, int totalItemCount) { View = view; FirstVisibleItem = firstVisibleItem; VisibleItemCount = visibleItemCount; TotalItemCount = totalItemCount; }
+            public AbsListView View { get; }
+            public int FirstVisibleItem { get; }
+            public int VisibleItemCount { get; }
+            public int TotalItemCount { get; }
+        }
+        public class ScrollStateChangedEventArgs : EventArgs
+        {
+            public ScrollStateChangedEventArgs(AbsListView view, ScrollState scrollState) { View = view; ScrollState = scrollState; }
+            public AbsListView View { get; }
+            public ScrollState ScrollState { get; }
+        }
+        public interface IOnScrollListener : Android.Runtime.IJavaObject
+        {
+            void OnScroll(AbsListView view, int firstVisibleItem, int visibleItemCount, int totalItemCount);
+            void OnScrollStateChanged(AbsListView view, ScrollState scrollState);
+        }
+
+        protected AbsListView(Context context) : base(context) { }
+        protected AbsListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        protected AbsListView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+        protected AbsListView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public event EventHandler<ScrollEventArgs> Scroll;
+        public event EventHandler<ScrollStateChangedEventArgs> ScrollStateChanged;
+        IOnScrollListener scrollListener;
+        public void SetOnScrollListener(IOnScrollListener l) => scrollListener = l;
+
+        /// <summary>Scrolls to the end of the list, as a finger would, and tells the listeners.</summary>
+        public void ScrollToEnd()
+        {
+            int n = Count;
+            Scroll?.Invoke(this, new ScrollEventArgs(this, 0, n, n));
+            scrollListener?.OnScroll(this, 0, n, n);
+            ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.Idle));
+            scrollListener?.OnScrollStateChanged(this, ScrollState.Idle);
+        }
+
+        public ChoiceMode ChoiceMode { get; set; }
+        public bool FastScrollEnabled { get; set; }
+        public bool SmoothScrollbarEnabled { get; set; }
+        public void SmoothScrollToPosition(int position) { }
+        public void SetSelector(int resid) { }
+        public bool IsItemChecked(int position) => false;
+        public void SetItemChecked(int position, bool value) { }
+    }
+
+    public enum ScrollState { Idle = 0, TouchScroll = 1, Fling = 2 }
+    public enum ChoiceMode { None = 0, Single = 1, Multiple = 2 }
+
+    public class ListView : AbsListView
+    {
+        readonly List<View> headers = new List<View>();
+        readonly List<View> footers = new List<View>();
+        IListAdapter adapter;
+
+        public ListView(Context context) : base(context) { }
+        public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public ListView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+        protected ListView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public virtual IListAdapter Adapter { get => adapter; set { adapter = value; RawAdapter = value; } }
+        public void AddHeaderView(View v) { headers.Add(v); v.Parent = this; }
+        public void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable) => AddHeaderView(v);
+        public bool RemoveHeaderView(View v) => headers.Remove(v);
+        public void AddFooterView(View v) { footers.Add(v); v.Parent = this; }
+        public void AddFooterView(View v, Java.Lang.Object data, bool isSelectable) => AddFooterView(v);
+        public bool RemoveFooterView(View v) => footers.Remove(v);
+        public int HeaderViewsCount => headers.Count;
+        public int FooterViewsCount => footers.Count;
+        public IEnumerable<View> Headers => headers;
+        public IEnumerable<View> Footers => footers;
+        public Android.Graphics.Drawables.Drawable Divider { get; set; }
+        public int DividerHeight { get; set; }
+
+        public override View FindViewById(int id)
+        {
+            var found = base.FindViewById(id);
+            if (found != null) return found;
+            foreach (var v in headers) if ((found = v.FindViewById(id)) != null) return found;
+            foreach (var v in footers) if ((found = v.FindViewById(id)) != null) return found;
+            return null;
+        }
+    }
+
+    public class GridView : AbsListView
+    {
+        IListAdapter adapter;
+        public GridView(Context context) : base(context) { }
+        public GridView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public GridView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+        protected GridView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public virtual IListAdapter Adapter { get => adapter; set { adapter = value; RawAdapter = value; } }
+        public int NumColumns { get; set; }
+        public void SetNumColumns(int n) => NumColumns = n;
+        public GravityFlags Gravity { get; set; }
+        public int HorizontalSpacing { get; set; }
+        public int VerticalSpacing { get; set; }
+        public void SetHorizontalSpacing(int s) => HorizontalSpacing = s;
+        public void SetVerticalSpacing(int s) => VerticalSpacing = s;
+        public void SetColumnWidth(int w) { }
+        public void SetStretchMode(StretchMode mode) { }
+    }
+
+    public enum StretchMode { NoStretch = 0, SpacingWidth = 1, ColumnWidth = 2, SpacingWidthUniform = 3 }
+}
+
+namespace Android.Database
+{
+    public abstract class DataSetObserver : Java.Lang.Object
+    {
+        public virtual void OnChanged() { }
+        public virtual void OnInvalidated() { }
+    }
+}
+
+namespace Android.Widget
+{
+    /// <summary>Keeps one of its radio buttons checked and tells its listeners.</summary>
+    public class RadioGroup : LinearLayout
+    {
+        public class CheckedChangeEventArgs : EventArgs
+        {
+            public CheckedChangeEventArgs(int checkedId) { CheckedId = checkedId; }
+            public int CheckedId { get; }
+        }
+        public interface IOnCheckedChangeListener : Android.Runtime.IJavaObject { void OnCheckedChanged(RadioGroup group, int checkedId); }
+
+        IOnCheckedChangeListener listener;
+        public RadioGroup(Context context) : base(context) { }
+        public RadioGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+        public void SetOnCheckedChangeListener(IOnCheckedChangeListener l) => listener = l;
+        public int CheckedRadioButtonId { get; private set; } = -1;
+
+        public void Check(int id)
+        {
+            if (FindViewById(id) is CompoundButton b) b.Checked = true;
+            else Changed(id);
+        }
+
+        public void ClearCheck()
+        {
+            for (int i = 0; i < ChildCount; i++) if (GetChildAt(i) is RadioButton r) r.Checked = false;
+            Changed(-1);
+        }
+
+        internal void ChildChecked(CompoundButton b)
+        {
+            if (!b.Checked) return;
+            for (int i = 0; i < ChildCount; i++) if (GetChildAt(i) is RadioButton r && r != b) r.Checked = false;
+            Changed(b.Id);
+        }
+
+        void Changed(int id)
+        {
+            if (CheckedRadioButtonId == id) return;
+            CheckedRadioButtonId = id;
+            CheckedChange?.Invoke(this, new CheckedChangeEventArgs(id));
+            listener?.OnCheckedChanged(this, id);
+        }
+    }
+}

@@ -1,0 +1,284 @@
+// Stand-in for Android.Widget: the widgets of the headless device; they keep text, state and adapters and fire events.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public class TextView : View
+    {
+        public class AfterTextChangedEventArgs : EventArgs
+        {
+            public AfterTextChangedEventArgs(Android.Text.IEditable editable) { Editable = editable; }
+            public Android.Text.IEditable Editable { get; }
+        }
+
+        string text = "";
+
+        public TextView(Context context) : base(context) { }
+        public TextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public TextView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+        protected TextView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        protected override void ApplyAttributes(IAttributeSet attrs)
+        {
+            base.ApplyAttributes(attrs);
+            if (Attributes == null) return;
+            if (Attributes["text"] != null) text = Device.Resources.Text(Attributes["text"]);
+            if (Attributes["hint"] != null) Hint = Device.Resources.Text(Attributes["hint"]);
+        }
+
+        public event EventHandler<Android.Text.TextChangedEventArgs> TextChanged;
+        public event EventHandler<Android.Text.TextChangedEventArgs> BeforeTextChanged;
+        public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
+
+        public virtual string Text
+        {
+            get => text;
+            set
+            {
+                string old = text;
+                value ??= "";
+                BeforeTextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(old, 0, old.Length, value.Length));
+                text = value;
+                TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(value, 0, old.Length, value.Length));
+                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(new Android.Text.Editable(value)));
+            }
+        }
+        public Java.Lang.ICharSequence TextFormatted { get => new Java.Lang.String(Text); set => Text = value?.ToString(); }
+        public void SetText(string value, BufferType type) => Text = value;
+        public void SetText(Java.Lang.ICharSequence value, BufferType type) => Text = value?.ToString();
+        public void SetText(int resid) => Text = Context.GetString(resid);
+        public void Append(string s) => Text += s;
+        public string Hint { get; set; }
+        public int Length() => Text.Length;
+        public float TextSize { get; set; } = 14;
+        public void SetTextSize(ComplexUnitType unit, float size) { TextSize = size; }
+        public void SetTextColor(Android.Graphics.Color color) { }
+        public void SetTextColor(Android.Content.Res.ColorStateList colors) { }
+        public void SetHintTextColor(Android.Graphics.Color color) { }
+        public GravityFlags Gravity { get; set; }
+        public Android.Text.InputTypes InputType { get; set; }
+        public int MaxLines { get; set; }
+        public void SetSingleLine(bool single) { }
+        public void SetSingleLine() { }
+        public void SetLines(int lines) { }
+        public void SetMaxLines(int lines) { MaxLines = lines; }
+        public void SetEms(int ems) { }
+        public void SetCompoundDrawables(Android.Graphics.Drawables.Drawable l, Android.Graphics.Drawables.Drawable t, Android.Graphics.Drawables.Drawable r, Android.Graphics.Drawables.Drawable b) { }
+        public void SetCompoundDrawablesWithIntrinsicBounds(int l, int t, int r, int b) { }
+        public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
+        public Android.Text.Method.ITransformationMethod TransformationMethod { get; set; }
+        public Android.Graphics.Paint Paint { get; } = new Android.Graphics.Paint();
+        public Android.Text.TextUtils.TruncateAt Ellipsize { get; set; }
+        public int LineCount => Text.Split('\n').Length;
+
+        public override string Describe()
+        {
+            var parts = new List<string>();
+            if (!string.IsNullOrEmpty(Text)) parts.Add("\"" + Text.Replace("\n", "\\n") + "\"");
+            if (string.IsNullOrEmpty(Text) && !string.IsNullOrEmpty(Hint)) parts.Add("hint \"" + Hint + "\"");
+            return parts.Count == 0 ? null : string.Join(" ", parts);
+        }
+    }
+
+    public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
+    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
+
+    public class EditText : TextView
+    {
+        public EditText(Context context) : base(context) { }
+        public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public EditText(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+        public void SetSelection(int index) { SelectionStart = index; }
+        public int SelectionStart { get; private set; }
+        public int SelectionEnd => SelectionStart;
+        public Android.Text.IEditable EditableText => new Android.Text.Editable(Text);
+        public void SelectAll() { }
+        public bool IsPassword => Attributes?["password"] == "true" || (Attributes?["inputType"]?.Contains("Password") ?? false) || (Attributes?["inputType"]?.Contains("password") ?? false);
+        public override string Describe()
+        {
+            if (IsPassword && !string.IsNullOrEmpty(Text)) return "\"" + new string('*', Text.Length) + "\"";
+            return base.Describe();
+        }
+    }
+
+    public class Button : TextView
+    {
+        public Button(Context context) : base(context) { }
+        public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public Button(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+    }
+
+    public class CompoundButton : Button
+    {
+        public class CheckedChangeEventArgs : EventArgs
+        {
+            public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
+            public bool IsChecked { get; }
+        }
+        public interface IOnCheckedChangeListener : Android.Runtime.IJavaObject { void OnCheckedChanged(CompoundButton buttonView, bool isChecked); }
+
+        bool isChecked;
+        IOnCheckedChangeListener listener;
+
+        public CompoundButton(Context context) : base(context) { }
+        public CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { isChecked = Attributes?["checked"] == "true"; }
+        public CompoundButton(Context context, IAttributeSet attrs, int defStyle) : this(context, attrs) { }
+
+        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+        public void SetOnCheckedChangeListener(IOnCheckedChangeListener l) => listener = l;
+        public virtual bool Checked
+        {
+            get => isChecked;
+            set
+            {
+                if (isChecked == value) return;
+                isChecked = value;
+                CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+                listener?.OnCheckedChanged(this, value);
+                (Parent as RadioGroup)?.ChildChecked(this);
+            }
+        }
+        public virtual void Toggle() => Checked = !Checked;
+        internal override bool OnClickPerformed() { Toggle(); return true; }
+        public void SetButtonDrawable(int resid) { }
+        public override string Describe() => (Checked ? "[x]" : "[ ]") + (base.Describe() is string s ? " " + s : "");
+    }
+
+    public class CheckBox : CompoundButton
+    {
+        public CheckBox(Context context) : base(context) { }
+        public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public CheckBox(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+    }
+
+    public class RadioButton : CompoundButton
+    {
+        public RadioButton(Context context) : base(context) { }
+        public RadioButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public RadioButton(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+        public override void Toggle() { if (!Checked) Checked = true; }
+    }
+
+    public class ImageView : View
+    {
+        public ImageView(Context context) : base(context) { }
+        public ImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public ImageView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+        protected ImageView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public enum ScaleType { Center, CenterCrop, CenterInside, FitCenter, FitEnd, FitStart, FitXy, Matrix }
+
+        public Android.Graphics.Bitmap Bitmap { get; private set; }
+        public int ImageResource { get; private set; }
+        public virtual void SetImageBitmap(Android.Graphics.Bitmap bm) { Bitmap = bm; }
+        public virtual void SetImageResource(int resId) { ImageResource = resId; Bitmap = null; }
+        public virtual void SetImageDrawable(Android.Graphics.Drawables.Drawable d) { Drawable = d; }
+        public virtual void SetImageURI(Android.Net.Uri uri) { }
+        public Android.Graphics.Drawables.Drawable Drawable { get; private set; }
+        public void SetScaleType(ScaleType type) { }
+        public Android.Graphics.Matrix ImageMatrix { get; set; }
+        public void SetImageMatrix(Android.Graphics.Matrix m) { ImageMatrix = m; }
+        public bool AdjustViewBounds { get; set; }
+        public override string Describe() => Bitmap != null ? $"image {Bitmap.Width}x{Bitmap.Height}" : null;
+    }
+
+    public class ImageButton : ImageView
+    {
+        public ImageButton(Context context) : base(context) { }
+        public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public ImageButton(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+    }
+
+    public enum Orientation { Horizontal = 0, Vertical = 1 }
+
+    public class LinearLayout : ViewGroup
+    {
+        public new class LayoutParams : ViewGroup.MarginLayoutParams
+        {
+            public float Weight;
+            public GravityFlags Gravity;
+            public LayoutParams(int width, int height) : base(width, height) { }
+            public LayoutParams(int width, int height, float weight) : base(width, height) { Weight = weight; }
+            public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }
+        }
+        public LinearLayout(Context context) : base(context) { }
+        public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public LinearLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+        protected LinearLayout(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public Orientation Orientation { get; set; }
+        public GravityFlags Gravity { get; set; }
+        public void SetGravity(GravityFlags g) => Gravity = g;
+    }
+
+    public class FrameLayout : ViewGroup
+    {
+        public new class LayoutParams : ViewGroup.MarginLayoutParams
+        {
+            public GravityFlags Gravity;
+            public LayoutParams(int width, int height) : base(width, height) { }
+            public LayoutParams(int width, int height, GravityFlags gravity) : base(width, height) { Gravity = gravity; }
+        }
+        public FrameLayout(Context context) : base(context) { }
+        public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public FrameLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+        protected FrameLayout(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+    }
+
+    public class RelativeLayout : ViewGroup
+    {
+        public new class LayoutParams : ViewGroup.MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height) { }
+            public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }
+            public void AddRule(LayoutRules verb) { }
+            public void AddRule(LayoutRules verb, int anchor) { }
+        }
+        public RelativeLayout(Context context) : base(context) { }
+        public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public RelativeLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+    }
+
+    public enum LayoutRules { LeftOf = 0, RightOf = 1, Above = 2, Below = 3, AlignParentLeft = 9, AlignParentTop = 10, AlignParentRight = 11, AlignParentBottom = 12, CenterInParent = 13, CenterHorizontal = 14, CenterVertical = 15 }
+
+    public class ScrollView : FrameLayout
+    {
+        public ScrollView(Context context) : base(context) { }
+        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public ScrollView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+        protected ScrollView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
+        public bool FullScroll(FocusSearchDirection direction) => true;
+    }
+
+    public class HorizontalScrollView : FrameLayout
+    {
+        public HorizontalScrollView(Context context) : base(context) { }
+        public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
+    }
+
+    public enum FocusSearchDirection { Up = 33, Down = 130, Left = 17, Right = 66 }
+
+    public enum ToastLength { Short = 0, Long = 1 }
+
+    public class Toast : Java.Lang.Object
+    {
+        readonly Context context;
+        public Toast(Context context) { this.context = context; }
+        public string Text { get; private set; }
+        public View View { get; set; }
+        public ToastLength Duration { get; set; }
+        public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(context) { Text = text, Duration = duration };
+        public static Toast MakeText(Context context, Java.Lang.ICharSequence text, ToastLength duration) => MakeText(context, text?.ToString(), duration);
+        public static Toast MakeText(Context context, int resId, ToastLength duration) => MakeText(context, context.GetString(resId), duration);
+        public void SetText(string text) => Text = text;
+        public void SetGravity(GravityFlags gravity, int x, int y) { }
+        public void Show() => Device.Phone.ShowToast(this);
+        public void Cancel() { }
+    }
+}

@@ -1,0 +1,136 @@
+// Stand-in for java.lang as Xamarin binds it: Java.Lang.Object (peer objects with a handle), strings, the system.
+using System;
+using System.Collections.Concurrent;
+using System.Threading;
+using Android.Runtime;
+
+namespace Java.Lang
+{
+    public class Object : IJavaObject, IDisposable
+    {
+        static long nextHandle;
+        static readonly ConcurrentDictionary<IntPtr, Object> peers = new ConcurrentDictionary<IntPtr, Object>();
+        IntPtr handle;
+
+        public Object() { }
+        public Object(IntPtr handle, JniHandleOwnership transfer) { if (handle != IntPtr.Zero) SetHandle(handle, transfer); }
+
+        /// <summary>The handle of this peer: a number the JNI stand-in maps back to the object.</summary>
+        public IntPtr Handle
+        {
+            get
+            {
+                if (handle == IntPtr.Zero) SetHandle(new IntPtr(Interlocked.Increment(ref nextHandle)), JniHandleOwnership.DoNotTransfer);
+                return handle;
+            }
+        }
+
+        protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
+        {
+            handle = value;
+            peers[value] = this;
+        }
+
+        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
+        {
+            if (handle == IntPtr.Zero) return null;
+            peers.TryGetValue(handle, out var o);
+            return o as T;
+        }
+
+        public static Object GetPeer(IntPtr handle) => GetObject<Object>(handle, JniHandleOwnership.DoNotTransfer);
+
+        public virtual IntPtr ThresholdClass => IntPtr.Zero;
+        public virtual Type ThresholdType => GetType();
+        public IntPtr PeerReference => Handle;
+
+        public void Dispose() { Dispose(true); }
+        protected virtual void Dispose(bool disposing) { }
+
+        public virtual string ToString_() => base.ToString();
+
+        public static implicit operator Object(string s) => s == null ? null : new String(s);
+        public static explicit operator string(Object o) => o?.ToString();
+        public static implicit operator Object(int i) => new Integer(i);
+        public static implicit operator Object(long l) => new Long(l);
+        public static implicit operator Object(bool b) => new Boolean(b);
+    }
+
+    public interface ICharSequence : IJavaObject, System.Collections.Generic.IEnumerable<char>
+    {
+        int Length();
+        char CharAt(int index);
+        string ToString();
+    }
+
+    public sealed class String : Object, ICharSequence
+    {
+        readonly string value;
+        public String(string value) { this.value = value ?? ""; }
+        public int Length() => value.Length;
+        public char CharAt(int index) => value[index];
+        public override string ToString() => value;
+        public override bool Equals(object obj) => obj is String s ? s.value == value : obj is string t && t == value;
+        public override int GetHashCode() => value.GetHashCode();
+        public System.Collections.Generic.IEnumerator<char> GetEnumerator() => value.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => value.GetEnumerator();
+        public static implicit operator String(string s) => s == null ? null : new String(s);
+    }
+
+    public sealed class Integer : Object
+    {
+        public int Value { get; }
+        public Integer(int v) { Value = v; }
+        public int IntValue() => Value;
+        public override string ToString() => Value.ToString();
+        public override bool Equals(object obj) => obj is Integer i && i.Value == Value;
+        public override int GetHashCode() => Value;
+    }
+
+    public sealed class Long : Object
+    {
+        public long Value { get; }
+        public Long(long v) { Value = v; }
+        public override string ToString() => Value.ToString();
+    }
+
+    public sealed class Boolean : Object
+    {
+        public bool Value { get; }
+        public Boolean(bool v) { Value = v; }
+        public bool BooleanValue() => Value;
+        public override string ToString() => Value ? "true" : "false";
+    }
+
+    public static class JavaSystem
+    {
+        public static long CurrentTimeMillis() => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        /// <summary>Ends the app on the device: its activities are gone and the device reports it.</summary>
+        public static void Exit(int status) => Device.Phone.ExitApp(status);
+    }
+
+    public interface IRunnable : IJavaObject
+    {
+        void Run();
+    }
+
+    public class Runnable : Object, IRunnable
+    {
+        readonly Action action;
+        public Runnable(Action action) { this.action = action; }
+        public void Run() => action?.Invoke();
+    }
+}
+
+namespace Java.Lang
+{
+    public class Thread : Object
+    {
+        public static void Sleep(long ms) => System.Threading.Thread.Sleep((int)ms);
+    }
+}
+
+namespace Android.Views.Animations
+{
+    public class Animation : Java.Lang.Object { }
+}
