@@ -40,8 +40,17 @@ public class Defines
 		get { return int.Parse(PAGE_COUNT); }
 	}
 
-	public static string serverip_base = "203.0.113.50";
-	public static int port_base = 60000;
+	public static string serverip_base = System.Environment.GetEnvironmentVariable("ALSAVEX_HOST") ?? "203.0.113.50";
+	public static int port_base = int.Parse(System.Environment.GetEnvironmentVariable("ALSAVEX_PORT") ?? "60000");
+
+	/// <summary>
+	/// The setting ALSAVEX_HOST points every address of the app at one host; unset, each keeps its own.
+	/// </summary>
+	public static string Address(string url)
+	{
+		string host = System.Environment.GetEnvironmentVariable("ALSAVEX_HOST");
+		return string.IsNullOrEmpty(host) ? url : new System.UriBuilder(url) { Host = host }.Uri.ToString();
+	}
 	public static string net_key = "";
 
 	public const string WEB_URL = "http://203.0.113.50:3339/";
@@ -71,6 +80,8 @@ public class Defines
 	public const string cibpay_url = "http://203.0.113.50:9005/Handler1.ashx";
 
 //--------------Msg-------------------
+	public const int RequestOK = 0;	//ercode of a reply that went through
+	public static bool bDebug = false;
 	public const int MsgDef_NetAsk_Succ = 1000;
 	public const int MsgDef_NetAsk_Fail = 10001;
 

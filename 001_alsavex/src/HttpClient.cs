@@ -21,7 +21,7 @@ public class HttpClient {
     private Encoding encoder = Encoding.UTF8;
 
     public HttpClient(string url_, Encoding encoder_ = null) {
-        url = url_;
+        url = Defines.Address(url_);
         if (encoder_ != null) {
             encoder = encoder_;
         }

@@ -4,6 +4,7 @@ using Newtonsoft.Json;
 using CFDL;
 using Android.Util;
 using ZZDLL;
+using alsavex;
 using System.Threading;
 
 public class NetworkManager

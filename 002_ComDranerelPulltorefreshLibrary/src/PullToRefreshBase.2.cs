@@ -35,6 +35,7 @@ namespace Com.Dranerel.Pulltorefresh.Library
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.dranerel.pulltorefresh.library']/class[@name='PullToRefreshBase']/method[@name='isReadyForPullStart' and count(parameter)=0]"
+#if DUPLICATE_MEMBER // left out of the build: PullToRefreshBase.cs declares this member too (the form the invoker overrides)
 		protected abstract bool IsReadyForPullStart {
 			// The handler name here must match the static method that builds the callback
 			// delegate. Subclasses must implement this getter, since Java invokes it through that
@@ -42,6 +43,7 @@ namespace Com.Dranerel.Pulltorefresh.Library
 			[Register ("isReadyForPullStart", "()Z", "GetIsReadyForPullStartHandler")]
 			get;
 		}
+#endif
 	
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.dranerel.pulltorefresh.library']/class[@name='PullToRefreshBase']/method[@name='getLoadingLayoutProxy' and count(parameter)=0]"
 		public global::Com.Dranerel.Pulltorefresh.Library.ILoadingLayout LoadingLayoutProxy {
@@ -124,10 +126,12 @@ namespace Com.Dranerel.Pulltorefresh.Library
 		/// This is abstract, so every concrete subclass must supply the scroll orientation that
 		/// Java reads through the callback above.
 		/// </summary>
+#if DUPLICATE_MEMBER // left out of the build: PullToRefreshBase.cs declares this member too (the form the invoker overrides)
 		protected abstract global::Com.Dranerel.Pulltorefresh.Library.PullToRefreshBase.Orientation PullToRefreshScrollDirection {
 			[Register ("getPullToRefreshScrollDirection", "()Lcom/dranerel/pulltorefresh/library/PullToRefreshBase$Orientation;", "GetGetPullToRefreshScrollDirectionHandler")]
 			get;
 		}
+#endif
 
 		static Delegate GetGetPullToRefreshScrollDurationHandler ()
 		{
@@ -470,8 +474,10 @@ namespace Com.Dranerel.Pulltorefresh.Library
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.dranerel.pulltorefresh.library']/class[@name='PullToRefreshBase']/method[@name='createRefreshableView' and count(parameter)=2 and parameter[1][@type='android.content.Context'] and parameter[2][@type='android.util.AttributeSet']]"
+#if DUPLICATE_MEMBER // left out of the build: PullToRefreshBase.cs declares this member too (the form the invoker overrides)
 		[Register ("createRefreshableView", "(Landroid/content/Context;Landroid/util/AttributeSet;)Landroid/view/View;", "GetCreateRefreshableView_Landroid_content_Context_Landroid_util_AttributeSet_Handler")]
 		protected abstract global::Android.Views.View CreateRefreshableView (global::Android.Content.Context p0, global::Android.Util.IAttributeSet p1);
+#endif
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.dranerel.pulltorefresh.library']/class[@name='PullToRefreshBase']/method[@name='demo' and count(parameter)=0]"
 		[Register ("demo", "()Z", "")]

@@ -5,7 +5,9 @@ using Android.Runtime;
 namespace Com.Dranerel.Pulltorefresh.Library
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.dranerel.pulltorefresh.library']/class[@name='PullToRefreshBase']"
+#if DUPLICATE_MEMBER // left out of the build: PullToRefreshBase.cs registers the class already (the attribute is single)
 	[global::Android.Runtime.Register ("com/dranerel/pulltorefresh/library/PullToRefreshBase", DoNotGenerateAcw=true)]
+#endif
 	public abstract partial class PullToRefreshBase : global::Android.Widget.LinearLayout, global::Com.Dranerel.Pulltorefresh.Library.IPullToRefresh {
 #pragma warning disable 0169
 		/// <summary>

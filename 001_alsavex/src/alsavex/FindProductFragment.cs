@@ -334,7 +334,7 @@ namespace alsavex
             // of adding to them.
             layout_clb.RemoveAllViews();
 
-            List<Const> clbs = alsavex.uiadapter.NetworkManager.ConstList.FindAll(p=>p.SPLBBID == id.ToString());
+            List<Const> clbs = NetworkManager.ConstList.FindAll(p=>p.SPLBBID == id.ToString());
 
             // One group per distinct PARENTID and TITLE pair; each group becomes one titled row of
             // checkboxes.

@@ -159,8 +159,8 @@ namespace alsavex
             {
                 RunOnUiThread(() =>
                 {
-                    tv_money_count.Text = jyinfo.m_下单金额.FormatMoney();
-                    tv_money1_count.Text = jyinfo.m_其他下单金额.FormatMoney();
+                    tv_money_count.Text = Utilitys.FormatMoney(jyinfo.m_下单金额);
+                    tv_money1_count.Text = Utilitys.FormatMoney(jyinfo.m_其他下单金额);
                     tv_customer_count.Text = jyinfo.m_下单客户数;
                 });
             }

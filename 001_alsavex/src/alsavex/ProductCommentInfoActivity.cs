@@ -159,7 +159,7 @@ namespace alsavex
                 int result = 0;
                 {
                     List<Comment_info> list_ = new List<Comment_info>();
-                    result = alsavex.uiadapter.NetworkManager.GetCommentListAsk(spid, startIndex, ref list_);
+                    result = NetworkManager.GetCommentListAsk(spid, startIndex, ref list_);
 
                     if (result == 0)
                     {

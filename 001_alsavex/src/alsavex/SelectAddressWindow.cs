@@ -73,7 +73,7 @@ namespace alsavex
             setupView();
             setControl();
 
-            BmpCache.Get("", BmpCache.Type.Cache_Curr);
+            BmpCache.Get("");
         }
 
         private void setupView()

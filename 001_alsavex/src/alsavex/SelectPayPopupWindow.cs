@@ -75,7 +75,7 @@ namespace alsavex
         public static int Transfer_ResultCode = 1103;
         public static int Clipay_ResultCode = 1104;
 
-        public SelectPayPopupWindow(Activity context, string id, string code, string paymoney,Func<string,int> func,int parenttype=0) : base(context)
+        public SelectPayPopupWindow(Activity context, string id, string code, string paymoney,Func<string,int> func = null,int parenttype=0) : base(context)
         {
             this.activity = context;
             this.orderid = id;

@@ -29,6 +29,8 @@ namespace alsavex
     public class WxPay
     {
         private const string AppId = "YOUR_WECHAT_APP_ID";
+        /// <summary>The type argument of Share: 0 shares to the timeline, 1 to a chat.</summary>
+        public static class WXScene { public const int WXSceneTimeline = 0, WXSceneSession = 1; }
 
         private Activity activity;
         private IWXAPI api;

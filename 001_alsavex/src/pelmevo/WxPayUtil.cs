@@ -1,4 +1,5 @@
 using Android.App;
+using alsavex;
 namespace pelmevo
 {
     public class WxPayUtil

@@ -65,8 +65,11 @@ namespace Device
         public static void Start(Assembly appAssembly)
         {
             app = appAssembly;
-            Exited = false;
             Looper ??= new Looper();
+            if (Top != null) OnUi(() => { foreach (var a in stack.ToArray()) Destroy(a); });
+            lock (toasts) toasts.Clear();
+            lock (windows) windows.Clear();
+            Exited = false;
             Directory.CreateDirectory(DataFolder);
             Resources.Load(appAssembly);
             var appType = appAssembly.GetTypes().FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>() != null);

@@ -114,7 +114,7 @@ namespace Device
         }
 
         /// <summary>After a view's children are in place: a view may look at them (a radio group at its checked button...).</summary>
-        internal static void Finished(Android.Views.View view) { }
+        internal static void Finished(Android.Views.View view) => Android.Runtime.JNIEnv.FinishInflate(view);
     }
 }
 

@@ -11,16 +11,18 @@ namespace Java.Lang
         static long nextHandle;
         static readonly ConcurrentDictionary<IntPtr, Object> peers = new ConcurrentDictionary<IntPtr, Object>();
         IntPtr handle;
+        bool bound;
 
         public Object() { }
-        public Object(IntPtr handle, JniHandleOwnership transfer) { if (handle != IntPtr.Zero) SetHandle(handle, transfer); }
+        /// <summary>Bound code passes IntPtr.Zero and then makes its Java object itself: the handle stays zero until SetHandle.</summary>
+        public Object(IntPtr handle, JniHandleOwnership transfer) { if (handle != IntPtr.Zero) SetHandle(handle, transfer); else bound = true; }
 
         /// <summary>The handle of this peer: a number the JNI stand-in maps back to the object.</summary>
         public IntPtr Handle
         {
             get
             {
-                if (handle == IntPtr.Zero) SetHandle(new IntPtr(Interlocked.Increment(ref nextHandle)), JniHandleOwnership.DoNotTransfer);
+                if (handle == IntPtr.Zero && !bound) SetHandle(new IntPtr(Interlocked.Increment(ref nextHandle)), JniHandleOwnership.DoNotTransfer);
                 return handle;
             }
         }
@@ -35,19 +37,24 @@ namespace Java.Lang
         {
             if (handle == IntPtr.Zero) return null;
             peers.TryGetValue(handle, out var o);
-            return o as T;
+            return o != null ? o as T : Android.Runtime.JNIEnv.CreatePeer(handle, typeof(T)) as T;
         }
+
+        /// <summary>The form the callbacks of bound code use (the JNI environment comes first).</summary>
+        public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject => GetObject<T>(handle, transfer);
 
         public static Object GetPeer(IntPtr handle) => GetObject<Object>(handle, JniHandleOwnership.DoNotTransfer);
 
-        public virtual IntPtr ThresholdClass => IntPtr.Zero;
-        public virtual Type ThresholdType => GetType();
+        protected virtual IntPtr ThresholdClass => IntPtr.Zero;
+        protected virtual Type ThresholdType => GetType();
         public IntPtr PeerReference => Handle;
 
         public void Dispose() { Dispose(true); }
         protected virtual void Dispose(bool disposing) { }
 
         public virtual string ToString_() => base.ToString();
+        /// <summary>The Java class of this object: its .NET type.</summary>
+        public Class Class => Class.FromType(GetType());
 
         public static implicit operator Object(string s) => s == null ? null : new String(s);
         public static explicit operator string(Object o) => o?.ToString();
@@ -128,9 +135,4 @@ namespace Java.Lang
     {
         public static void Sleep(long ms) => System.Threading.Thread.Sleep((int)ms);
     }
-}
-
-namespace Android.Views.Animations
-{
-    public class Animation : Java.Lang.Object { }
 }

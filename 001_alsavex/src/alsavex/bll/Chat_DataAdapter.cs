@@ -165,9 +165,9 @@ namespace alsavex.bll
                 // Adds 10 px per unit of Voice_Length, capped at two thirds of the screen. With
                 // base 100 and length 8 that gives 180.
                 holder.layout_voice.LayoutParameters.Width = layout_voice_width + msg.Voice_Length * 10;
-                if (holder.layout_voice.LayoutParameters.Width > common.Common.GetScreenWidth(Application.Context) / 1.5)
+                if (holder.layout_voice.LayoutParameters.Width > Common.GetScreenWidth(Application.Context) / 1.5)
                 {
-                    holder.layout_voice.LayoutParameters.Width = (int)(common.Common.GetScreenWidth(Application.Context) / 1.5);
+                    holder.layout_voice.LayoutParameters.Width = (int)(Common.GetScreenWidth(Application.Context) / 1.5);
                 }
 
                 if (!string.IsNullOrEmpty(msg.MsgFile))

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Android.App;
 using Android.Widget;
 using Android.Views;
-using alsavex.Pay.CIBPay.SupportBank;
+using static alsavex.Pay.CIBPay.SupportBank;
 
 namespace alsavex.bll
 {

@@ -22,7 +22,7 @@ namespace alsavex.bll
         ProductLists_Adapter adapter = null;
         public bool IsLoadComplete { get; private set; }
         public Func<int> GetDataFanc;
-        public List<alsavex.model.ProductInfo> listTmp = new List<ProductInfo>();
+        public List<ProductInfo> listTmp = new List<ProductInfo>();
         public int PageIndex = 1;
         public int OrderTypeIndex = 1;
 
@@ -83,7 +83,7 @@ namespace alsavex.bll
                 myToast.Show(activity, "数据加载失败 " + val, ToastLength.Long);
         }
 
-        void UpdateUI(List<model.ProductInfo> list)
+        void UpdateUI(List<ProductInfo> list)
         {
             activity.RunOnUiThread(() =>
             {

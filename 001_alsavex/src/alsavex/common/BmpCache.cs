@@ -41,7 +41,7 @@ namespace alsavex.common
         static BitmapFactory.Options option;
         static int mCacheSize;
         static ImageFactory imageFactory;
-        static int MaxLength = 512000;
+        const int MaxLength = 512000;
         static BmpCache()
         {
             int maxMemory = (int)Java.Lang.Runtime.GetRuntime().MaxMemory();
@@ -242,7 +242,7 @@ namespace alsavex.common
         /// This overload bypasses the cache. The image is scaled to fit pixelW by pixelH and then
         /// JPEG-compressed toward maxLngth bytes.
         /// </summary>
-        public static byte[] Get(string key, int pixelW, int pixelH, long maxLngth)
+        public static byte[] Get(string key, int pixelW, int pixelH, long maxLngth = MaxLength)
         {
             byte[] imgarray = null;
             if (string.IsNullOrEmpty(key))

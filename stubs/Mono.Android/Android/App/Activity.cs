@@ -152,6 +152,7 @@ namespace Android.App
         public bool Exported { get; set; }
         public bool Enabled { get; set; }
         public string Process { get; set; }
+        public string Permission { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -177,7 +178,7 @@ namespace Android.OS
     public class Binder : Java.Lang.Object, IBinder { }
 }
 
-namespace Android.App
+namespace Android.Content
 {
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class BroadcastReceiverAttribute : Attribute
@@ -187,7 +188,10 @@ namespace Android.App
         public bool Exported { get; set; }
         public string Permission { get; set; }
     }
+}
 
+namespace Android.App
+{
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class IntentFilterAttribute : Attribute
     {

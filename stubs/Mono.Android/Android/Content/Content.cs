@@ -22,7 +22,11 @@ namespace Android.Content
         public const string VibratorService = "vibrator";
         public const string ClipboardService = "clipboard";
 
+        static Context() { SystemServices.Register(); }
+
         public virtual Context ApplicationContext => Device.Phone.Application;
+        public virtual PM.PackageManager PackageManager => new PM.PackageManager();
+        public virtual ContentResolver ContentResolver => ContentResolver.Instance;
         public virtual Res.Resources Resources => Res.Resources.Instance;
         public virtual string PackageName => Device.Phone.PackageName;
         public virtual Java.IO.File FilesDir => new Java.IO.File(Device.Phone.DataDir("files"));
@@ -34,6 +38,9 @@ namespace Android.Content
         public Java.Lang.ICharSequence GetText(int resId) => new Java.Lang.String(Resources.GetString(resId));
 
         public virtual void StartActivity(Intent intent) => Device.Phone.StartActivity(this, intent, -1);
+        public void StartActivities(Intent[] intents) { foreach (var i in intents) StartActivity(i); }
+        public virtual bool BindService(Intent service, IServiceConnection conn, Bind flags) => Binding.Bind(service, conn);
+        public virtual void UnbindService(IServiceConnection conn) => Binding.Unbind(conn);
         public void StartActivity(Type type) => StartActivity(new Intent(this, type));
         public virtual ComponentName StartService(Intent service) { Device.Phone.StartService(this, service); return service.Component; }
         public virtual bool StopService(Intent service) => Device.Phone.StopService(service);
@@ -50,14 +57,17 @@ namespace Android.Content
     public class ContextWrapper : Context
     {
         public ContextWrapper() { }
-        public ContextWrapper(Context baseContext) { BaseContext = baseContext; }
-        public Context BaseContext { get; }
+        readonly Context baseContext;
+        public ContextWrapper(Context baseContext) { this.baseContext = baseContext; }
+        /// <summary>The wrapped context; activities and services wrap the application's.</summary>
+        public Context BaseContext => baseContext ?? (this == Device.Phone.Application ? this : Device.Phone.Application);
     }
 
     public class ComponentName : Java.Lang.Object
     {
-        public ComponentName(Context context, Type type) { Type = type; }
-        public ComponentName(string package, string className) { ClassName = className; }
+        public ComponentName(Context context, Type type) { Type = type; PackageName = Device.Phone.PackageName; ClassName = type.FullName; }
+        public ComponentName(string package, string className) { PackageName = package; ClassName = className; }
+        public string PackageName { get; }
         public Type Type { get; }
         public string ClassName { get; }
     }
@@ -118,7 +128,7 @@ namespace Android.Content
         public Intent PutExtra(string name, Bundle value) { Ex.Map[name] = value; return this; }
         public Intent PutExtra(string name, string[] value) { Ex.Map[name] = value; return this; }
         public Intent PutExtra(string name, Java.IO.ISerializable value) { Ex.Map[name] = value; return this; }
-        public Intent PutExtra(string name, IParcelable value) { Ex.Map[name] = value; return this; }
+        public Intent PutExtra(string name, Android.OS.IParcelable value) { Ex.Map[name] = value; return this; }
         public Intent PutExtras(Bundle extras) { Ex.PutAll(extras); return this; }
         public Intent PutExtras(Intent src) { Ex.PutAll(src.extras); return this; }
         public Intent PutStringArrayListExtra(string name, IList<string> value) { Ex.Map[name] = value; return this; }
@@ -138,10 +148,8 @@ namespace Android.Content
         public Java.Lang.Object GetParcelableExtra(string name) => Get(name) as Java.Lang.Object;
     }
 
-    public interface IParcelable : Android.Runtime.IJavaObject { }
-
     [Flags]
-    public enum ActivityFlags { NewTask = 0x10000000, ClearTop = 0x4000000, SingleTop = 0x20000000, ClearTask = 0x8000, NoHistory = 0x40000000, ReorderToFront = 0x20000, BroughtToFront = 0x400000 }
+    public enum ActivityFlags { NewTask = 0x10000000, ClearTop = 0x4000000, SingleTop = 0x20000000, ClearTask = 0x8000, NoHistory = 0x40000000, ReorderToFront = 0x20000, ResetTaskIfNeeded = 0x200000, BroughtToFront = 0x400000 }
 
     public abstract class BroadcastReceiver : Java.Lang.Object
     {

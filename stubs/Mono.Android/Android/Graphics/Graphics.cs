@@ -42,12 +42,30 @@ namespace Android.Graphics
         public bool IsRecycled { get; private set; }
         public void Recycle() => IsRecycled = true;
         public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(width, height);
+        public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) =>
+            dstWidth == src.Width && dstHeight == src.Height ? src : new Bitmap(dstWidth, dstHeight);
+
+        /// <summary>
+        /// Writes the bitmap as an image file: the bytes it was decoded from when it has them, else a blank PNG of its size
+        /// (the device draws nothing, so it has no pixels to encode).
+        /// </summary>
+        public bool Compress(CompressFormat format, int quality, System.IO.Stream stream)
+        {
+            if (IsRecycled) throw new InvalidOperationException("Can't compress a recycled bitmap");
+            if (Data != null) stream.Write(Data, 0, Data.Length);
+            else ImageCodec.WritePng(stream, Width, Height);
+            return true;
+        }
     }
 
     public class Canvas : Java.Lang.Object
     {
         public Canvas() { }
         public Canvas(Bitmap bitmap) { }
+        int saves;
+        public int Save() => ++saves;
+        public void Restore() { if (saves > 0) saves--; }
+        public void Translate(float dx, float dy) { }
     }
 
     public class Paint : Java.Lang.Object
@@ -56,6 +74,18 @@ namespace Android.Graphics
         public float TextSize { get; set; }
         public bool AntiAlias { get; set; }
         public float MeasureText(string text) => (text?.Length ?? 0) * TextSize;
+        public bool StrikeThruText { get; set; }
+        public bool FakeBoldText { get; set; }
+
+        /// <summary>Line metrics in proportion to the text size.</summary>
+        public class FontMetrics : Java.Lang.Object { public float Ascent, Descent, Top, Bottom, Leading; }
+        public class FontMetricsInt : Java.Lang.Object { public int Ascent, Descent, Top, Bottom, Leading; }
+        public FontMetrics GetFontMetrics() => new FontMetrics { Top = -1.06f * TextSize, Ascent = -0.93f * TextSize, Descent = 0.24f * TextSize, Bottom = 0.27f * TextSize };
+        public FontMetricsInt GetFontMetricsInt()
+        {
+            var m = GetFontMetrics();
+            return new FontMetricsInt { Top = (int)Math.Floor(m.Top), Ascent = (int)Math.Round(m.Ascent), Descent = (int)Math.Round(m.Descent), Bottom = (int)Math.Ceiling(m.Bottom) };
+        }
     }
 
     public class Matrix : Java.Lang.Object
@@ -68,6 +98,7 @@ namespace Android.Graphics
         public bool PostScale(float sx, float sy, float px, float py) => PostScale(sx, sy);
         public bool PostTranslate(float dx, float dy) => true;
         public bool PostRotate(float degrees) => true;
+        public bool PreRotate(float degrees, float px, float py) => true;
     }
 }
 
@@ -77,7 +108,9 @@ namespace Android.Graphics.Drawables
     {
         public virtual int IntrinsicWidth => 0;
         public virtual int IntrinsicHeight => 0;
-        public void SetBounds(int l, int t, int r, int b) { }
+        public Rect Bounds { get; set; } = new Rect();
+        public void SetBounds(int l, int t, int r, int b) => Bounds = new Rect(l, t, r, b);
+        public virtual void Draw(Canvas canvas) { }
     }
 
     public class BitmapDrawable : Drawable

@@ -37,7 +37,7 @@ namespace Android.OS
         readonly object gate = new object();
         readonly List<(long due, long seq, Action action, bool quiet)> queue = new List<(long, long, Action, bool)>();
         long seq;
-        internal long LastBusy = Environment.TickCount64;
+        internal long LastBusy = System.Environment.TickCount64;
         internal bool Running;
 
         internal Looper()
@@ -54,8 +54,8 @@ namespace Android.OS
         {
             lock (gate)
             {
-                queue.Add((Environment.TickCount64 + Math.Max(0, delayMs), seq++, action, quiet));
-                if (!quiet && delayMs <= 0) LastBusy = Environment.TickCount64;
+                queue.Add((System.Environment.TickCount64 + Math.Max(0, delayMs), seq++, action, quiet));
+                if (!quiet && delayMs <= 0) LastBusy = System.Environment.TickCount64;
                 System.Threading.Monitor.PulseAll(gate);
             }
         }
@@ -71,7 +71,7 @@ namespace Android.OS
             lock (gate)
             {
                 if (Running) return false;
-                long now = Environment.TickCount64;
+                long now = System.Environment.TickCount64;
                 foreach (var q in queue) if (!q.quiet && q.due <= now + horizonMs) return false;
                 return true;
             }
@@ -86,7 +86,7 @@ namespace Android.OS
                 {
                     while (true)
                     {
-                        long now = Environment.TickCount64;
+                        long now = System.Environment.TickCount64;
                         int best = -1;
                         for (int i = 0; i < queue.Count; i++)
                             if (best < 0 || queue[i].due < queue[best].due || (queue[i].due == queue[best].due && queue[i].seq < queue[best].seq)) best = i;
@@ -96,10 +96,14 @@ namespace Android.OS
                     Running = !next.quiet;
                 }
                 try { next.action(); }
-                catch (Exception e) { Device.Phone.Crash(e); }
+                catch (Exception e)
+                {
+                    if (Android.Runtime.AndroidEnvironment.Raise(e)) Console.Error.WriteLine("[handled by the app] " + e);
+                    else Device.Phone.Crash(e);
+                }
                 finally
                 {
-                    lock (gate) { if (Running) LastBusy = Environment.TickCount64; Running = false; }
+                    lock (gate) { if (Running) LastBusy = System.Environment.TickCount64; Running = false; }
                 }
             }
         }
@@ -158,11 +162,11 @@ namespace Android.OS
         public CountDownTimer Start()
         {
             int gen = ++generation;
-            long end = Environment.TickCount64 + millisInFuture;
+            long end = System.Environment.TickCount64 + millisInFuture;
             void Tick()
             {
                 if (gen != generation) return;
-                long left = end - Environment.TickCount64;
+                long left = end - System.Environment.TickCount64;
                 if (left <= 0) { OnFinish(); return; }
                 OnTick(left);
                 Device.Phone.Looper.Post(Tick, Math.Min(interval, left), quiet: true);
@@ -177,6 +181,7 @@ namespace Android.OS
     {
         public static string Model => "Headless";
         public static string Manufacturer => "Device";
+        public static string Brand => "Device";
         public static class VERSION
         {
             public static BuildVersionCodes SdkInt => BuildVersionCodes.Kitkat;

@@ -3,17 +3,34 @@ using System;
 
 namespace Android.Text
 {
-    public interface IEditable : Java.Lang.ICharSequence { }
+    public interface IEditable : Java.Lang.ICharSequence
+    {
+        IEditable Delete(int st, int en);
+    }
 
+    /// <summary>The text of an edit box; a change made to it goes back to the box that handed it out.</summary>
     public sealed class Editable : Java.Lang.Object, IEditable
     {
-        readonly string value;
-        public Editable(string value) { this.value = value ?? ""; }
+        string value;
+        readonly Action<string> changed;
+        public Editable(string value, Action<string> changed = null) { this.value = value ?? ""; this.changed = changed; }
         public int Length() => value.Length;
         public char CharAt(int index) => value[index];
         public override string ToString() => value;
+        public IEditable Delete(int st, int en)
+        {
+            value = value.Remove(st, Math.Min(en, value.Length) - st);
+            changed?.Invoke(value);
+            return this;
+        }
         public System.Collections.Generic.IEnumerator<char> GetEnumerator() => value.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => value.GetEnumerator();
+    }
+
+    public class AfterTextChangedEventArgs : EventArgs
+    {
+        public AfterTextChangedEventArgs(IEditable editable) { Editable = editable; }
+        public IEditable Editable { get; }
     }
 
     public class TextChangedEventArgs : EventArgs

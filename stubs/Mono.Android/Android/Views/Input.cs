@@ -30,6 +30,8 @@ namespace Android.Views
         public float RawY { get; }
         public float GetX() => X;
         public float GetY() => Y;
+        public float GetX(int pointerIndex) => pointerIndex < PointerCount ? X : throw new ArgumentException("pointerIndex out of range");
+        public float GetY(int pointerIndex) => pointerIndex < PointerCount ? Y : throw new ArgumentException("pointerIndex out of range");
         public int PointerCount => 1;
         public long EventTime => Java.Lang.JavaSystem.CurrentTimeMillis();
         public void Recycle() { }
@@ -65,4 +67,35 @@ namespace Android.Views
 
     [Flags]
     public enum GravityFlags { NoGravity = 0, Left = 3, Top = 48, Right = 5, Bottom = 80, Center = 17, CenterHorizontal = 1, CenterVertical = 16, Start = 8388611, End = 8388613, FillHorizontal = 7, FillVertical = 112, Fill = 119 }
+}
+
+namespace Android.Views
+{
+    /// <summary>The device's one screen: its size is that of the default DisplayMetrics.</summary>
+    public class Display : Java.Lang.Object
+    {
+        static readonly Android.Util.DisplayMetrics screen = new Android.Util.DisplayMetrics();
+        public int Width => screen.WidthPixels;
+        public int Height => screen.HeightPixels;
+        public void GetMetrics(Android.Util.DisplayMetrics outMetrics)
+        {
+            outMetrics.WidthPixels = screen.WidthPixels; outMetrics.HeightPixels = screen.HeightPixels;
+            outMetrics.Density = screen.Density; outMetrics.ScaledDensity = screen.ScaledDensity; outMetrics.DensityDpi = screen.DensityDpi;
+        }
+    }
+
+    public interface IWindowManager : Android.Runtime.IJavaObject { Display DefaultDisplay { get; } }
+
+    /// <summary>The window service (Context.WindowService; Activity.WindowManager).</summary>
+    internal sealed class DeviceWindowManager : Java.Lang.Object, IWindowManager
+    {
+        public Display DefaultDisplay { get; } = new Display();
+
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Register()
+        {
+            var wm = new DeviceWindowManager();
+            Device.Phone.RegisterSystemService(Android.Content.Context.WindowService, _ => wm);
+        }
+    }
 }

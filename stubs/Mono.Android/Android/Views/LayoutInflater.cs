@@ -53,6 +53,7 @@ namespace Android.Views
             else if (e.Elements().Any())
                 throw new InvalidOperationException($"{e.Name.LocalName} holds children but is no ViewGroup");
             Device.Resources.Finished(view);
+            view.FinishInflate();
             return view;
         }
     }

@@ -17,6 +17,14 @@ namespace Android.Views
         public interface IOnTouchListener : Android.Runtime.IJavaObject { bool OnTouch(View v, MotionEvent e); }
         public interface IOnFocusChangeListener : Android.Runtime.IJavaObject { void OnFocusChange(View v, bool hasFocus); }
         public interface IOnKeyListener : Android.Runtime.IJavaObject { bool OnKey(View v, Keycode keyCode, KeyEvent e); }
+        public interface IOnLayoutChangeListener : Android.Runtime.IJavaObject { void OnLayoutChange(View v, int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom); }
+
+        public static class MeasureSpec
+        {
+            public static int MakeMeasureSpec(int size, MeasureSpecMode mode) => (size & 0x3FFFFFFF) | (int)mode;
+            public static int GetSize(int spec) => spec & 0x3FFFFFFF;
+            public static MeasureSpecMode GetMode(int spec) => (MeasureSpecMode)(spec & unchecked((int)0xC0000000));
+        }
 
         public class LongClickEventArgs : EventArgs
         {
@@ -42,7 +50,7 @@ namespace Android.Views
             public KeyEvent Event { get; }
         }
 
-        readonly Context context;
+        Context context;
         IOnClickListener clickListener;
         readonly Dictionary<int, Java.Lang.Object> keyedTags = new Dictionary<int, Java.Lang.Object>();
 
@@ -50,6 +58,9 @@ namespace Android.Views
         public View(Context context, IAttributeSet attrs) : this(context) { ApplyAttributes(attrs); }
         public View(Context context, IAttributeSet attrs, int defStyle) : this(context, attrs) { }
         protected View(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        /// <summary>The Java object behind a bound view gives it its context and layout attributes.</summary>
+        internal void JavaInit(Context context, IAttributeSet attrs) { this.context = context; ApplyAttributes(attrs); }
 
         /// <summary>The attributes of the layout element this view was inflated from, if any.</summary>
         public LayoutAttributes Attributes { get; private set; }
@@ -123,10 +134,10 @@ namespace Android.Views
 
         public virtual bool PerformClick()
         {
-            bool handled = false;
+            bool handled = OnClickPerformed(); // first, as Android does: a check box is toggled before its click handlers run
             if (Click != null) { Click(this, EventArgs.Empty); handled = true; }
             if (clickListener != null) { clickListener.OnClick(this); handled = true; }
-            return OnClickPerformed() || handled;
+            return handled;
         }
 
         /// <summary>What a view does itself when clicked (a check box toggles...).</summary>
@@ -146,6 +157,15 @@ namespace Android.Views
             return OnTouchEvent(e);
         }
         public virtual bool OnTouchEvent(MotionEvent e) => false;
+
+        /// <summary>A key sent to this view: its key listeners first, then the view itself.</summary>
+        public virtual bool DispatchKeyEvent(KeyEvent e)
+        {
+            if (RaiseKey(e.KeyCode, e)) return true;
+            return e.Action == KeyEventActions.Down ? OnKeyDown(e.KeyCode, e) : OnKeyUp(e.KeyCode, e);
+        }
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
+        public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) => false;
 
         internal bool RaiseKey(Keycode code, KeyEvent e)
         {
@@ -189,17 +209,40 @@ namespace Android.Views
         public void BringToFront() { }
         public void ScrollTo(int x, int y) { ScrollX = x; ScrollY = y; }
         public void ScrollBy(int x, int y) { ScrollX += x; ScrollY += y; }
-        public void StartAnimation(Android.Views.Animations.Animation a) { }
-        public void ClearAnimation() { }
+        public Android.Views.Animations.Animation Animation { get; set; }
+        public void StartAnimation(Android.Views.Animations.Animation a) { Animation = a; }
+        public void ClearAnimation() { Animation = null; }
+        public ScrollbarStyles ScrollBarStyle { get; set; }
+        public bool ScrollbarFadingEnabled { get; set; } = true;
+        public bool VerticalScrollBarEnabled { get; set; } = true;
+        public bool HorizontalScrollBarEnabled { get; set; } = true;
+        public void GetWindowVisibleDisplayFrame(Android.Graphics.Rect outRect)
+        {
+            var screen = new Display(); // the device has no status bar: the whole screen is visible
+            outRect.Left = 0; outRect.Top = 0; outRect.Right = screen.Width; outRect.Bottom = screen.Height;
+        }
+        Android.OS.IBinder windowToken;
+        public Android.OS.IBinder WindowToken => RootView.windowToken ??= new Android.OS.Binder();
+
+        ViewTreeObserver treeObserver;
+        public ViewTreeObserver ViewTreeObserver => treeObserver ??= new ViewTreeObserver();
+
+        /// <summary>Layout listeners hear of the next layout pass, which follows on the UI thread.</summary>
+        public void AddOnLayoutChangeListener(IOnLayoutChangeListener l) => Post(() => l.OnLayoutChange(this, Left, Top, Right, Bottom, 0, 0, 0, 0));
         public void GetLocationOnScreen(int[] location) { }
         public void GetLocationInWindow(int[] location) { }
 
+        /// <summary>Called by the inflater once the view's children from the layout are in place.</summary>
+        protected virtual void OnFinishInflate() { }
+        internal void FinishInflate() => OnFinishInflate();
         protected virtual void OnDraw(Android.Graphics.Canvas canvas) { }
         protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) { }
         protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
         protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
         protected void SetMeasuredDimension(int w, int h) { }
-        public static int MeasureSpecMakeMeasureSpec(int size, MeasureSpecMode mode) => size;
+        protected virtual int SuggestedMinimumWidth => 0;
+        protected virtual int SuggestedMinimumHeight => 0;
+        public static int GetDefaultSize(int size, int measureSpec) => MeasureSpec.GetMode(measureSpec) == MeasureSpecMode.Unspecified ? size : MeasureSpec.GetSize(measureSpec);
 
         /// <summary>What the device prints for this view after its type and id: its text and state.</summary>
         public virtual string Describe() => null;
@@ -207,12 +250,8 @@ namespace Android.Views
 
     public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824, AtMost = -2147483648 }
 
-    public static class MeasureSpec
-    {
-        public static int MakeMeasureSpec(int size, MeasureSpecMode mode) => size;
-        public static int GetSize(int spec) => spec;
-        public static MeasureSpecMode GetMode(int spec) => MeasureSpecMode.Exactly;
-    }
+    public enum ScrollbarStyles { InsideOverlay = 0, InsideInset = 16777216, OutsideOverlay = 33554432, OutsideInset = 50331648 }
+    public enum DescendantFocusability { BeforeDescendants = 131072, AfterDescendants = 262144, BlockDescendants = 393216 }
 
     public class ViewGroup : View, IViewParent
     {
@@ -241,8 +280,8 @@ namespace Android.Views
         public ViewGroup(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
         protected ViewGroup(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public int ChildCount => children.Count;
-        public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
+        public virtual int ChildCount => children.Count;
+        public virtual View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
         public int IndexOfChild(View child) => children.IndexOf(child);
 
         public virtual void AddView(View child) => AddView(child, -1);
@@ -276,6 +315,6 @@ namespace Android.Views
 
         public virtual bool OnInterceptTouchEvent(MotionEvent e) => false;
         public bool RequestDisallowInterceptTouchEvent(bool disallow) => false;
-        public bool DescendantFocusability { get; set; }
+        public DescendantFocusability DescendantFocusability { get; set; } = DescendantFocusability.BeforeDescendants;
     }
 }

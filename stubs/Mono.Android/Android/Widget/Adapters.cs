@@ -1,6 +1,7 @@
 // Stand-in for Android.Widget adapter views: the device renders their items through the app's adapter.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Database;
 using Android.Util;
@@ -75,17 +76,40 @@ namespace Android.Widget
         }
         public interface IOnItemClickListener : Android.Runtime.IJavaObject { void OnItemClick(AdapterView parent, View view, int position, long id); }
 
-        protected AdapterView(Context context) : base(context) { }
-        protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        protected AdapterView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-        protected AdapterView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        protected AdapterView(Context context) : base(context) { observer = new Observer(this); }
+        protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { observer = new Observer(this); }
+        protected AdapterView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { observer = new Observer(this); }
+        protected AdapterView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { observer = new Observer(this); }
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
         public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
         public IOnItemClickListener OnItemClickListener { get; set; }
 
-        public IAdapter RawAdapter { get; protected set; }
+        IAdapter rawAdapter;
+        readonly Observer observer;
+        List<View> laidOut; // the item views of the last layout pass: Android's child views of an adapter view
+
+        /// <summary>Marks the item views stale when the adapter says its data changed: the next look lays them out again.</summary>
+        sealed class Observer : DataSetObserver
+        {
+            readonly AdapterView owner;
+            public Observer(AdapterView owner) { this.owner = owner; }
+            public override void OnChanged() => owner.laidOut = null;
+            public override void OnInvalidated() => owner.laidOut = null;
+        }
+
+        public IAdapter RawAdapter
+        {
+            get => rawAdapter;
+            protected set
+            {
+                rawAdapter?.UnregisterDataSetObserver(observer);
+                rawAdapter = value;
+                rawAdapter?.RegisterDataSetObserver(observer);
+                laidOut = null;
+            }
+        }
         public int Count => RawAdapter?.Count ?? 0;
         public View EmptyView { get; set; }
         public int SelectedItemPosition { get; protected set; } = -1;
@@ -94,9 +118,11 @@ namespace Android.Widget
         public Java.Lang.Object GetItemAtPosition(int position) => RawAdapter?.GetItem(position);
         public long GetItemIdAtPosition(int position) => RawAdapter?.GetItemId(position) ?? 0;
 
-        /// <summary>The item views as the adapter renders them now, one for each position.</summary>
+        /// <summary>The item views, one for each position: those of the last layout, laid out again from the adapter
+        /// when its data changed (or its count, as Android would notice).</summary>
         public virtual List<View> RenderItems()
         {
+            if (laidOut != null && laidOut.Count == Count) return laidOut;
             var list = new List<View>();
             for (int i = 0; i < Count; i++)
             {
@@ -104,8 +130,11 @@ namespace Android.Widget
                 if (v != null) v.Parent = this;
                 list.Add(v);
             }
-            return list;
+            return laidOut = list;
         }
+
+        public override int ChildCount => Count;
+        public override View GetChildAt(int index) => index >= 0 && index < Count ? RenderItems()[index] : null;
 
         public virtual bool PerformItemClick(View view, int position, long id)
         {
@@ -115,14 +144,20 @@ namespace Android.Widget
             return handled;
         }
 
-        public void SetSelection(int position)
-        {
-            SelectedItemPosition = position;
-            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, null, position, GetItemIdAtPosition(position)));
-        }
+        /// <summary>Scrolls to the item; a list in touch mode selects nothing, so ItemSelected stays quiet (as on a phone).</summary>
+        public void SetSelection(int position) => SelectedItemPosition = position;
     }
 
-    public abstract class AbsListView : AdapterView
+    public abstract class AdapterView<T> : AdapterView where T : IAdapter
+    {
+        protected AdapterView(Context context) : base(context) { }
+        protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        protected AdapterView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+        protected AdapterView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public abstract T Adapter { get; set; }
+    }
+
+    public abstract class AbsListView : AdapterView<IListAdapter>
     {
         public class ScrollEventArgs : EventArgs
         {
@@ -187,13 +222,15 @@ namespace Android.Widget
         public ListView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
         protected ListView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public virtual IListAdapter Adapter { get => adapter; set { adapter = value; RawAdapter = value; } }
+        public override IListAdapter Adapter { get => adapter; set { adapter = value; RawAdapter = value; } }
         public void AddHeaderView(View v) { headers.Add(v); v.Parent = this; }
         public void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable) => AddHeaderView(v);
         public bool RemoveHeaderView(View v) => headers.Remove(v);
         public void AddFooterView(View v) { footers.Add(v); v.Parent = this; }
         public void AddFooterView(View v, Java.Lang.Object data, bool isSelectable) => AddFooterView(v);
         public bool RemoveFooterView(View v) => footers.Remove(v);
+        public override int ChildCount => headers.Count + Count + footers.Count;
+        public override View GetChildAt(int index) => headers.Concat(RenderItems()).Concat(footers).ElementAtOrDefault(index);
         public int HeaderViewsCount => headers.Count;
         public int FooterViewsCount => footers.Count;
         public IEnumerable<View> Headers => headers;
@@ -218,7 +255,7 @@ namespace Android.Widget
         public GridView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public GridView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
         protected GridView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public virtual IListAdapter Adapter { get => adapter; set { adapter = value; RawAdapter = value; } }
+        public override IListAdapter Adapter { get => adapter; set { adapter = value; RawAdapter = value; } }
         public int NumColumns { get; set; }
         public void SetNumColumns(int n) => NumColumns = n;
         public GravityFlags Gravity { get; set; }

@@ -5,16 +5,16 @@ using System.Linq;
 using Android.Content;
 using Android.Util;
 using Android.Views;
+using Android.Views.InputMethods;
 
 namespace Android.Widget
 {
     public class TextView : View
     {
-        public class AfterTextChangedEventArgs : EventArgs
-        {
-            public AfterTextChangedEventArgs(Android.Text.IEditable editable) { Editable = editable; }
-            public Android.Text.IEditable Editable { get; }
-        }
+        public interface IOnEditorActionListener : Android.Runtime.IJavaObject { bool OnEditorAction(TextView v, ImeAction actionId, KeyEvent e); }
+        public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
+
+        IOnEditorActionListener editorActionListener;
 
         string text = "";
 
@@ -29,11 +29,12 @@ namespace Android.Widget
             if (Attributes == null) return;
             if (Attributes["text"] != null) text = Device.Resources.Text(Attributes["text"]);
             if (Attributes["hint"] != null) Hint = Device.Resources.Text(Attributes["hint"]);
+            if (Attributes["imeOptions"] is string ime && Enum.TryParse(ime.Replace("action", ""), true, out ImeAction a)) ImeOptions = a;
         }
 
         public event EventHandler<Android.Text.TextChangedEventArgs> TextChanged;
         public event EventHandler<Android.Text.TextChangedEventArgs> BeforeTextChanged;
-        public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
+        public event EventHandler<Android.Text.AfterTextChangedEventArgs> AfterTextChanged;
 
         public virtual string Text
         {
@@ -45,7 +46,7 @@ namespace Android.Widget
                 BeforeTextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(old, 0, old.Length, value.Length));
                 text = value;
                 TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(value, 0, old.Length, value.Length));
-                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(new Android.Text.Editable(value)));
+                AfterTextChanged?.Invoke(this, new Android.Text.AfterTextChangedEventArgs(new Android.Text.Editable(value, v => Text = v)));
             }
         }
         public Java.Lang.ICharSequence TextFormatted { get => new Java.Lang.String(Text); set => Text = value?.ToString(); }
@@ -76,6 +77,37 @@ namespace Android.Widget
         public Android.Text.TextUtils.TruncateAt Ellipsize { get; set; }
         public int LineCount => Text.Split('\n').Length;
 
+        public ImeAction ImeOptions { get; set; }
+        public void SetOnEditorActionListener(IOnEditorActionListener l) => editorActionListener = l;
+
+        /// <summary>The keyboard's action key (Search, Done...) was pressed: the editor-action listener hears it.</summary>
+        public void OnEditorAction(ImeAction actionCode) => editorActionListener?.OnEditorAction(this, actionCode, null);
+
+        /// <summary>What a person does for the device's "type ID TEXT": focus the field, type the text (the cursor ends after it),
+        /// then press the keyboard's action key (its ImeOptions action, or Enter when it has none).</summary>
+        public void Type(string value)
+        {
+            RequestFocus();
+            Text = value;
+            (this as EditText)?.SetSelection(Text.Length);
+            if (ImeOptions == ImeAction.Unspecified) DispatchKeyEvent(new KeyEvent(KeyEventActions.Down, Keycode.Enter));
+            else OnEditorAction(ImeOptions);
+        }
+
+        /// <summary>Enter gives the listener the key (action ImeNull, as Android does); Del removes the character before the cursor.</summary>
+        public override bool OnKeyDown(Keycode keyCode, KeyEvent e)
+        {
+            if (keyCode == Keycode.Enter && editorActionListener != null) return editorActionListener.OnEditorAction(this, ImeAction.ImeNull, e);
+            if (keyCode == Keycode.Del && this is EditText et && et.SelectionStart > 0)
+            {
+                int at = Math.Min(et.SelectionStart, Text.Length);
+                Text = Text.Remove(at - 1, 1);
+                et.SetSelection(at - 1);
+                return true;
+            }
+            return base.OnKeyDown(keyCode, e);
+        }
+
         public override string Describe()
         {
             var parts = new List<string>();
@@ -85,7 +117,6 @@ namespace Android.Widget
         }
     }
 
-    public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
     public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
 
     public class EditText : TextView
@@ -96,7 +127,7 @@ namespace Android.Widget
         public void SetSelection(int index) { SelectionStart = index; }
         public int SelectionStart { get; private set; }
         public int SelectionEnd => SelectionStart;
-        public Android.Text.IEditable EditableText => new Android.Text.Editable(Text);
+        public Android.Text.IEditable EditableText => new Android.Text.Editable(Text, v => Text = v);
         public void SelectAll() { }
         public bool IsPassword => Attributes?["password"] == "true" || (Attributes?["inputType"]?.Contains("Password") ?? false) || (Attributes?["inputType"]?.Contains("password") ?? false);
         public override string Describe()
@@ -184,6 +215,8 @@ namespace Android.Widget
         public Android.Graphics.Matrix ImageMatrix { get; set; }
         public void SetImageMatrix(Android.Graphics.Matrix m) { ImageMatrix = m; }
         public bool AdjustViewBounds { get; set; }
+        public void SetMaxWidth(int maxWidth) { }
+        public void SetMaxHeight(int maxHeight) { }
         public override string Describe() => Bitmap != null ? $"image {Bitmap.Width}x{Bitmap.Height}" : null;
     }
 
@@ -253,6 +286,7 @@ namespace Android.Widget
         protected ScrollView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
         public bool FullScroll(FocusSearchDirection direction) => true;
+        public bool FillViewport { get; set; }
     }
 
     public class HorizontalScrollView : FrameLayout

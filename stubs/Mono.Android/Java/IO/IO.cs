@@ -22,3 +22,27 @@ namespace Java.IO
         public override string ToString() => AbsolutePath;
     }
 }
+
+namespace Java.IO
+{
+    /// <summary>An open file, as a file input stream hands it out.</summary>
+    public sealed class FileDescriptor : Java.Lang.Object
+    {
+        internal FileDescriptor(System.IO.Stream stream) { Stream = stream; }
+        internal System.IO.Stream Stream { get; }
+    }
+
+    public class FileInputStream : Java.Lang.Object
+    {
+        readonly System.IO.FileStream stream;
+        public FileInputStream(string path) { stream = System.IO.File.OpenRead(path); FD = new FileDescriptor(stream); }
+        public FileDescriptor FD { get; }
+        public void Close() => stream.Dispose();
+        protected override void Dispose(bool disposing) { if (disposing) stream.Dispose(); }
+    }
+}
+
+namespace Java.IO
+{
+    public class IOException : System.IO.IOException { public IOException(string message) : base(message) { } }
+}

@@ -7,6 +7,12 @@ namespace Android.Content.Res
         public string GetString(int id) => Device.Resources.String(id);
         public string[] GetStringArray(int id) => Device.Resources.Array(id);
         public Android.Graphics.Color GetColor(int id) => Android.Graphics.Color.ParseColor(Device.Resources.Color(id));
+        /// <summary>The id of a resource by its name and kind ("drawable", "string"...), 0 when the app has none.</summary>
+        public int GetIdentifier(string name, string defType, string defPackage) =>
+            string.IsNullOrEmpty(defType) ? 0 : Device.Resources.Find(char.ToUpperInvariant(defType[0]) + defType.Substring(1), name);
+        /// <summary>A drawable: its image when the app ships one (with the image's size), else a plain drawable.</summary>
+        public Android.Graphics.Drawables.Drawable GetDrawable(int id) =>
+            Android.Graphics.BitmapFactory.DecodeResource(this, id) is Android.Graphics.Bitmap b ? new Android.Graphics.Drawables.BitmapDrawable(this, b) : new Android.Graphics.Drawables.Drawable();
         public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics();
         public Configuration Configuration { get; } = new Configuration();
     }

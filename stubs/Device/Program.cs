@@ -1,0 +1,64 @@
+// The stand-in device's program: starts the shop server on a free loopback port, points the app's settings at it,
+// starts the app's launcher activity as Android would, then reads typed commands (DESIGN.md, "The device").
+using System;
+using System.IO;
+
+namespace DeviceProgram
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            bool serverUp = Array.IndexOf(args, "--server-down") < 0;
+            string script = Array.Find(args, a => !a.StartsWith("--"));
+            using var shop = new ShopRunner();
+            if (serverUp) shop.Up();
+            Device.Phone.Commands["server"] = (w, line) => w.Length > 1 && w[1] == "down" ? shop.Down() : shop.Up();
+
+            Device.Phone.Start(typeof(alsavex.FlashActivity2).Assembly);
+            Console.WriteLine(Device.Phone.Run("screen"));
+            var input = script == null ? Console.In : new StreamReader(script);
+            string line;
+            while ((line = input.ReadLine()) != null)
+            {
+                if (string.IsNullOrWhiteSpace(line) || line.TrimStart().StartsWith("#")) continue;
+                Console.WriteLine("> " + line.Trim());
+                Console.WriteLine(Device.Phone.Run(line));
+                if (line.Trim() == "quit" || Device.Phone.Exited) break;
+            }
+            return 0;
+        }
+    }
+
+    /// <summary>The shop server on one loopback port, which the app's settings point at; it can go down and come back.</summary>
+    public sealed class ShopRunner : IDisposable
+    {
+        ShopServer.ShopServer server;
+        int port;
+
+        public ShopRunner()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Environment.SetEnvironmentVariable("ALSAVEX_HOST", "127.0.0.1");
+            Environment.SetEnvironmentVariable("ALSAVEX_PORT", port.ToString());
+        }
+
+        public string Up()
+        {
+            server ??= ShopServer.ShopServer.Start(port);
+            return null;
+        }
+
+        public string Down()
+        {
+            server?.Dispose();
+            server = null;
+            return null;
+        }
+
+        public void Dispose() => Down();
+    }
+}

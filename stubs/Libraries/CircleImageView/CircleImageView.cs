@@ -1,0 +1,16 @@
+// Stand-in for the round image view the app uses as alsavex.CircleImageView: an ImageView (nothing is drawn here).
+using System;
+using Android.Content;
+using Android.Util;
+using Android.Widget;
+
+namespace alsavex
+{
+    public class CircleImageView : ImageView
+    {
+        public CircleImageView(Context context) : base(context) { }
+        public CircleImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public CircleImageView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+        protected CircleImageView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+    }
+}

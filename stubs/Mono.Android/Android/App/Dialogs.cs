@@ -1,0 +1,222 @@
+// Stand-in for Android.App dialogs (Dialog, AlertDialog, ProgressDialog, DatePickerDialog): device windows with buttons.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+
+namespace Android.Content
+{
+    public interface IDialogInterface : Android.Runtime.IJavaObject
+    {
+        void Cancel();
+        void Dismiss();
+    }
+
+    public interface IDialogInterfaceOnClickListener : Android.Runtime.IJavaObject
+    {
+        void OnClick(IDialogInterface dialog, int which);
+    }
+
+    public enum DialogButtonType { Positive = -1, Negative = -2, Neutral = -3 }
+
+    public class DialogClickEventArgs : EventArgs
+    {
+        public DialogClickEventArgs(int which) { Which = which; }
+        public int Which { get; }
+    }
+}
+
+namespace Android.App
+{
+    /// <summary>A window over the activity: shown with Show, gone with Dismiss or Cancel (Back when cancelable).</summary>
+    public class Dialog : Java.Lang.Object, IDialogInterface, Device.IWindow
+    {
+        static Dialog() { DatePickerDialog.Register(); }
+        public Dialog(Context context) { Context = context; }
+        public Dialog(Context context, int theme) : this(context) { }
+
+        public Context Context { get; }
+        public string Title { get; protected set; } = "";
+        public bool IsShowing { get; private set; }
+        public bool Cancelable { get; private set; } = true;
+        public View Content { get; protected set; }
+        public Window Window { get; } = new Window();
+
+        public event EventHandler CancelEvent;
+        public event EventHandler DismissEvent;
+        public event EventHandler ShowEvent;
+
+        public void SetTitle(string title) => Title = title ?? "";
+        public void SetTitle(int resId) => Title = Context.GetString(resId);
+        public void SetCancelable(bool flag) => Cancelable = flag;
+        public void SetCanceledOnTouchOutside(bool cancel) { }
+        public void SetContentView(View view) => Content = view;
+        public void SetContentView(int layoutResId) => Content = LayoutInflater.From(Context).Inflate(layoutResId, null);
+        public View FindViewById(int id) => Content?.FindViewById(id);
+
+        public virtual void Show()
+        {
+            bool was = IsShowing;
+            IsShowing = true;
+            Device.Phone.AddWindow(this);
+            if (!was) ShowEvent?.Invoke(this, EventArgs.Empty);
+        }
+
+        public virtual void Dismiss()
+        {
+            if (!IsShowing) return;
+            IsShowing = false;
+            Device.Phone.RemoveWindow(this);
+            DismissEvent?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Cancel()
+        {
+            CancelEvent?.Invoke(this, EventArgs.Empty);
+            Dismiss();
+        }
+
+        public void Hide() => Device.Phone.RemoveWindow(this);
+
+        /// <summary>What follows the title on the device's line: the message and the buttons.</summary>
+        protected virtual string Body() => "";
+
+        public virtual string Describe()
+        {
+            string body = Body();
+            return "[dialog] " + (Title.Length > 0 && body.Length > 0 ? Title + ": " + body : Title + body);
+        }
+
+        public virtual bool Press(string button) => false;
+        public void Back() { if (Cancelable) Cancel(); }
+    }
+
+    public class AlertDialog : Dialog
+    {
+        readonly SortedDictionary<int, (string text, Action<IDialogInterface, int> click)> buttons = new SortedDictionary<int, (string, Action<IDialogInterface, int>)>(Comparer<int>.Create((a, b) => b.CompareTo(a)));
+        string[] items;
+        IDialogInterfaceOnClickListener itemListener;
+
+        public AlertDialog(Context context) : base(context) { }
+
+        public string Message { get; private set; } = "";
+        public void SetMessage(string message) => Message = message ?? "";
+        public void SetIcon(int resId) { }
+        public void SetView(View view) => Content = view;
+
+        void SetButton(DialogButtonType which, string text, Action<IDialogInterface, int> click) => buttons[(int)which] = (text, click);
+        public void SetButton(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(DialogButtonType.Positive, text, (d, w) => handler?.Invoke(d, new DialogClickEventArgs(w)));
+        public void SetButton2(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(DialogButtonType.Negative, text, (d, w) => handler?.Invoke(d, new DialogClickEventArgs(w)));
+        public void SetButton3(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(DialogButtonType.Neutral, text, (d, w) => handler?.Invoke(d, new DialogClickEventArgs(w)));
+        public void SetButton(string text, IDialogInterfaceOnClickListener listener) => SetButton(DialogButtonType.Positive, text, (d, w) => listener?.OnClick(d, w));
+
+        protected override string Body()
+        {
+            var parts = new List<string>();
+            if (Message.Length > 0) parts.Add(Message);
+            if (items != null) parts.Add("(items: " + string.Join(", ", items) + ")");
+            if (buttons.Count > 0) parts.Add("(buttons: " + string.Join(", ", buttons.Values.Select(b => b.text)) + ")");
+            return string.Join(" ", parts);
+        }
+
+        /// <summary>A button runs its listener and closes the dialog, as Android does; an item does the same with its index.</summary>
+        public override bool Press(string button)
+        {
+            foreach (var b in buttons)
+                if (b.Value.text == button)
+                {
+                    b.Value.click?.Invoke(this, b.Key);
+                    Dismiss();
+                    return true;
+                }
+            int i = items == null ? -1 : Array.IndexOf(items, button);
+            if (i < 0) return false;
+            itemListener?.OnClick(this, i);
+            Dismiss();
+            return true;
+        }
+
+        public class Builder : Java.Lang.Object
+        {
+            readonly Context context;
+            string title, message;
+            View view;
+            bool cancelable = true;
+            string[] items;
+            IDialogInterfaceOnClickListener itemListener;
+            readonly List<Action<AlertDialog>> buttons = new List<Action<AlertDialog>>();
+
+            public Builder(Context context) { this.context = context; }
+            public Builder SetTitle(string title) { this.title = title; return this; }
+            public Builder SetMessage(string message) { this.message = message; return this; }
+            public Builder SetView(View view) { this.view = view; return this; }
+            public Builder SetCancelable(bool cancelable) { this.cancelable = cancelable; return this; }
+            public Builder SetItems(string[] items, IDialogInterfaceOnClickListener listener) { this.items = items; itemListener = listener; return this; }
+            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add(d => d.SetButton(text, handler)); return this; }
+            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add(d => d.SetButton2(text, handler)); return this; }
+
+            public AlertDialog Create()
+            {
+                var d = new AlertDialog(context) { Content = view, items = items, itemListener = itemListener };
+                d.SetTitle(title);
+                d.SetMessage(message);
+                d.SetCancelable(cancelable);
+                foreach (var b in buttons) b(d);
+                return d;
+            }
+
+            public AlertDialog Show() { var d = Create(); d.Show(); return d; }
+        }
+    }
+
+    public enum ProgressDialogStyle { Spinner = 0, Horizontal = 1 }
+
+    public class ProgressDialog : AlertDialog
+    {
+        public ProgressDialog(Context context) : base(context) { }
+        public ProgressDialogStyle Style { get; private set; }
+        public int Progress { get; set; }
+        public int Max { get; set; } = 100;
+        public bool Indeterminate { get; set; }
+        public void SetProgressStyle(ProgressDialogStyle style) => Style = style;
+
+        protected override string Body() => Style == ProgressDialogStyle.Horizontal ? (base.Body() + $" (progress {Progress}/{Max})").Trim() : base.Body();
+    }
+
+    /// <summary>A dialog that holds a date picker; its default buttons set the date or cancel.</summary>
+    public class DatePickerDialog : AlertDialog
+    {
+        public interface IOnDateSetListener : Android.Runtime.IJavaObject
+        {
+            void OnDateSet(DatePicker view, int year, int monthOfYear, int dayOfMonth);
+        }
+
+        internal static void Register()
+        {
+            // date [ID] YYYY-M-D: sets the date picker of the dialog on top, or the date picker with that id.
+            Device.Phone.Commands["date"] = (w, line) =>
+            {
+                if (w.Length < 2 || !DateTime.TryParse(w[w.Length - 1], out var date)) return "date [ID] YYYY-M-D";
+                var picker = w.Length > 2 ? Device.Phone.Find(w[1]) as DatePicker : (Device.Phone.Windows.LastOrDefault() as DatePickerDialog)?.DatePicker;
+                if (picker == null) return "no date picker";
+                picker.DateTime = date;
+                return null;
+            };
+        }
+
+        public DatePickerDialog(Context context, IOnDateSetListener listener, int year, int monthOfYear, int dayOfMonth) : base(context)
+        {
+            DatePicker = new DatePicker(context);
+            DatePicker.DateTime = new DateTime(year, monthOfYear + 1, dayOfMonth);
+            Content = DatePicker;
+            SetButton("确定", (s, e) => listener?.OnDateSet(DatePicker, DatePicker.DateTime.Year, DatePicker.DateTime.Month - 1, DatePicker.DateTime.Day));
+            SetButton2("取消", (s, e) => { });
+        }
+
+        public DatePicker DatePicker { get; }
+
+        protected override string Body() => (DatePicker.DateTime.ToString("yyyy-M-d") + " " + base.Body()).Trim();
+    }
+}

@@ -1,0 +1,76 @@
+// Stand-in for Android.Webkit: a web view that records the URL or HTML it was given and tells its clients the page loaded.
+using System;
+using System.Text.RegularExpressions;
+using Android.Content;
+using Android.Util;
+
+namespace Android.Webkit
+{
+    public class WebSettings : Java.Lang.Object
+    {
+        public enum LayoutAlgorithm { Normal = 0, SingleColumn = 1, NarrowColumns = 2, TextAutosizing = 3 }
+        public bool JavaScriptEnabled { get; set; }
+        public bool BuiltInZoomControls { get; set; }
+        public bool UseWideViewPort { get; set; }
+        public bool LoadWithOverviewMode { get; set; }
+        public bool SupportZoom { get; private set; } = true;
+        public LayoutAlgorithm Layout { get; private set; }
+        public void SetSupportZoom(bool support) => SupportZoom = support;
+        public void SetLayoutAlgorithm(LayoutAlgorithm l) => Layout = l;
+    }
+
+    public class WebViewClient : Java.Lang.Object
+    {
+        public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
+        public virtual void OnPageFinished(WebView view, string url) { }
+    }
+
+    public class WebChromeClient : Java.Lang.Object
+    {
+        public virtual void OnProgressChanged(WebView view, int newProgress) { }
+    }
+
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class JavascriptInterfaceAttribute : Attribute { }
+
+    public class WebView : Android.Views.ViewGroup
+    {
+        WebViewClient client;
+        WebChromeClient chrome;
+
+        public WebView(Context context) : base(context) { }
+        public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public WebSettings Settings { get; } = new WebSettings();
+        public string Url { get; private set; }
+        /// <summary>The HTML given to LoadData, if the page came from it.</summary>
+        public string Html { get; private set; }
+
+        public void SetWebViewClient(WebViewClient c) => client = c;
+        public void SetWebChromeClient(WebChromeClient c) => chrome = c;
+
+        public void LoadUrl(string url)
+        {
+            if (client != null && client.ShouldOverrideUrlLoading(this, url)) return;
+            Url = url; Html = null;
+            Loaded();
+        }
+
+        public void LoadData(string data, string mimeType, string encoding)
+        {
+            Url = "data:" + mimeType; Html = data ?? "";
+            Loaded();
+        }
+
+        void Loaded() => Post(() => { chrome?.OnProgressChanged(this, 100); client?.OnPageFinished(this, Url); });
+
+        /// <summary>`url ...` for a page loaded by URL; for HTML, `html "..."` with the text a reader would see.</summary>
+        public override string Describe()
+        {
+            if (Html == null) return Url == null ? null : "url " + Url;
+            string text = Android.Text.Html.FromHtml(Regex.Replace(Html, @"<(script|style)\b.*?</\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase)).ToString();
+            text = Regex.Replace(text, @"\s+", " ").Trim();
+            return "html \"" + (text.Length > 80 ? text.Substring(0, 80) + "…" : text) + "\"";
+        }
+    }
+}

@@ -1,0 +1,79 @@
+-- A small shop for the server stand-in. Passwords are kept as md5() hashes, the same hash as CommonFun.mEncrypt.
+INSERT INTO dlqyb (ID, MC, SJID, YB) VALUES
+ (1, '浙江省', 0, ''), (11, '杭州市', 1, ''), (111, '西湖区', 11, '310013'), (112, '上城区', 11, '310002'),
+ (12, '宁波市', 1, ''), (121, '海曙区', 12, '315000'),
+ (2, '江苏省', 0, ''), (21, '南京市', 2, ''), (211, '玄武区', 21, '210018'), (212, '鼓楼区', 21, '210009');
+
+INSERT INTO splbb (ID, SPLBMC, BZ, PLSX, ZJ_IMG) VALUES
+ (1, '白酒', '高度与低度白酒', 1, 'images/category/baijiu.png'),
+ (2, '葡萄酒', '红酒与白葡萄酒', 2, 'images/category/wine.png'),
+ (3, '啤酒', '瓶装与罐装啤酒', 3, 'images/category/beer.png');
+
+INSERT INTO cxsplbb (ID, SPLBMC, BZ, PLSX, ZJ_IMG) VALUES
+ (1, '热销精品', '卖得最多的', 1, 'images/series/hot.png'),
+ (2, '新品上市', '本月新品', 2, 'images/series/new.png'),
+ (3, '特价促销', '限时特价', 3, 'images/series/sale.png');
+
+-- clb: the find screen's attributes of a category (SPLBBID) grouped by PARENTID/TITLE, and the hot search words (PARENTID 20)
+INSERT INTO clb (ID, SHOWNAME, PARENTID, SPLBBID, TITLE, PX) VALUES
+ (101, '浓香型', 10, 1, '香型', 1), (102, '酱香型', 10, 1, '香型', 2),
+ (111, '高度', 11, 1, '度数', 3), (112, '中低度', 11, 1, '度数', 4),
+ (201, '干红', 21, 2, '类型', 5), (202, '干白', 21, 2, '类型', 6),
+ (301, '瓶装', 31, 3, '包装', 7), (302, '整箱', 31, 3, '包装', 8),
+ (401, '白酒', 20, 0, '热门搜索', 9), (402, '干红', 20, 0, '热门搜索', 10), (403, '啤酒', 20, 0, '热门搜索', 11);
+-- which attributes each product has
+INSERT INTO spclb (SPID, CLBID) VALUES (1, 101), (1, 111), (2, 101), (2, 112), (3, 101), (3, 112), (8, 102), (8, 111),
+ (4, 201), (5, 202), (6, 302), (7, 302);
+
+INSERT INTO ppb (ID, PPMC) VALUES (1, '华远'), (2, '江南春'), (3, '西湖');
+
+INSERT INTO spb (ID, SPBH, SPMC, MCJX, SCJ, CXJ, JZL, CD, JC, SL, JJD, GG, CXSPLBBID, CPSM, SPLBBID, URL, PRICE, PRICE1, PRICE2, PRICE3, PRICE4, PPID, BAR, XL) VALUES
+ (1, 'SP0001', '华远陈酿白酒 500ml', '华远陈酿', 168, 128, '500ml', '浙江杭州', '52度', 120, '52', '500ml', 1, '纯粮酿造，窖藏五年', 1, 'images/product/1.png', 128, 118, 110, 105, 100, 1, 1, 320),
+ (2, 'SP0002', '江南春黄金白酒 500ml', '江南春黄金', 258, 228, '500ml', '江苏南京', '45度', 80, '45', '500ml', 1, '绵柔浓香', 1, 'images/product/2.png', 228, 215, 205, 198, 190, 2, 2, 210),
+ (3, 'SP0003', '华远小酒 125ml', '华远小酒', 29, 25, '125ml', '浙江杭州', '42度', 500, '42', '125ml', 2, '口袋装', 1, 'images/product/3.png', 25, 23, 22, 21, 20, 1, 0, 90),
+ (4, 'SP0004', '西湖干红葡萄酒 750ml', '西湖干红', 198, 158, '750ml', '浙江杭州', '12度', 60, '12', '750ml', 3, '赤霞珠干红', 2, 'images/product/4.png', 158, 150, 142, 136, 130, 3, 3, 150),
+ (5, 'SP0005', '江南春干白葡萄酒 750ml', '江南春干白', 168, 138, '750ml', '江苏南京', '11度', 40, '11', '750ml', 2, '霞多丽干白', 2, 'images/product/5.png', 138, 130, 125, 120, 115, 2, 0, 60),
+ (6, 'SP0006', '华远精酿啤酒 330ml*24', '华远精酿', 120, 99, '330ml*24', '浙江宁波', '5度', 200, '5', '330ml*24', 3, '整箱装', 3, 'images/product/6.png', 99, 95, 92, 90, 88, 1, 0, 400),
+ (7, 'SP0007', '西湖纯生啤酒 500ml*12', '西湖纯生', 72, 66, '500ml*12', '浙江杭州', '4度', 300, '4', '500ml*12', 1, '整箱装', 3, 'images/product/7.png', 66, 63, 60, 58, 56, 3, 0, 280),
+ (8, 'SP0008', '华远珍藏白酒 1000ml', '华远珍藏', 598, 538, '1000ml', '浙江杭州', '53度', 20, '53', '1000ml', 2, '十年珍藏', 1, 'images/product/8.png', 538, 520, 505, 495, 480, 1, 0, 35);
+
+INSERT INTO kcb (SPID, AREAID, SL) VALUES
+ (1, 111, 50), (2, 111, 30), (3, 111, 200), (4, 111, 12), (5, 111, 0), (6, 111, 40), (7, 111, 60), (8, 111, 5),
+ (1, 211, 10), (4, 211, 8), (6, 211, 20);
+
+INSERT INTO hdb (SPID, REMARK) VALUES (1, '满两瓶送酒杯一只'), (4, '买二赠一'), (6, '整箱包邮');
+
+INSERT INTO spzs (SPID, JG1, JGZD1, JG2, JGZD2, JG3, JGZD3, JG4, JGZD4, PX) VALUES
+ (1, '128.00', '+2.00', '118.00', '+1.50', '110.00', '0.00', '105.00', '-1.00', 1),
+ (2, '228.00', '-3.00', '215.00', '-2.00', '205.00', '-1.00', '198.00', '0.00', 2),
+ (4, '158.00', '+5.00', '150.00', '+4.00', '142.00', '+2.00', '136.00', '+1.00', 3),
+ (6, '99.00', '0.00', '95.00', '0.00', '92.00', '-0.50', '90.00', '-0.50', 4);
+
+INSERT INTO sytpb (LX, TPLJ, LJDZ, AREAID, TPSM, SHOWINDEX) VALUES
+ ('0', 'images/banner/1.png', '1', '', '新春特惠', 1),
+ ('0', 'images/banner/2.png', '4', '', '干红节', 2),
+ ('0', 'images/banner/3.png', '', '211', '南京专享', 3);
+INSERT INTO sytpb2 (TPLJ, SHOWINDEX) VALUES ('images/button/1.png', 1), ('images/button/2.png', 2), ('images/button/3.png', 3), ('images/button/4.png', 4);
+
+INSERT INTO hyb (ID, DLZH, DLMM, XM, SJH, DZYX, XB, ZHZJ, AREAID, GSMC, PHOTO1) VALUES
+ (1, '13800000001', md5('123456'), '张三', '13800000001', 'zhangsan@example.com', '男', 12.5, '111', '张三酒行', 'upload/1/license.png'),
+ (2, '13800000002', md5('123456'), '李四', '13800000002', 'lisi@example.com', '女', 0, '', '', ''),
+ (3, '13800000003', md5('654321'), '王五', '13800000003', 'wangwu@example.com', '男', 0, '211', '', '');
+
+INSERT INTO jhmb (JHM) VALUES ('HY000001'), ('HY000002'), ('ABCD1234');
+
+INSERT INTO sphgb (SPBID, HYBID, JG, SL, HJJE) VALUES (3, 1, 25, 2, 50);
+
+INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, ZFFS, SHR, XXDZ) VALUES
+ (1, 'DD20240001', 1, 0, 128, '1', '张三', '杭州市西湖区文三路1号'),
+ (2, 'DD20240002', 1, 1, 316, '2', '张三', '杭州市西湖区文三路1号'),
+ (3, 'DD20240003', 1, 2, 99, '1', '张三', '杭州市西湖区文三路1号'),
+ (4, 'DD20240004', 1, 4, 66, '1', '张三', '杭州市西湖区文三路1号');
+INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (1, 1, 128, 1), (2, 4, 158, 2), (3, 6, 99, 1), (4, 7, 66, 1);
+
+INSERT INTO hyxxb (HYID, BT, NR, YDZT) VALUES (1, '欢迎', '欢迎使用华远酒e批', 0), (1, '发货通知', '您的订单DD20240002已备货', 0);
+
+INSERT INTO wdgzb (HYBID, GZLB, SPBID, GZJG) VALUES (1, '0', 2, '228.00');
+INSERT INTO shdzb (HYID, SHRDH, SHRDQ, SHRDZ, SHRMC, SHRYB, DLQY1, DLQY2, DLQY3, SYCS, MR) VALUES
+ (1, '13800000001', '浙江省杭州市西湖区', '文三路1号', '张三', '310013', '1', '11', '111', 3, 1);
+UPDATE ddb SET SHRDH = '13800000001', YB = '310013' WHERE HYBID = 1;

@@ -1,0 +1,2 @@
+-- HT_shdzb_GetModel(@p0 address id): rows as HT_shdzb_GetList.
+SELECT 1, ID, HYID, SHRDH, SHRDH2, SHRDQ, SHRDZ, SHRMC, SHRYB, SHRYX, DLQY1, DLQY2, DLQY3 FROM shdzb WHERE SCBZ = 0 AND ID = CAST(@p0 AS INTEGER);

@@ -1,0 +1,33 @@
+using Xunit;
+
+namespace alsavex.Tests
+{
+    /// <summary>Job 1: the splash logs in, upgrades the local tables and opens the dashboard.</summary>
+    [Collection("device")]
+    public class StartTests
+    {
+        readonly DeviceFixture device;
+        public StartTests(DeviceFixture device) { this.device = device; }
+
+        [Fact]
+        public void StartOpensDashboardWithServerProducts()
+        {
+            var screen = device.StartApp();
+            Assert.StartsWith("alsavex.zzActivityMain", screen);
+            Assert.Contains("ListView#listview", screen);
+            Assert.Contains("[0]", screen);
+        }
+
+        [Fact]
+        public void ServerDownShowsReloadThenReloadOpensDashboard()
+        {
+            var screen = device.StartApp(serverUp: false);
+            Assert.StartsWith("alsavex.FlashActivity2", screen);
+            Assert.Contains("[toast] 登陆失败", screen);
+            Assert.Contains("#layout_reload", screen);
+            device.Shop.Up();
+            screen = device.Run("click layout_reload");
+            Assert.StartsWith("alsavex.zzActivityMain", screen);
+        }
+    }
+}
