@@ -16,6 +16,8 @@ namespace alsavex.Tests
             Assert.StartsWith("alsavex.zzActivityMain", screen);
             Assert.Contains("ListView#listview", screen);
             Assert.Contains("[0]", screen);
+            Assert.Contains("TextView#txt_name \"华远陈酿白酒 500ml\"", screen);
+            Assert.Contains("TextView#txt_price \"128.00\"", screen);
         }
 
         [Fact]

@@ -99,7 +99,7 @@ namespace alsavex
 							Toast.MakeText(this,"评价成功",ToastLength.Long).Show();
 							Intent intent=new Intent();
 							intent.PutExtra("OrderID",commentList[0].ORDERID);
-							this.SetResult(Result.Ok,intent);
+							this.SetResult(Android.App.Result.Ok,intent);
 							this.Finish();
 						}else{
 							Toast.MakeText(this,"保存评价失败！",ToastLength.Long).Show();

@@ -6,7 +6,7 @@ using Android.Runtime;
 using Android.Views.InputMethods;
 using alsavex.Pay.ChinaPay;
 using Android.Views;
-using alsavex.Alipay;
+using static alsavex.Alipay;
 using Android.Widget;
 
 namespace alsavex

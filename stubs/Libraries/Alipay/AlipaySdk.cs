@@ -1,6 +1,4 @@
-// Stand-in for the Alipay SDK (Com.Alipay.Android.App.Sdk, its result parser Alipay.PayResult) and for the app's
-// Alipay pay wrapper alsavex.Alipay, whose source is not in the project: paying answers "6001" (cancelled)
-// unless a test sets AliPay.AnswerResultStatus.
+// Stand-in for the Alipay SDK (Com.Alipay.Android.App.Sdk, result parser Alipay.PayResult) and the app's absent wrapper alsavex.Alipay: answers "6001" (cancelled) unless a test sets AliPay.AnswerResultStatus.
 using System;
 using System.Threading.Tasks;
 using Android.App;

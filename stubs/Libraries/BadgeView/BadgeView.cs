@@ -1,5 +1,4 @@
-// Stand-in for the badge view (ViewBadger's BadgeView) the app uses as alsavex.BadgeView: a text badge placed
-// beside its target view, hidden until show().
+// Stand-in for the badge view the app uses as alsavex.BadgeView: a text badge placed beside its target view, hidden until show().
 using Android.Content;
 using Android.Views;
 using Android.Widget;

@@ -1,5 +1,4 @@
-// Stand-in for the Baidu location SDK (Com.Baidu.Location): the location comes from the setting DEVICE_LOCATION
-// "lat,lng[,address]"; Start hands it to every registered listener on the UI thread.
+// Stand-in for the Baidu location SDK (Com.Baidu.Location): the location comes from the setting DEVICE_LOCATION "lat,lng[,address]".
 using System;
 using System.Collections.Generic;
 using System.Globalization;

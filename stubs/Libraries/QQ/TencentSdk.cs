@@ -1,5 +1,4 @@
-// Stand-in for the QQ open SDK (Com.Tencent.Tauth): a share opens the stand-in QQ for a result, which answers
-// "cancelled" unless a test sets Tencent.AnswerShared; OnActivityResultData hands that answer to the listener.
+// Stand-in for the QQ open SDK (Com.Tencent.Tauth): a share opens a stand-in QQ that answers "cancelled" unless a test sets Tencent.AnswerShared.
 using Android.App;
 using Android.Content;
 using Android.OS;

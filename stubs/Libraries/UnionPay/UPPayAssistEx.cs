@@ -1,5 +1,4 @@
-// Stand-in for the UnionPay payment plugin (Com.Unionpay): StartPay opens the stand-in plugin, which returns
-// "pay_result" = "cancel" to the caller's OnActivityResult unless a test sets UPPayAssistEx.AnswerPayResult.
+// Stand-in for the UnionPay pay plugin (Com.Unionpay): it returns "pay_result" = "cancel" unless a test sets UPPayAssistEx.AnswerPayResult.
 using Android.App;
 using Android.Content;
 using Android.OS;

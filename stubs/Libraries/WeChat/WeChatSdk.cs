@@ -1,5 +1,4 @@
-// Stand-in for the WeChat open SDK (Com.Tencent.MM.Sdk.*): requests go to a stand-in WeChat that answers the app's
-// wxapi entry activity with "cancelled" (errCode -2) unless a test sets WXAPIFactory.AnswerErrCode.
+// Stand-in for the WeChat open SDK (Com.Tencent.MM.Sdk.*): a stand-in WeChat answers the app's wxapi activity "cancelled" (-2) unless a test sets WXAPIFactory.AnswerErrCode.
 using System;
 using System.Linq;
 using Android.App;

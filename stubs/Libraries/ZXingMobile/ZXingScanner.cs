@@ -1,5 +1,4 @@
-// Stand-in for ZXing.Net.Mobile (ZXing.Mobile): the scanner fragment waits for a code, which the device's typed
-// command `scan TEXT` gives: TEXT is an image file (decoded with ZXing.Net) or the code itself.
+// Stand-in for ZXing.Net.Mobile (ZXing.Mobile): the scanner waits for the typed command `scan TEXT`, TEXT an image file (decoded with ZXing.Net) or the code.
 using System;
 using System.IO;
 using System.Threading.Tasks;

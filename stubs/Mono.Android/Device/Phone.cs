@@ -71,6 +71,10 @@ namespace Device
             lock (windows) windows.Clear();
             Exited = false;
             Directory.CreateDirectory(DataFolder);
+            // The app's personal folder (Environment.SpecialFolder.Personal) is its files folder, as on Android.
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", DataDir("files"));
+            baseline = 0;
+            baseline = BusyWorkers();
             Resources.Load(appAssembly);
             var appType = appAssembly.GetTypes().FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>() != null);
             OnUi(() =>
@@ -237,11 +241,14 @@ namespace Device
 
         // ---- waiting ----
 
+        /// <summary>Workers busy with the host's own work (a test runner's) before the app started.</summary>
+        static int baseline;
+
         static int BusyWorkers()
         {
             ThreadPool.GetMaxThreads(out int max, out _);
             ThreadPool.GetAvailableThreads(out int available, out _);
-            return max - available - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
+            return max - available - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0) - baseline;
         }
 
         /// <summary>Waits until the UI thread and the background workers have been idle for a moment.</summary>

@@ -149,6 +149,10 @@ namespace Android
             public const int SimpleSpinnerItem = 17367048;
             public const int SimpleSpinnerDropDownItem = 17367049;
         }
+        public static class Color
+        {
+            public const int Transparent = 17170445;
+        }
         public static class Style
         {
             public const int ThemeTranslucentNoTitleBar = 16973840;

@@ -72,14 +72,12 @@ namespace Device
                 case "scroll":
                     return OnUi(() => { (Find(w[1]) as AbsListView ?? throw new InvalidOperationException(w[1] + " is no list")).ScrollToEnd(); return (string)null; });
                 default:
-                    return Extra(w, line) ?? "unknown command " + w[0];
+                    return Commands.TryGetValue(w[0], out var f) ? OnUi(() => f(w, line)) : "unknown command " + w[0];
             }
         }
 
         /// <summary>Commands that one job needs beyond the common ones (registered by other parts of the device).</summary>
         public static readonly Dictionary<string, Func<string[], string, string>> Commands = new Dictionary<string, Func<string[], string, string>>();
-
-        static string Extra(string[] w, string line) => Commands.TryGetValue(w[0], out var f) ? OnUi(() => f(w, line)) : null;
 
         static void Back()
         {
@@ -112,8 +110,7 @@ namespace Device
         {
             var list = Find(listId) as AdapterView ?? throw new InvalidOperationException(listId + " is no list");
             if (n < 0 || n >= list.Count) throw new InvalidOperationException(listId + " has no item " + n);
-            var v = list.RawAdapter.GetView(n, null, list);
-            return v;
+            return list.RenderItems()[n];
         }
 
         // ---- printing ----

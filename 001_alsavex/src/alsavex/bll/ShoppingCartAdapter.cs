@@ -17,7 +17,6 @@ namespace alsavex.bll
     {
         private Activity activity;
         private Handler handler;        // 1删除成功 2删除失败
-        private ListView listView;
         private List<ShoppingCartInfo> list = new List<ShoppingCartInfo>();
 
         public event Action<int, decimal> SelectSumEvent;
@@ -26,7 +25,6 @@ namespace alsavex.bll
         {
             activity = aty;
             handler = h;
-            listView = lv;
         }
 
         public override int Count

@@ -19,10 +19,10 @@ namespace alsavex.bll {
         /// <summary>
         /// 激活 0成功 -2已激活 -3激活码无效
         /// </summary>
-        public int Activate(string areaid, string code) {
+        public int Activate(int areaid, string code) {
             List<object> objs = new List<object>();
             objs.Add(NetworkManager.UserId);
-            objs.Add(NetExecute.CheckParam(areaid));
+            objs.Add(areaid);
             objs.Add(NetExecute.CheckParam(code));
             objs.Add(NetExecute.Output);
             List<string> outs;

@@ -81,6 +81,20 @@ namespace Android.App
         public virtual void SetContentView(View view) { Window.DecorView = view; }
         public virtual void SetContentView(View view, ViewGroup.LayoutParams lp) => SetContentView(view);
         public View FindViewById(int id) => Window.DecorView?.FindViewById(id);
+        public IWindowManager WindowManager => (IWindowManager)GetSystemService(WindowService);
+        /// <summary>The view of this activity that has the focus, if any.</summary>
+        public View CurrentFocus => Focused(Window.DecorView);
+        static View Focused(View v)
+        {
+            if (v == null || v.IsFocused) return v;
+            if (v is ViewGroup g) for (int i = 0; i < g.ChildCount; i++) if (Focused(g.GetChildAt(i)) is View f) return f;
+            return null;
+        }
+        /// <summary>The progress shown in the title bar (0 to 10000).</summary>
+        public int Progress { get; private set; }
+        public void SetProgress(int progress) => Progress = progress;
+        /// <summary>The activity's own preferences, named after its class.</summary>
+        public ISharedPreferences GetPreferences(FileCreationMode mode) => GetSharedPreferences(GetType().Name, mode);
         public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
         public bool RequestWindowFeature(WindowFeatures feature) => true;
 
@@ -120,6 +134,7 @@ namespace Android.App
         public abstract IBinder OnBind(Intent intent);
         public virtual void OnDestroy() { }
         public void StopSelf() => Device.Phone.StopService(this);
+        public void StopSelf(int startId) => StopSelf();
         public void StopForeground(bool removeNotification) { }
     }
 

@@ -35,33 +35,25 @@ namespace Android.App
     {
         static Dialog() { DatePickerDialog.Register(); }
         public Dialog(Context context) { Context = context; }
-        public Dialog(Context context, int theme) : this(context) { }
 
         public Context Context { get; }
         public string Title { get; protected set; } = "";
         public bool IsShowing { get; private set; }
         public bool Cancelable { get; private set; } = true;
-        public View Content { get; protected set; }
-        public Window Window { get; } = new Window();
+        View content, placeholder;
+        /// <summary>The dialog's own view, or an empty view of its activity (so that the dialog goes with the activity).</summary>
+        public View Content { get => content ?? (placeholder ??= new View(Context)); protected set => content = value; }
 
         public event EventHandler CancelEvent;
-        public event EventHandler DismissEvent;
-        public event EventHandler ShowEvent;
 
         public void SetTitle(string title) => Title = title ?? "";
-        public void SetTitle(int resId) => Title = Context.GetString(resId);
         public void SetCancelable(bool flag) => Cancelable = flag;
         public void SetCanceledOnTouchOutside(bool cancel) { }
-        public void SetContentView(View view) => Content = view;
-        public void SetContentView(int layoutResId) => Content = LayoutInflater.From(Context).Inflate(layoutResId, null);
-        public View FindViewById(int id) => Content?.FindViewById(id);
 
         public virtual void Show()
         {
-            bool was = IsShowing;
             IsShowing = true;
             Device.Phone.AddWindow(this);
-            if (!was) ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public virtual void Dismiss()
@@ -69,7 +61,6 @@ namespace Android.App
             if (!IsShowing) return;
             IsShowing = false;
             Device.Phone.RemoveWindow(this);
-            DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public void Cancel()
@@ -77,8 +68,6 @@ namespace Android.App
             CancelEvent?.Invoke(this, EventArgs.Empty);
             Dismiss();
         }
-
-        public void Hide() => Device.Phone.RemoveWindow(this);
 
         /// <summary>What follows the title on the device's line: the message and the buttons.</summary>
         protected virtual string Body() => "";
@@ -109,7 +98,6 @@ namespace Android.App
         void SetButton(DialogButtonType which, string text, Action<IDialogInterface, int> click) => buttons[(int)which] = (text, click);
         public void SetButton(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(DialogButtonType.Positive, text, (d, w) => handler?.Invoke(d, new DialogClickEventArgs(w)));
         public void SetButton2(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(DialogButtonType.Negative, text, (d, w) => handler?.Invoke(d, new DialogClickEventArgs(w)));
-        public void SetButton3(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(DialogButtonType.Neutral, text, (d, w) => handler?.Invoke(d, new DialogClickEventArgs(w)));
         public void SetButton(string text, IDialogInterfaceOnClickListener listener) => SetButton(DialogButtonType.Positive, text, (d, w) => listener?.OnClick(d, w));
 
         protected override string Body()
@@ -141,33 +129,26 @@ namespace Android.App
         public class Builder : Java.Lang.Object
         {
             readonly Context context;
-            string title, message;
+            string title;
             View view;
             bool cancelable = true;
             string[] items;
             IDialogInterfaceOnClickListener itemListener;
-            readonly List<Action<AlertDialog>> buttons = new List<Action<AlertDialog>>();
 
             public Builder(Context context) { this.context = context; }
             public Builder SetTitle(string title) { this.title = title; return this; }
-            public Builder SetMessage(string message) { this.message = message; return this; }
             public Builder SetView(View view) { this.view = view; return this; }
             public Builder SetCancelable(bool cancelable) { this.cancelable = cancelable; return this; }
             public Builder SetItems(string[] items, IDialogInterfaceOnClickListener listener) { this.items = items; itemListener = listener; return this; }
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add(d => d.SetButton(text, handler)); return this; }
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add(d => d.SetButton2(text, handler)); return this; }
 
             public AlertDialog Create()
             {
-                var d = new AlertDialog(context) { Content = view, items = items, itemListener = itemListener };
+                var d = new AlertDialog(context) { items = items, itemListener = itemListener };
+                if (view != null) d.Content = view;
                 d.SetTitle(title);
-                d.SetMessage(message);
                 d.SetCancelable(cancelable);
-                foreach (var b in buttons) b(d);
                 return d;
             }
-
-            public AlertDialog Show() { var d = Create(); d.Show(); return d; }
         }
     }
 
@@ -178,11 +159,10 @@ namespace Android.App
         public ProgressDialog(Context context) : base(context) { }
         public ProgressDialogStyle Style { get; private set; }
         public int Progress { get; set; }
-        public int Max { get; set; } = 100;
         public bool Indeterminate { get; set; }
         public void SetProgressStyle(ProgressDialogStyle style) => Style = style;
 
-        protected override string Body() => Style == ProgressDialogStyle.Horizontal ? (base.Body() + $" (progress {Progress}/{Max})").Trim() : base.Body();
+        protected override string Body() => Style == ProgressDialogStyle.Horizontal ? (base.Body() + $" (progress {Progress}/100)").Trim() : base.Body();
     }
 
     /// <summary>A dialog that holds a date picker; its default buttons set the date or cancel.</summary>

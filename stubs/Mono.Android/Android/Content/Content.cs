@@ -113,6 +113,8 @@ namespace Android.Content
 
         public Intent SetClass(Context context, Type type) { Component = new ComponentName(context, type); return this; }
         public Intent SetAction(string action) { Action = action; return this; }
+        public Intent SetClassName(string packageName, string className) { Component = new ComponentName(packageName, className); return this; }
+        public string DataString => Data?.ToString();
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
         public Intent SetData(Android.Net.Uri uri) { Data = uri; return this; }

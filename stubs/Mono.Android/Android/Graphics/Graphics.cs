@@ -42,6 +42,8 @@ namespace Android.Graphics
         public bool IsRecycled { get; private set; }
         public void Recycle() => IsRecycled = true;
         public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(width, height);
+        /// <summary>Bytes of one row of pixels, four a pixel (ARGB_8888).</summary>
+        public int RowBytes => Width * 4;
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) =>
             dstWidth == src.Width && dstHeight == src.Height ? src : new Bitmap(dstWidth, dstHeight);
 
@@ -109,6 +111,9 @@ namespace Android.Graphics.Drawables
         public virtual int IntrinsicWidth => 0;
         public virtual int IntrinsicHeight => 0;
         public Rect Bounds { get; set; } = new Rect();
+        public int Alpha { get; private set; } = 255;
+        public void SetAlpha(int alpha) => Alpha = alpha;
+        public Drawable Mutate() => this;
         public void SetBounds(int l, int t, int r, int b) => Bounds = new Rect(l, t, r, b);
         public virtual void Draw(Canvas canvas) { }
     }

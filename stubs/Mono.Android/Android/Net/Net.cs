@@ -1,6 +1,8 @@
 // Stand-in for Android.Net: URIs as plain strings.
 namespace Android.Net
 {
+    public enum WifiState { Disabling = 0, Disabled = 1, Enabling = 2, Enabled = 3, Unknown = 4 }
+
     public class Uri : Java.Lang.Object, Android.OS.IParcelable
     {
         readonly string value;

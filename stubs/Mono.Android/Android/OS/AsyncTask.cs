@@ -7,8 +7,6 @@ namespace Android.OS
 {
     public interface IParcelable : Android.Runtime.IJavaObject { }
 
-    public enum AsyncTaskStatus { Pending = 0, Running = 1, Finished = 2 }
-
     /// <summary>
     /// OnPreExecute runs on the UI thread before the work, DoInBackground on a thread of its own (so that a task that never ends
     /// does not keep the device busy), OnProgressUpdate and OnPostExecute on the UI thread.
@@ -16,9 +14,8 @@ namespace Android.OS
     public abstract class AsyncTask : Java.Lang.Object
     {
         public static readonly Java.Util.Concurrent.IExecutor ThreadPoolExecutor = new Java.Util.Concurrent.ThreadExecutor();
-        public static readonly Java.Util.Concurrent.IExecutor SerialExecutor = ThreadPoolExecutor;
 
-        public AsyncTaskStatus Status { get; private set; }
+        bool started;
 
         protected virtual void OnPreExecute() { }
         protected abstract Java.Lang.Object DoInBackground(params Java.Lang.Object[] @params);
@@ -29,15 +26,15 @@ namespace Android.OS
 
         public AsyncTask ExecuteOnExecutor(Java.Util.Concurrent.IExecutor executor, params Java.Lang.Object[] @params)
         {
-            if (Status != AsyncTaskStatus.Pending) throw new InvalidOperationException("Cannot execute task: the task is already " + Status.ToString().ToLower());
-            Status = AsyncTaskStatus.Running;
+            if (started) throw new InvalidOperationException("Cannot execute task: the task has already been executed (a task can be executed only once)");
+            started = true;
             Device.Phone.OnUi(OnPreExecute);
             executor.Execute(new Java.Lang.Runnable(() =>
             {
                 Java.Lang.Object result = null;
                 try { result = DoInBackground(@params); }
-                catch (Exception e) { Device.Phone.Crash(e); Status = AsyncTaskStatus.Finished; return; }
-                Device.Phone.Looper.Post(() => { Status = AsyncTaskStatus.Finished; OnPostExecute(result); });
+                catch (Exception e) { Device.Phone.Crash(e); return; }
+                Device.Phone.Looper.Post(() => OnPostExecute(result));
             }));
             return this;
         }

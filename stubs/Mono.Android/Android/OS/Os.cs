@@ -12,6 +12,7 @@ namespace Android.OS
         public void PutString(string key, string value) => Map[key] = value;
         public void PutInt(string key, int value) => Map[key] = value;
         public void PutBoolean(string key, bool value) => Map[key] = value;
+        public void PutStringArrayList(string key, IList<string> value) => Map[key] = value;
         public void PutAll(Bundle other) { if (other != null) foreach (var kv in other.Map) Map[kv.Key] = kv.Value; }
         public string GetString(string key) => Map.TryGetValue(key, out var v) ? v?.ToString() : null;
         public string GetString(string key, string def) => GetString(key) ?? def;

@@ -19,11 +19,7 @@ namespace Android.Webkit
         public void SetLayoutAlgorithm(LayoutAlgorithm l) => Layout = l;
     }
 
-    public class WebViewClient : Java.Lang.Object
-    {
-        public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
-        public virtual void OnPageFinished(WebView view, string url) { }
-    }
+    public class WebViewClient : Java.Lang.Object { }
 
     public class WebChromeClient : Java.Lang.Object
     {
@@ -35,7 +31,6 @@ namespace Android.Webkit
 
     public class WebView : Android.Views.ViewGroup
     {
-        WebViewClient client;
         WebChromeClient chrome;
 
         public WebView(Context context) : base(context) { }
@@ -46,12 +41,12 @@ namespace Android.Webkit
         /// <summary>The HTML given to LoadData, if the page came from it.</summary>
         public string Html { get; private set; }
 
-        public void SetWebViewClient(WebViewClient c) => client = c;
+        public WebViewClient WebViewClient { get; private set; }
+        public void SetWebViewClient(WebViewClient c) => WebViewClient = c;
         public void SetWebChromeClient(WebChromeClient c) => chrome = c;
 
         public void LoadUrl(string url)
         {
-            if (client != null && client.ShouldOverrideUrlLoading(this, url)) return;
             Url = url; Html = null;
             Loaded();
         }
@@ -62,7 +57,8 @@ namespace Android.Webkit
             Loaded();
         }
 
-        void Loaded() => Post(() => { chrome?.OnProgressChanged(this, 100); client?.OnPageFinished(this, Url); });
+        /// <summary>The page is there at once: the chrome client hears 100%.</summary>
+        void Loaded() => Post(() => chrome?.OnProgressChanged(this, 100));
 
         /// <summary>`url ...` for a page loaded by URL; for HTML, `html "..."` with the text a reader would see.</summary>
         public override string Describe()

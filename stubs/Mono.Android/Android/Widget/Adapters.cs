@@ -95,8 +95,8 @@ namespace Android.Widget
         {
             readonly AdapterView owner;
             public Observer(AdapterView owner) { this.owner = owner; }
-            public override void OnChanged() => owner.laidOut = null;
-            public override void OnInvalidated() => owner.laidOut = null;
+            public override void OnChanged() => owner.Relayout();
+            public override void OnInvalidated() => owner.Relayout();
         }
 
         public IAdapter RawAdapter
@@ -107,8 +107,15 @@ namespace Android.Widget
                 rawAdapter?.UnregisterDataSetObserver(observer);
                 rawAdapter = value;
                 rawAdapter?.RegisterDataSetObserver(observer);
-                laidOut = null;
+                Relayout();
             }
+        }
+
+        /// <summary>As on a phone, a layout pass follows on the UI thread: the adapter renders the items then.</summary>
+        void Relayout()
+        {
+            laidOut = null;
+            Device.Phone.Looper.Post(() => RenderItems());
         }
         public int Count => RawAdapter?.Count ?? 0;
         public View EmptyView { get; set; }

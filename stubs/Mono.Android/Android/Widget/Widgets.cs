@@ -76,6 +76,10 @@ namespace Android.Widget
         public Android.Graphics.Paint Paint { get; } = new Android.Graphics.Paint();
         public Android.Text.TextUtils.TruncateAt Ellipsize { get; set; }
         public int LineCount => Text.Split('\n').Length;
+        /// <summary>The text laid out in lines: built by a layout pass, which this device (drawing nothing) never makes.</summary>
+        public new Android.Text.Layout Layout => null;
+        public int CompoundPaddingTop => PaddingTop; // no compound drawables take room
+        public int CompoundPaddingBottom => PaddingBottom;
 
         public ImeAction ImeOptions { get; set; }
         public void SetOnEditorActionListener(IOnEditorActionListener l) => editorActionListener = l;
@@ -314,5 +318,14 @@ namespace Android.Widget
         public void SetGravity(GravityFlags gravity, int x, int y) { }
         public void Show() => Device.Phone.ShowToast(this);
         public void Cancel() { }
+    }
+}
+
+namespace Android.Text
+{
+    /// <summary>A TextView's text laid out in lines (TextView.Layout).</summary>
+    public abstract class Layout : Java.Lang.Object
+    {
+        public abstract int GetLineTop(int line);
     }
 }

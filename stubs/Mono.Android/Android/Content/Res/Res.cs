@@ -14,10 +14,17 @@ namespace Android.Content.Res
         public Android.Graphics.Drawables.Drawable GetDrawable(int id) =>
             Android.Graphics.BitmapFactory.DecodeResource(this, id) is Android.Graphics.Bitmap b ? new Android.Graphics.Drawables.BitmapDrawable(this, b) : new Android.Graphics.Drawables.Drawable();
         public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics();
-        public Configuration Configuration { get; } = new Configuration();
+        public Configuration Configuration { get; private set; } = new Configuration();
+        public void UpdateConfiguration(Configuration config, Android.Util.DisplayMetrics metrics) { if (config != null) Configuration = config; }
+        /// <summary>The colours of a selector resource; the device draws nothing, so it keeps none.</summary>
+        public ColorStateList GetColorStateList(int id) => new ColorStateList();
     }
 
-    public class Configuration : Java.Lang.Object { }
+    public class Configuration : Java.Lang.Object
+    {
+        public float FontScale { get; set; } = 1;
+        public void SetToDefaults() => FontScale = 1;
+    }
 
     public class ColorStateList : Java.Lang.Object { }
 }
