@@ -49,7 +49,7 @@ public class Tables
 		T item;
 		lock (Database.Locker)
 		{
-			item = database.connection.Get<T>(key);
+			item = database.connection.Find<T>(key);
 		}
 		return item;
 	}

@@ -14,10 +14,14 @@ namespace alsavex.Tests
         {
             var screen = device.StartApp();
             Assert.StartsWith("alsavex.zzActivityMain", screen);
+            Assert.DoesNotContain("[crash]", screen);
             Assert.Contains("ListView#listview", screen);
             Assert.Contains("[0]", screen);
             Assert.Contains("TextView#txt_name \"华远陈酿白酒 500ml\"", screen);
             Assert.Contains("TextView#txt_price \"128.00\"", screen);
+            // The upgrade filled the local tables from the server's.
+            Assert.NotEmpty(new LocalStorage.clb().GetData());
+            Assert.NotEqual(System.DateTime.Parse("1900/1/1"), LocalStorage.dlqyb.GetLastUpdateTime());
         }
 
         [Fact]

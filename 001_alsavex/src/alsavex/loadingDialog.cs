@@ -59,8 +59,8 @@ namespace alsavex
         }
 
         /// <summary>
-        /// Does nothing before the first Show. Clearing the field makes the next Show build a new
-        /// dialog on the activity it is given.
+        /// Does nothing before the first Show. Clearing the fields makes the next Show build a new
+        /// dialog on the activity it is given, and Message, Progress and Icon are ignored until then.
         /// </summary>
         public static void Cancel()
         {
@@ -76,6 +76,7 @@ namespace alsavex
                         progressDialog.Cancel();
                     }
                     progressDialog = null;
+                    context = null;
                 }
             });
         }

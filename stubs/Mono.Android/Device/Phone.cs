@@ -73,8 +73,8 @@ namespace Device
             Directory.CreateDirectory(DataFolder);
             // The app's personal folder (Environment.SpecialFolder.Personal) is its files folder, as on Android.
             Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", DataDir("files"));
-            baseline = 0;
-            baseline = BusyWorkers();
+            baseline = int.MaxValue;
+            for (int i = 0; i < 20; i++) { BusyWorkers(); Thread.Sleep(10); }
             Resources.Load(appAssembly);
             var appType = appAssembly.GetTypes().FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>() != null);
             OnUi(() =>
@@ -248,7 +248,9 @@ namespace Device
         {
             ThreadPool.GetMaxThreads(out int max, out _);
             ThreadPool.GetAvailableThreads(out int available, out _);
-            return max - available - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0) - baseline;
+            int busy = max - available - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
+            if (busy < baseline) baseline = busy;
+            return busy - baseline + (int)ThreadPool.PendingWorkItemCount;
         }
 
         /// <summary>Waits until the UI thread and the background workers have been idle for a moment.</summary>

@@ -33,7 +33,6 @@ namespace Android.App
     /// <summary>A window over the activity: shown with Show, gone with Dismiss or Cancel (Back when cancelable).</summary>
     public class Dialog : Java.Lang.Object, IDialogInterface, Device.IWindow
     {
-        static Dialog() { DatePickerDialog.Register(); }
         public Dialog(Context context) { Context = context; }
 
         public Context Context { get; }
@@ -173,6 +172,7 @@ namespace Android.App
             void OnDateSet(DatePicker view, int year, int monthOfYear, int dayOfMonth);
         }
 
+        [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Register()
         {
             // date [ID] YYYY-M-D: sets the date picker of the dialog on top, or the date picker with that id.
@@ -196,7 +196,5 @@ namespace Android.App
         }
 
         public DatePicker DatePicker { get; }
-
-        protected override string Body() => (DatePicker.DateTime.ToString("yyyy-M-d") + " " + base.Body()).Trim();
     }
 }

@@ -35,7 +35,8 @@ namespace Android.App
     {
         static readonly List<(int id, Notification n)> shown = new List<(int, Notification)>();
 
-        static NotificationManager()
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Register()
         {
             Device.Phone.Commands["notification"] = (w, line) =>
             {

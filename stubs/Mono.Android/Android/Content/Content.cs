@@ -22,8 +22,6 @@ namespace Android.Content
         public const string VibratorService = "vibrator";
         public const string ClipboardService = "clipboard";
 
-        static Context() { SystemServices.Register(); }
-
         public virtual Context ApplicationContext => Device.Phone.Application;
         public virtual PM.PackageManager PackageManager => new PM.PackageManager();
         public virtual ContentResolver ContentResolver => ContentResolver.Instance;

@@ -68,6 +68,7 @@ namespace Android.Content
     /// <summary>The system services of the device that the app looks up with GetSystemService.</summary>
     static class SystemServices
     {
+        [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Register()
         {
             Device.Phone.RegisterSystemService(Context.NotificationService, c => new NotificationManager());

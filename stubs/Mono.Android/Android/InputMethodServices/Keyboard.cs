@@ -60,7 +60,8 @@ namespace Android.InputMethodServices
             void SwipeUp();
         }
 
-        static KeyboardView()
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Register()
         {
             // key ID LABEL: presses the key with that label (or that code) on the keyboard view with that id.
             Device.Phone.Commands["key"] = (w, line) =>
