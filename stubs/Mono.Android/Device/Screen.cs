@@ -38,8 +38,8 @@ namespace Device
                 case "wait": Thread.Sleep(int.Parse(w[1])); return null;
                 case "back": OnUi(Back); return null;
                 case "click" when w.Length >= 5 && w[2] == "in":
-                    return OnUi(() => { var item = Item(w[3], int.Parse(w[4])); var v = Find(item, w[1]); v.PerformClick(); return (string)null; });
-                case "click": return OnUi(() => { Find(w[1]).PerformClick(); return (string)null; });
+                    return OnUi(() => { var item = Item(w[3], int.Parse(w[4])); var v = Find(item, w[1]); v.Tap(); return (string)null; });
+                case "click": return OnUi(() => { Find(w[1]).Tap(); return (string)null; });
                 case "type":
                     return OnUi(() =>
                     {

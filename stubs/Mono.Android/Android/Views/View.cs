@@ -175,15 +175,44 @@ namespace Android.Views
             return a.Handled;
         }
 
+        /// <summary>The one view that has the focus on the device.</summary>
+        static View focused;
+
+        void FocusChanged(bool hasFocus)
+        {
+            FocusChange?.Invoke(this, new FocusChangeEventArgs(hasFocus));
+            OnFocusChangeListener?.OnFocusChange(this, hasFocus);
+        }
+
         public bool RequestFocus()
         {
-            FocusChange?.Invoke(this, new FocusChangeEventArgs(true));
-            OnFocusChangeListener?.OnFocusChange(this, true);
+            if (focused == this) return true;
+            var old = focused;
+            focused = this;
+            old?.FocusChanged(false);
+            FocusChanged(true);
             return true;
         }
-        public void ClearFocus() { }
-        public bool HasFocus => false;
-        public bool IsFocused => false;
+        public void ClearFocus()
+        {
+            if (focused != this) return;
+            focused = null;
+            FocusChanged(false);
+        }
+        public bool IsFocused => focused == this;
+        public bool HasFocus { get { for (var v = focused; v != null; v = v.Parent as View) if (v == this) return true; return false; } }
+        public View FindFocus() => HasFocus ? focused : null;
+
+        /// <summary>A finger's tap: the touch goes to the touch listeners first; unless they take it, a text field
+        /// takes the focus and the view is clicked.</summary>
+        public bool Tap()
+        {
+            bool taken = DispatchTouchEvent(new MotionEvent(MotionEventActions.Down, 0, 0));
+            taken |= DispatchTouchEvent(new MotionEvent(MotionEventActions.Up, 0, 0));
+            if (taken) return true;
+            if (this is Android.Widget.EditText) RequestFocus();
+            return PerformClick();
+        }
 
         public void SetTag(int key, Java.Lang.Object tag) => keyedTags[key] = tag;
         public Java.Lang.Object GetTag(int key) => keyedTags.TryGetValue(key, out var t) ? t : null;
