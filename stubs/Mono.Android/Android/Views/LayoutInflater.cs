@@ -24,12 +24,20 @@ namespace Android.Views
             View top;
             if (doc.Root.Name.LocalName == "merge")
             {
-                foreach (var child in doc.Root.Elements()) root.AddView(Build(child));
+                foreach (var child in doc.Root.Elements()) AddChild(root, child);
                 return root;
             }
             top = Build(doc.Root);
+            if (root != null) top.LayoutParameters = root.GenerateLayoutParams(top.Attributes); // the root gives the top view its layout parameters
             if (root != null && attachToRoot) { root.AddView(top); return root; }
             return top;
+        }
+
+        void AddChild(ViewGroup parent, XElement e)
+        {
+            var child = Build(e);
+            child.LayoutParameters = parent.GenerateLayoutParams(child.Attributes);
+            parent.AddView(child);
         }
 
         View Build(XElement e)
@@ -49,7 +57,7 @@ namespace Android.Views
             var view = (View)Device.Resources.Create(type, context, attrs);
             if (attrs["id"] != null) view.Id = Device.Resources.IdOf(attrs["id"]);
             if (view is ViewGroup group)
-                foreach (var child in e.Elements()) group.AddView(Build(child));
+                foreach (var child in e.Elements()) AddChild(group, child);
             else if (e.Elements().Any())
                 throw new InvalidOperationException($"{e.Name.LocalName} holds children but is no ViewGroup");
             Device.Resources.Finished(view);

@@ -1,6 +1,7 @@
 // Stand-in for Android.Views: the view tree of the headless device (no drawing: it stores state and fires events).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Util;
 
@@ -73,6 +74,16 @@ namespace Android.Views
             if (v == "gone") Visibility = ViewStates.Gone;
             else if (v == "invisible") Visibility = ViewStates.Invisible;
             if (Attributes["enabled"] == "false") Enabled = false;
+            if (Attributes["background"] is string bg)
+            {
+                if (bg.StartsWith("#")) SetBackgroundColor(Android.Graphics.Color.ParseColor(bg));
+                else if (bg.StartsWith("@"))
+                {
+                    string kind = bg.Substring(1, bg.IndexOf('/') - 1).Replace("android:", "");
+                    int id = Device.Resources.Find(char.ToUpper(kind[0]) + kind.Substring(1), bg.Substring(bg.IndexOf('/') + 1));
+                    if (id != 0) SetBackgroundResource(id); else Background = new Android.Graphics.Drawables.ColorDrawable(); // a platform colour (transparent...)
+                }
+            }
         }
 
         public Context Context => context;
@@ -221,8 +232,14 @@ namespace Android.Views
         public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
         public View FindViewWithTag(Java.Lang.Object tag) => Equals(Tag, tag) ? this : null;
 
-        public virtual void SetBackgroundResource(int resid) { BackgroundResource = resid; }
-        public virtual void SetBackgroundColor(Android.Graphics.Color color) { }
+        /// <summary>The background drawable of the resource: a colour or a picture.</summary>
+        public virtual void SetBackgroundResource(int resid)
+        {
+            BackgroundResource = resid;
+            var res = Android.Content.Res.Resources.Instance;
+            Background = Device.Resources.NameOf("Color", resid) != null ? new Android.Graphics.Drawables.ColorDrawable(res.GetColor(resid)) : res.GetDrawable(resid);
+        }
+        public virtual void SetBackgroundColor(Android.Graphics.Color color) { Background = new Android.Graphics.Drawables.ColorDrawable(color); }
         public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { Background = d; }
         public void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
         public void SetMinimumHeight(int h) { }
@@ -317,6 +334,7 @@ namespace Android.Views
         public virtual void AddView(View child, int index)
         {
             if (child.Parent is ViewGroup old) old.RemoveView(child);
+            child.LayoutParameters ??= GenerateDefaultLayoutParams();
             if (index < 0 || index > children.Count) children.Add(child); else children.Insert(index, child);
             child.Parent = this;
         }
@@ -340,6 +358,23 @@ namespace Android.Views
                 if (f != null) return f;
             }
             return null;
+        }
+
+        /// <summary>The layout parameters a child added without any gets.</summary>
+        protected virtual LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
+
+        /// <summary>The layout parameters of a child inflated into this group, of this group's kind.</summary>
+        public virtual LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(LayoutSize(attrs, "layout_width"), LayoutSize(attrs, "layout_height"));
+
+        /// <summary>A layout_width/layout_height: match_parent, wrap_content (also when missing) or a size in dp, sp or px.</summary>
+        protected static int LayoutSize(IAttributeSet attrs, string name)
+        {
+            string v = (attrs as LayoutAttributes)?[name];
+            if (v == null || v == "wrap_content") return LayoutParams.WrapContent;
+            if (v == "match_parent" || v == "fill_parent") return LayoutParams.MatchParent;
+            var metrics = new DisplayMetrics();
+            float n = float.Parse(new string(v.TakeWhile(c => char.IsDigit(c) || c == '.' || c == '-').ToArray()), System.Globalization.CultureInfo.InvariantCulture);
+            return (int)Math.Round(v.EndsWith("px") ? n : v.EndsWith("sp") ? n * metrics.ScaledDensity : n * metrics.Density);
         }
 
         public virtual bool OnInterceptTouchEvent(MotionEvent e) => false;

@@ -243,6 +243,10 @@ namespace Android.Widget
             public LayoutParams(int width, int height, float weight) : base(width, height) { Weight = weight; }
             public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }
         }
+        protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() =>
+            Orientation == Orientation.Vertical ? new LayoutParams(LayoutParams.MatchParent, LayoutParams.WrapContent) : new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
+        public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) =>
+            new LayoutParams(LayoutSize(attrs, "layout_width"), LayoutSize(attrs, "layout_height"), float.TryParse((attrs as LayoutAttributes)?["layout_weight"], out float w) ? w : 0);
         public LinearLayout(Context context) : base(context) { }
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public LinearLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
@@ -260,6 +264,8 @@ namespace Android.Widget
             public LayoutParams(int width, int height) : base(width, height) { }
             public LayoutParams(int width, int height, GravityFlags gravity) : base(width, height) { Gravity = gravity; }
         }
+        protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.MatchParent, LayoutParams.MatchParent);
+        public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(LayoutSize(attrs, "layout_width"), LayoutSize(attrs, "layout_height"));
         public FrameLayout(Context context) : base(context) { }
         public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public FrameLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
@@ -275,6 +281,8 @@ namespace Android.Widget
             public void AddRule(LayoutRules verb) { }
             public void AddRule(LayoutRules verb, int anchor) { }
         }
+        protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
+        public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(LayoutSize(attrs, "layout_width"), LayoutSize(attrs, "layout_height"));
         public RelativeLayout(Context context) : base(context) { }
         public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public RelativeLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
