@@ -11,7 +11,7 @@ namespace DeviceProgram
         {
             bool serverUp = Array.IndexOf(args, "--server-down") < 0;
             string script = Array.Find(args, a => !a.StartsWith("--"));
-            using var shop = new ShopRunner();
+            using var shop = new ShopRunner { LogWriter = Console.Out };
             if (serverUp) shop.Up();
             Device.Phone.Commands["server"] = (w, line) => w.Length > 1 && w[1] == "down" ? shop.Down() : shop.Up();
 
@@ -46,9 +46,14 @@ namespace DeviceProgram
             Environment.SetEnvironmentVariable("ALSAVEX_PORT", port.ToString());
         }
 
+        /// <summary>Where the server's log lines (verify codes, mails) go as they come, e.g. Console.Out.</summary>
+        public TextWriter LogWriter { get; set; }
+        /// <summary>The running server's log lines so far (verify codes, mails).</summary>
+        public string[] ServerLog => server?.Log ?? new string[0];
+
         public string Up()
         {
-            server ??= ShopServer.ShopServer.Start(port);
+            if (server == null) { server = ShopServer.ShopServer.Start(port); server.LogWriter = LogWriter; }
             return null;
         }
 

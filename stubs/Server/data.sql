@@ -60,6 +60,10 @@ INSERT INTO hyb (ID, DLZH, DLMM, XM, SJH, DZYX, XB, ZHZJ, AREAID, GSMC, PHOTO1) 
  (2, '13800000002', md5('123456'), '李四', '13800000002', 'lisi@example.com', '女', 0, '', '', ''),
  (3, '13800000003', md5('654321'), '王五', '13800000003', 'wangwu@example.com', '男', 0, '211', '', '');
 
+-- Zhejiang has a salesman for the whole province, Jiangsu only for 玄武区 (鼓楼区 is not open yet)
+INSERT INTO ywyb (ID, MC, LXR, DH) VALUES (1, '华远浙江经销部', '陈经理', '0571-88880001'), (2, '华远南京经销部', '刘经理', '025-66660002');
+INSERT INTO ywyqyb (AREAID, YWYID) VALUES (1, 1), (211, 2);
+
 INSERT INTO jhmb (JHM) VALUES ('HY000001'), ('HY000002'), ('ABCD1234');
 
 INSERT INTO sphgb (SPBID, HYBID, JG, SL, HJJE) VALUES (3, 1, 25, 2, 50);

@@ -57,7 +57,8 @@ namespace Device
                         int n = int.Parse(w[2]);
                         int headers = list is ListView lv ? lv.HeaderViewsCount : 0;
                         var view = Item(w[1], n);
-                        list.PerformItemClick(view, n + headers, list.GetItemIdAtPosition(n));
+                        // A row that listens to its own clicks takes the tap, as on a phone; else the list's item click.
+                        if (!view.Tap()) list.PerformItemClick(view, n + headers, list.GetItemIdAtPosition(n));
                         return (string)null;
                     });
                 case "dialog":

@@ -370,10 +370,10 @@ namespace Android.Views
         protected static int LayoutSize(IAttributeSet attrs, string name)
         {
             string v = (attrs as LayoutAttributes)?[name];
-            if (v == null || v == "wrap_content") return LayoutParams.WrapContent;
             if (v == "match_parent" || v == "fill_parent") return LayoutParams.MatchParent;
+            if (v == null || !float.TryParse(new string(v.TakeWhile(c => char.IsDigit(c) || c == '.' || c == '-').ToArray()), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float n))
+                return LayoutParams.WrapContent;
             var metrics = new DisplayMetrics();
-            float n = float.Parse(new string(v.TakeWhile(c => char.IsDigit(c) || c == '.' || c == '-').ToArray()), System.Globalization.CultureInfo.InvariantCulture);
             return (int)Math.Round(v.EndsWith("px") ? n : v.EndsWith("sp") ? n * metrics.ScaledDensity : n * metrics.Density);
         }
 

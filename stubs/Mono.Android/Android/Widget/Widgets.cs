@@ -246,7 +246,7 @@ namespace Android.Widget
         protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() =>
             Orientation == Orientation.Vertical ? new LayoutParams(LayoutParams.MatchParent, LayoutParams.WrapContent) : new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) =>
-            new LayoutParams(LayoutSize(attrs, "layout_width"), LayoutSize(attrs, "layout_height"), float.TryParse((attrs as LayoutAttributes)?["layout_weight"], out float w) ? w : 0);
+            new LayoutParams(LayoutSize(attrs, "layout_width"), LayoutSize(attrs, "layout_height"), float.TryParse((attrs as LayoutAttributes)?["layout_weight"], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float w) ? w : 0);
         public LinearLayout(Context context) : base(context) { }
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public LinearLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
