@@ -69,11 +69,12 @@ namespace alsavex
 
                 new LoadingDialogRun(this).Show("提示", "请稍后...").Run(() =>
                 {
+                    string err = NetworkManager.ResetPassword_SendEmail(et_phone.Text);
                     // The Run body works off the UI thread, so the dialog has to be posted back to
                     // the UI thread.
                     this.RunOnUiThread(() =>
                     {
-                        new MessageBox(this).ShowInfoDialog("新密码已发送至您的手机.", close);
+                        new MessageBox(this).ShowInfoDialog(err == "" ? "新密码已发送至您的手机." : err, err == "" ? close : (System.Action)null);
                     });
 
                 });

@@ -44,10 +44,11 @@ namespace Device
                     return OnUi(() =>
                     {
                         if (Find(w[1]) is not TextView t) return w[1] + " takes no text";
-                        t.RequestFocus();
-                        t.Text = w.Length > 2 ? Rest(2) : "";
+                        t.Type(w.Length > 2 ? Rest(2) : "");
                         return null;
                     });
+                case "enter":
+                    return OnUi(() => { if (Find(w[1]) is TextView t) t.PressAction(); else return w[1] + " takes no text"; return null; });
                 case "check":
                     return OnUi(() => { if (Find(w[1]) is CompoundButton b) b.PerformClick(); else return w[1] + " is no check box"; return null; });
                 case "item":
@@ -60,6 +61,15 @@ namespace Device
                         // A row that listens to its own clicks takes the tap, as on a phone; else the list's item click.
                         if (!view.Tap()) list.PerformItemClick(view, n + headers, list.GetItemIdAtPosition(n));
                         return (string)null;
+                    });
+                case "start": // as `adb shell am start`: an activity of the app by its class name, over the top one
+                    return OnUi(() =>
+                    {
+                        var t = w.Length > 1 ? app?.GetType(w[1]) ?? app?.GetType("alsavex." + w[1]) : null;
+                        if (t == null || !typeof(Activity).IsAssignableFrom(t)) return "no activity " + (w.Length > 1 ? w[1] : "");
+                        Android.Content.Context from = (Android.Content.Context)Top ?? Application;
+                        StartActivity(from, new Android.Content.Intent(from, t), -1);
+                        return null;
                     });
                 case "dialog":
                     return OnUi(() => Windows.LastOrDefault()?.Press(Rest(1)) == true ? null : "no dialog button " + Rest(1));

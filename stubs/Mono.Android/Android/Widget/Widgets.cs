@@ -87,13 +87,17 @@ namespace Android.Widget
         /// <summary>The keyboard's action key (Search, Done...) was pressed: the editor-action listener hears it.</summary>
         public void OnEditorAction(ImeAction actionCode) => editorActionListener?.OnEditorAction(this, actionCode, null);
 
-        /// <summary>What a person does for the device's "type ID TEXT": focus the field, type the text (the cursor ends after it),
-        /// then press the keyboard's action key (its ImeOptions action, or Enter when it has none).</summary>
+        /// <summary>What a person does for the device's "type ID TEXT": focus the field and type the text (the cursor ends after it).</summary>
         public void Type(string value)
         {
             RequestFocus();
             Text = value;
             (this as EditText)?.SetSelection(Text.Length);
+        }
+
+        /// <summary>The device's "enter ID": the keyboard's action key (the field's ImeOptions action, or Enter when it has none).</summary>
+        public void PressAction()
+        {
             if (ImeOptions == ImeAction.Unspecified) DispatchKeyEvent(new KeyEvent(KeyEventActions.Down, Keycode.Enter));
             else OnEditorAction(ImeOptions);
         }

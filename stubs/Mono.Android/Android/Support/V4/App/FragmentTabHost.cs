@@ -37,8 +37,11 @@ namespace Android.Support.V4.App
         public FragmentTabHost(Context context) : base(context) { }
         public FragmentTabHost(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
+        /// <summary>Makes the tab widget and the tabcontent frame itself when the layout lacks them.</summary>
         public void Setup(Context context, FragmentManager manager, int containerId)
         {
+            if (FindViewById(Android.Resource.Id.Tabs) == null) AddView(new TabWidget(context) { Id = Android.Resource.Id.Tabs });
+            if (FindViewById(Android.Resource.Id.TabContent) == null) AddView(new FrameLayout(context) { Id = Android.Resource.Id.TabContent });
             Setup();
             this.context = context;
             this.manager = manager;
