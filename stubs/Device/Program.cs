@@ -26,6 +26,8 @@ namespace DeviceProgram
                 Console.WriteLine(Device.Phone.Run(line));
                 if (line.Trim() == "quit" || Device.Phone.Exited) break;
             }
+            // The app's own background threads (its notice service) would keep the process alive.
+            Environment.Exit(0);
             return 0;
         }
     }

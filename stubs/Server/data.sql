@@ -81,3 +81,20 @@ INSERT INTO wdgzb (HYBID, GZLB, SPBID, GZJG) VALUES (1, '0', 2, '228.00');
 INSERT INTO shdzb (HYID, SHRDH, SHRDQ, SHRDZ, SHRMC, SHRYB, DLQY1, DLQY2, DLQY3, SYCS, MR) VALUES
  (1, '13800000001', '浙江省杭州市西湖区', '文三路1号', '张三', '310013', '1', '11', '111', 3, 1);
 UPDATE ddb SET SHRDH = '13800000001', YB = '310013' WHERE HYBID = 1;
+-- sub-categories shown beside their category on the find tab
+INSERT INTO splbb (ID, SPLBMC, BZ, PLSX, ZJ_IMG, SJID) VALUES
+ (11, '浓香白酒', '', 11, 'images/category/11.png', 1), (12, '酱香白酒', '', 12, 'images/category/12.png', 1),
+ (21, '红葡萄酒', '', 21, 'images/category/21.png', 2), (22, '白葡萄酒', '', 22, 'images/category/22.png', 2),
+ (31, '瓶装啤酒', '', 31, 'images/category/31.png', 3), (32, '整箱啤酒', '', 32, 'images/category/32.png', 3);
+-- the shop's customer service, one unread answer to 13800000001; 13800000001 manages a dealer that serves 13800000003
+INSERT INTO kfb (KFZH, KFM, JXSID) VALUES ('kf001', '华远客服', 0);
+INSERT INTO kfxxb (HYID, KFZH, SJBS, XXNR, FSFX, YDZT) VALUES (1, 'kf001', 'kf001_1', '您好，订单DD20240002明天发货', '1', '0');
+INSERT INTO jxsb (ID, MC, HYID) VALUES (1, '张三酒行', 1);
+INSERT INTO jxshyb (JXSID, HYID) VALUES (1, 3);
+-- four more products, so that the home list takes two pages of ten
+INSERT INTO spb (ID, SPBH, SPMC, MCJX, SCJ, CXJ, JZL, CD, JC, SL, JJD, GG, CXSPLBBID, CPSM, SPLBBID, URL, PRICE, PRICE1, PRICE2, PRICE3, PRICE4, PPID, XL) VALUES
+ (9, 'SP0009', '华远二锅头 500ml', '华远二锅头', 22, 18, '500ml', '浙江杭州', '56度', 300, '56', '500ml', 1, '清香纯正', 1, 'images/product/9.png', 18, 17, 16, 15, 14, 1, 260),
+ (10, 'SP0010', '华远桃红葡萄酒 750ml', '华远桃红', 128, 108, '750ml', '浙江杭州', '12度', 50, '12', '750ml', 2, '桃红起泡', 2, 'images/product/10.png', 108, 102, 98, 95, 92, 1, 45),
+ (11, 'SP0011', '江南春黑啤 500ml*12', '江南春黑啤', 96, 86, '500ml*12', '江苏南京', '6度', 120, '6', '500ml*12', 2, '整箱装', 3, 'images/product/11.png', 86, 82, 80, 78, 76, 2, 75),
+ (12, 'SP0012', '西湖白啤 330ml*24', '西湖白啤', 108, 92, '330ml*24', '浙江杭州', '5度', 150, '5', '330ml*24', 3, '整箱装', 3, 'images/product/12.png', 92, 88, 85, 83, 80, 3, 130);
+INSERT INTO kcb (SPID, AREAID, SL) VALUES (9, 111, 80), (10, 111, 10), (11, 111, 30), (12, 111, 25);

@@ -210,8 +210,8 @@ namespace alsavex
             for (int i = 0; i < e.Parent.Count; i++)
             {
                 View vChild = ((ViewGroup)(e.Parent)).GetChildAt(i);
-                TextView textView = vChild.FindViewById<TextView>(Resource.Id.layout_find_category_item_tv);
-                View viewBar = vChild.FindViewById<View>(Resource.Id.layout_find_category_item_bar);
+                TextView textView = vChild.FindViewById<TextView>(Resource.Id.find_category_text);
+                View viewBar = vChild.FindViewById<View>(Resource.Id.find_category_flag);
 
                 if (e.Position == i)
                 {
@@ -222,7 +222,7 @@ namespace alsavex
 
                     // The category ID is read from a tag the adapter stores on the row's text view
                     // under this view ID.
-                    string categoryId = textView.GetTag(Resource.Id.layout_find_category_item_tv).ToString();
+                    string categoryId = textView.GetTag(Resource.Id.find_category_text).ToString();
                     showList(categoryId);
                 }
                 else

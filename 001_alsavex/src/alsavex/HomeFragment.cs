@@ -311,11 +311,13 @@ namespace alsavex
             MessageHandler();
             new clbMgr().GetList();
             NetworkManager.HomePageImageListAsk();
+            NetworkManager.HomePageSalesImageInfoAsk();
             bindImageButton();//绑定按钮
             bindProduct_Bar();//商品前3
             TipNum.Update_ShopingCarCount(Activity);
             TipNum.Update_UserMessageCount(Activity);
             SlideShowInit();//广告
+            SetHomePageSalesImage();//特惠
             // The notice service is started once per fragment instance; later refreshes reuse the
             // stored intent.
             if (noticeIntent == null)

@@ -51,7 +51,13 @@ namespace Device
         public static string DataFolder
         {
             get => dataFolder ??= Environment.GetEnvironmentVariable("DEVICE_DATA") ?? Path.Combine(Path.GetTempPath(), "device-" + Environment.ProcessId);
-            set => dataFolder = value;
+            set
+            {
+                dataFolder = value;
+                Directory.CreateDirectory(value);
+                // The app's personal folder (Environment.SpecialFolder.Personal) is its files folder, as on Android.
+                Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", DataDir("files"));
+            }
         }
 
         public static string DataDir(string sub)
@@ -70,9 +76,7 @@ namespace Device
             lock (toasts) toasts.Clear();
             lock (windows) windows.Clear();
             Exited = false;
-            Directory.CreateDirectory(DataFolder);
-            // The app's personal folder (Environment.SpecialFolder.Personal) is its files folder, as on Android.
-            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", DataDir("files"));
+            DataFolder = DataFolder;
             baseline = int.MaxValue;
             for (int i = 0; i < 20; i++) { BusyWorkers(); Thread.Sleep(10); }
             Resources.Load(appAssembly);
@@ -253,15 +257,38 @@ namespace Device
             return busy - baseline + (int)ThreadPool.PendingWorkItemCount;
         }
 
-        /// <summary>Waits until the UI thread and the background workers have been idle for a moment.</summary>
-        public static void WaitIdle(int quietMs = 150, int timeoutMs = 20000)
+        /// <summary>Threads of this process that run now (state R or D), the calling one left out; -1 where /proc cannot tell.</summary>
+        static int RunningThreads()
+        {
+            if (!Directory.Exists("/proc/self/task")) return -1;
+            string self = File.ReadAllText("/proc/thread-self/stat").Split(' ')[0];
+            int n = 0;
+            foreach (var dir in Directory.GetDirectories("/proc/self/task"))
+            {
+                if (Path.GetFileName(dir) == self) continue;
+                try
+                {
+                    string stat = File.ReadAllText(Path.Combine(dir, "stat"));
+                    char state = stat[stat.LastIndexOf(')') + 2];
+                    if (state == 'R' || state == 'D') n++;
+                }
+                catch (IOException) { }
+            }
+            return n;
+        }
+
+        /// <summary>Waits until the UI thread and the background work have been idle for a moment: no UI work, no queued
+        /// background work and no thread running (a worker that sleeps, such as a poll every few seconds, does not hold
+        /// the device).</summary>
+        public static void WaitIdle(int quietMs = 250, int timeoutMs = 20000)
         {
             var end = Environment.TickCount64 + timeoutMs;
             long quietSince = -1;
             while (Environment.TickCount64 < end)
             {
-                bool idle = Looper.Idle(50) && BusyWorkers() <= 0;
                 long now = Environment.TickCount64;
+                int running = RunningThreads();
+                bool idle = Looper.Idle(50) && ThreadPool.PendingWorkItemCount == 0 && (running < 0 ? BusyWorkers() <= 0 : running == 0);
                 if (!idle) quietSince = -1;
                 else if (quietSince < 0) quietSince = now;
                 else if (now - quietSince >= quietMs && now - Looper.LastBusy >= quietMs) return;

@@ -76,8 +76,7 @@ namespace Device
                 case "pull":
                     return OnUi(() =>
                     {
-                        var driver = typeof(Phone).Assembly.GetType("JavaSide.PullDriver") ?? throw new InvalidOperationException("no pull-to-refresh on this device");
-                        bool ok = (bool)driver.GetMethod("Pull").Invoke(null, new object[] { Find(w[1]), w.Length < 3 || w[2] == "down" });
+                        bool ok = JavaSide.Pulltorefresh.PullDriver.Pull(Find(w[1]), w.Length < 3 || w[2] == "down");
                         return ok ? null : w[1] + " does not pull " + (w.Length < 3 ? "down" : w[2]);
                     });
                 case "scroll":

@@ -84,11 +84,29 @@ namespace Java.Lang
         public static implicit operator String(string s) => s == null ? null : new String(s);
     }
 
-    public sealed class Integer : Object
+    public sealed class Integer : Object, IConvertible
     {
         public int Value { get; }
         public Integer(int v) { Value = v; }
         public int IntValue() => Value;
+        IConvertible Inner => Value;
+        public TypeCode GetTypeCode() => TypeCode.Int32;
+        public bool ToBoolean(IFormatProvider p) => Inner.ToBoolean(p);
+        public byte ToByte(IFormatProvider p) => Inner.ToByte(p);
+        public char ToChar(IFormatProvider p) => Inner.ToChar(p);
+        public DateTime ToDateTime(IFormatProvider p) => Inner.ToDateTime(p);
+        public decimal ToDecimal(IFormatProvider p) => Inner.ToDecimal(p);
+        public double ToDouble(IFormatProvider p) => Inner.ToDouble(p);
+        public short ToInt16(IFormatProvider p) => Inner.ToInt16(p);
+        public int ToInt32(IFormatProvider p) => Value;
+        public long ToInt64(IFormatProvider p) => Value;
+        public sbyte ToSByte(IFormatProvider p) => Inner.ToSByte(p);
+        public float ToSingle(IFormatProvider p) => Inner.ToSingle(p);
+        public string ToString(IFormatProvider p) => Inner.ToString(p);
+        public object ToType(Type t, IFormatProvider p) => Inner.ToType(t, p);
+        public ushort ToUInt16(IFormatProvider p) => Inner.ToUInt16(p);
+        public uint ToUInt32(IFormatProvider p) => Inner.ToUInt32(p);
+        public ulong ToUInt64(IFormatProvider p) => Inner.ToUInt64(p);
         public override string ToString() => Value.ToString();
         public override bool Equals(object obj) => obj is Integer i && i.Value == Value;
         public override int GetHashCode() => Value;

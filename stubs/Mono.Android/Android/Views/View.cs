@@ -214,12 +214,16 @@ namespace Android.Views
         public bool HasFocus { get { for (var v = focused; v != null; v = v.Parent as View) if (v == this) return true; return false; } }
         public View FindFocus() => HasFocus ? focused : null;
 
-        /// <summary>A finger's tap: the touch goes to the touch listeners first; unless they take it, a text field
-        /// takes the focus and the view is clicked.</summary>
+        /// <summary>A finger's tap: the touch goes to the activity and the touch listeners first; unless they take it, a text
+        /// field takes the focus and the view is clicked.</summary>
         public bool Tap()
         {
-            bool taken = DispatchTouchEvent(new MotionEvent(MotionEventActions.Down, 0, 0));
-            taken |= DispatchTouchEvent(new MotionEvent(MotionEventActions.Up, 0, 0));
+            bool taken = false;
+            foreach (var e in new[] { new MotionEvent(MotionEventActions.Down, 0, 0), new MotionEvent(MotionEventActions.Up, 0, 0) })
+            {
+                (Context as Android.App.Activity)?.DispatchTouchEvent(e); // the activity sees each touch of its window first
+                taken |= DispatchTouchEvent(e);
+            }
             if (taken) return true;
             if (this is Android.Widget.EditText) RequestFocus();
             return PerformClick();
