@@ -9,31 +9,13 @@ namespace alsavex.bll
     /// <summary>
     /// 地区选择列表：level 为当前显示的级别(1省 2市 3区)，点击一行把它的ID交给 SelectFunc
     /// </summary>
-    public class SelectAddress_Adapter : BaseAdapter
+    public class SelectAddress_Adapter : myBaseAdapter<Dlqyb>
     {
-        private Activity activity;
-        public List<Dlqyb> lists = new List<Dlqyb>();
         public Func<int, int> SelectFunc;
         public int level = 1;
 
-        public SelectAddress_Adapter(Activity aty)
+        public SelectAddress_Adapter(Activity aty) : base(aty)
         {
-            activity = aty;
-        }
-
-        public override int Count
-        {
-            get { return lists.Count; }
-        }
-
-        public override Java.Lang.Object GetItem(int position)
-        {
-            return lists[position];
-        }
-
-        public override long GetItemId(int position)
-        {
-            return position;
         }
 
         public override View GetView(int position, View convertView, ViewGroup parent)
