@@ -44,12 +44,17 @@ public class Defines
 	public static int port_base = int.Parse(System.Environment.GetEnvironmentVariable("ALSAVEX_PORT") ?? "60000");
 
 	/// <summary>
-	/// The setting ALSAVEX_HOST points every address of the app at one host; unset, each keeps its own.
+	/// The setting ALSAVEX_HOST points every address of the app at one host, and ALSAVEX_WEB_PORT at one port of
+	/// it (the shop's web side); unset, each keeps its own.
 	/// </summary>
 	public static string Address(string url)
 	{
 		string host = System.Environment.GetEnvironmentVariable("ALSAVEX_HOST");
-		return string.IsNullOrEmpty(host) ? url : new System.UriBuilder(url) { Host = host }.Uri.ToString();
+		string webPort = System.Environment.GetEnvironmentVariable("ALSAVEX_WEB_PORT");
+		if (string.IsNullOrEmpty(host)) return url;
+		var address = new System.UriBuilder(url) { Host = host };
+		if (!string.IsNullOrEmpty(webPort)) address.Port = int.Parse(webPort);
+		return address.Uri.ToString();
 	}
 	public static string net_key = "";
 

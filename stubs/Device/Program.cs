@@ -55,7 +55,12 @@ namespace DeviceProgram
 
         public string Up()
         {
-            if (server == null) { server = ShopServer.ShopServer.Start(port); server.LogWriter = LogWriter; }
+            if (server == null)
+            {
+                server = ShopServer.ShopServer.Start(port);
+                server.LogWriter = LogWriter;
+                Environment.SetEnvironmentVariable("ALSAVEX_WEB_PORT", server.WebPort.ToString());
+            }
             return null;
         }
 

@@ -20,7 +20,7 @@ using Newtonsoft.Json.Linq;
 
 namespace ShopServer
 {
-    public sealed class ShopServer : IDisposable
+    public sealed partial class ShopServer : IDisposable
     {
         const int ErrRefused = 1, ErrNotLoggedIn = 2, ErrFailed = 3, ParamSlots = 32;
         // A 64x64 light grey PNG, sent for any image path the server was never given.
@@ -65,6 +65,7 @@ namespace ShopServer
             listener.Start();
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
             new Thread(AcceptLoop) { IsBackground = true, Name = "ShopServer" }.Start();
+            StartWeb();
         }
 
         public void Dispose()
@@ -72,6 +73,7 @@ namespace ShopServer
             if (stopped) return;
             stopped = true;
             listener.Stop();
+            StopWeb();
             foreach (var s in sessions.Keys) s.Client.Dispose();
             lock (dbLock) db.Dispose();
         }

@@ -27,7 +27,7 @@ namespace alsavex.Tests
             new bll.UserMgr().SetAutoLogin("", "");
         }
 
-        string Run(params string[] commands) { string s = null; foreach (var c in commands) s = device.Run(c); return s; }
+        string Run(params string[] commands) => device.Run(commands);
 
         /// <summary>Types the text on an on-screen password pad, key by key.</summary>
         string Keys(string pad, string text) => Run(text.Select(c => $"key {pad} {c}").ToArray());

@@ -25,7 +25,31 @@ namespace alsavex.Tests
             return Device.Phone.Run("screen");
         }
 
-        public string Run(string command) => Device.Phone.Run(command);
+        /// <summary>Runs the commands in turn and returns the screen after the last.</summary>
+        public string Run(params string[] commands) { string s = null; foreach (var c in commands) s = Device.Phone.Run(c); return s; }
+
+        /// <summary>A fresh shop server at the next start (as data.sql holds it) and no remembered login.</summary>
+        public void Forget()
+        {
+            Shop.Down();
+            new bll.UserMgr().SetAutoLogin("", "");
+        }
+
+        /// <summary>Types the user and password (key by key on the password pad) on the login screen that is open.</summary>
+        public string SignIn(string user = "13800000001", string password = "123456")
+        {
+            Run("type edit_username " + user, "click edit_password");
+            Run(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(password, c => "key keyboardView " + c)));
+            return Run("click command_add");
+        }
+
+        /// <summary>From the app's start: the dashboard's shop button, then the login; returns the shop's first screen.</summary>
+        public string StartAndSignIn(string user = "13800000001", string password = "123456")
+        {
+            StartApp();
+            Run("click id_1_2");
+            return SignIn(user, password);
+        }
 
         public void Dispose() => Shop.Dispose();
     }

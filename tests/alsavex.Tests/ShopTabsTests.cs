@@ -15,34 +15,10 @@ namespace alsavex.Tests
         public ShopTabsTests(DeviceFixture device)
         {
             this.device = device;
-            Forget();
+            device.Forget();
         }
 
-        public void Dispose() => Forget();
-
-        void Forget()
-        {
-            device.Shop.Down();
-            new bll.UserMgr().SetAutoLogin("", "");
-        }
-
-        string Run(params string[] commands) { string s = null; foreach (var c in commands) s = device.Run(c); return s; }
-
-        /// <summary>Types 13800000001 / 123456 on the login screen that is open.</summary>
-        string SignIn()
-        {
-            Run("type edit_username 13800000001", "click edit_password");
-            Run("123456".Select(c => "key keyboardView " + c).ToArray());
-            return Run("click command_add");
-        }
-
-        /// <summary>From the app's start: the dashboard's shop button, then the login.</summary>
-        string StartAndSignIn()
-        {
-            device.StartApp();
-            Run("click id_1_2");
-            return SignIn();
-        }
+        public void Dispose() => device.Forget();
 
         /// <summary>The number on the tab bar's badge that sits on the view anchor (tipNum: the cart, tipNum2: messages).</summary>
         static string Badge(string screen, string anchor)
@@ -54,7 +30,7 @@ namespace alsavex.Tests
         [Fact]
         public void HomeShowsBannersButtonsBarsAndProductsAndEachTapOpensItsScreen()
         {
-            var screen = StartAndSignIn();
+            var screen = device.StartAndSignIn();
             Assert.StartsWith("alsavex.MainTabsActivity", screen);
             Assert.Contains("FragmentTabHost#TabHost tab \"首页\"", screen);
             Assert.DoesNotContain("[crash]", screen);
@@ -65,31 +41,31 @@ namespace alsavex.Tests
             Assert.Contains("ImageView#main_sale_img3", screen);
             Assert.Contains("TextView#product_name \"华远陈酿\"", screen);
 
-            Assert.Contains("TextView#headtitle \"高盈利\"", Run("click iv_but1"));
-            Assert.StartsWith("alsavex.AskListActivity", Run("back", "click iv_but4"));
-            Assert.Contains("TextView#msg_title \"发货通知\"", Run("back", "click layout_message"));
-            Assert.Contains("Button#btn01 \"白酒\"", Run("back", "click layout_search"));
-            screen = Run("back", "click main_product_bar1");
+            Assert.Contains("TextView#headtitle \"高盈利\"", device.Run("click iv_but1"));
+            Assert.StartsWith("alsavex.AskListActivity", device.Run("back", "click iv_but4"));
+            Assert.Contains("TextView#msg_title \"发货通知\"", device.Run("back", "click layout_message"));
+            Assert.Contains("Button#btn01 \"白酒\"", device.Run("back", "click layout_search"));
+            screen = device.Run("back", "click main_product_bar1");
             Assert.StartsWith("alsavex.ProductDetailsActivity", screen);
             Assert.Contains("TextView#textview_mc \"华远陈酿白酒 500ml\"", screen);
             // The shown banner (they turn every five seconds) links to product 1 or 4.
-            screen = Run("back", "click mAdvertisingAd_imageView1");
+            screen = device.Run("back", "click mAdvertisingAd_imageView1");
             Assert.Matches("TextView#textview_mc \"(华远陈酿白酒 500ml|西湖干红葡萄酒 750ml)\"", screen);
-            Assert.StartsWith("alsavex.MainTabsActivity", Run("back"));
+            Assert.StartsWith("alsavex.MainTabsActivity", device.Run("back"));
         }
 
         [Fact]
         public void HomeProductsComeTenAPageAndStopAtTheLastPage()
         {
-            var screen = StartAndSignIn();
+            var screen = device.StartAndSignIn();
             Assert.Contains("[9]", screen);
             Assert.DoesNotContain("[10]", screen);
-            screen = Run("pull scrollView up");
+            screen = device.Run("pull scrollView up");
             Assert.DoesNotContain("! scrollView does not pull", screen);
             Assert.Contains("TextView#product_name \"西湖白啤\"", screen);
             Assert.Contains("[11]", screen);
             // Twelve products in all: the second page was short, so the list pulls no further.
-            screen = Run("pull scrollView up");
+            screen = device.Run("pull scrollView up");
             Assert.Contains("! scrollView does not pull up", screen);
             Assert.DoesNotContain("[12]", screen);
         }
@@ -97,27 +73,27 @@ namespace alsavex.Tests
         [Fact]
         public void FindTabListsCategoriesAndSearchesWithTheChosenConditions()
         {
-            StartAndSignIn();
-            var screen = Run("tab 1");
+            device.StartAndSignIn();
+            var screen = device.Run("tab 1");
             Assert.Contains("FragmentTabHost#TabHost tab \"找酒\"", screen);
             Assert.DoesNotContain("[crash]", screen);
             Assert.Contains("TextView#find_category_text \"浓香白酒\"", screen);
-            screen = Run("item layout_find_category_listview 1");
+            screen = device.Run("item layout_find_category_listview 1");
             Assert.Contains("TextView#find_category_text \"红葡萄酒\"", screen);
             Assert.DoesNotContain("浓香白酒", screen);
 
-            screen = Run("check layout_find_model_condition");
+            screen = device.Run("check layout_find_model_condition");
             Assert.Contains("TextView#layout_find_adapter_clb_tv_title \"香型\"", screen);
-            screen = Run("choose layout_find_condition_category_card 葡萄酒");
+            screen = device.Run("choose layout_find_condition_category_card 葡萄酒");
             Assert.Contains("CheckBox [x] \"葡萄酒\"", screen);
             Assert.Contains("TextView#layout_find_adapter_clb_tv_title \"类型\"", screen);
-            screen = Run("choose layout_find_condition_clb 干红", "click layout_find_btn_search");
+            screen = device.Run("choose layout_find_condition_clb 干红", "click layout_find_btn_search");
             Assert.StartsWith("alsavex.ProductListForFindActivity", screen);
             Assert.Contains("TextView#product_name \"西湖干红\"", screen);
             Assert.DoesNotContain("[1]", screen);
 
-            Assert.StartsWith("alsavex.SearchActivity", Run("back", "click layout_find_search_button"));
-            screen = Run("back", "type layout_serch_text_input 华远", "click layout_serch_text_search");
+            Assert.StartsWith("alsavex.SearchActivity", device.Run("back", "click layout_find_search_button"));
+            screen = device.Run("back", "type layout_serch_text_input 华远", "click layout_serch_text_search");
             Assert.StartsWith("alsavex.ProductListForFindActivity", screen);
             Assert.Contains("TextView#product_name \"华远桃红\"", screen);
             Assert.DoesNotContain("江南春", screen);
@@ -126,17 +102,17 @@ namespace alsavex.Tests
         [Fact]
         public void CartTabShowsTheCartAndItsTotalAndLeadsToTheOrder()
         {
-            StartAndSignIn();
-            var screen = Run("tab 2");
+            device.StartAndSignIn();
+            var screen = device.Run("tab 2");
             Assert.Contains("TextView#mProduct_name \"华远小酒\"", screen);
             Assert.Contains("TextView#mTview_allprice \"￥50.00\"", screen);
             Assert.Contains("Button#mBtn_ok \"确认订单(1)\"", screen);
-            screen = Run("click mBtn_ok");
+            screen = device.Run("click mBtn_ok");
             Assert.StartsWith("alsavex.OrderSubmitAcitvity", screen);
             Assert.Contains("TextView#product_num \"x 2\"", screen);
             Assert.Contains("TextView#tv_money_pay \"￥50.00\"", screen);
             // Back to the cart to change it: the tabs come to the front on the tab the intent names.
-            screen = Run("click layout_shopingcar");
+            screen = device.Run("click layout_shopingcar");
             Assert.StartsWith("alsavex.MainTabsActivity", screen);
             Assert.Contains("FragmentTabHost#TabHost tab \"购物车\"", screen);
             Assert.DoesNotContain("[crash]", screen);
@@ -145,16 +121,16 @@ namespace alsavex.Tests
         [Fact]
         public void SignedOutTabsOpenTheLoginAndShowTheCartOnceSignedIn()
         {
-            StartAndSignIn();
-            Run("tab 3");
-            Assert.StartsWith("alsavex.PersonalInfoActivity", Run("click p_my_fans"));
-            Assert.StartsWith("alsavex.zzActivityMain", Run("click btn_exit"));
+            device.StartAndSignIn();
+            device.Run("tab 3");
+            Assert.StartsWith("alsavex.PersonalInfoActivity", device.Run("click p_my_fans"));
+            Assert.StartsWith("alsavex.zzActivityMain", device.Run("click btn_exit"));
 
-            Assert.StartsWith("alsavex.LoginActivity", Run("start MainTabsActivity", "tab 2"));
-            var screen = Run("back");
+            Assert.StartsWith("alsavex.LoginActivity", device.Run("start MainTabsActivity", "tab 2"));
+            var screen = device.Run("back");
             Assert.Contains("TextView \"您还没有登录，登录后可查看购物车\"", screen);
-            Assert.StartsWith("alsavex.LoginActivity", Run("click btn_login"));
-            screen = SignIn();
+            Assert.StartsWith("alsavex.LoginActivity", device.Run("click btn_login"));
+            screen = device.SignIn();
             Assert.StartsWith("alsavex.MainTabsActivity", screen);
             Assert.Contains("TextView#mProduct_name \"华远小酒\"", screen);
         }
@@ -162,28 +138,28 @@ namespace alsavex.Tests
         [Fact]
         public void BadgesCountCartLinesAndUnreadMessagesAndAnEmptyCartHasNothingToOrder()
         {
-            var screen = StartAndSignIn();
+            var screen = device.StartAndSignIn();
             Assert.Equal("1", Badge(screen, "tipNum"));
             Assert.NotNull(Badge(screen, "tipNum2"));
 
             // Both system messages read: what is left is the service's unread answer, on the tab and on the entry.
-            Run("tab 3", "click p_message");
-            Assert.StartsWith("alsavex.MyMessageItemActivity", Run("item listView_message 0"));
-            Assert.StartsWith("alsavex.MyMessageItemActivity", Run("back", "item listView_message 1"));
-            screen = Run("back", "back");
+            device.Run("tab 3", "click p_message");
+            Assert.StartsWith("alsavex.MyMessageItemActivity", device.Run("item listView_message 0"));
+            Assert.StartsWith("alsavex.MyMessageItemActivity", device.Run("back", "item listView_message 1"));
+            screen = device.Run("back", "back");
             Assert.Equal("1", Badge(screen, "tipNum2"));
             Assert.Contains("View#rl_userMessage\n        BadgeView \"1\"", screen);
 
-            Run("tab 2", "click mBtn_delete");
-            screen = Run("dialog YES");
+            device.Run("tab 2", "click mBtn_delete");
+            screen = device.Run("dialog YES");
             Assert.Contains("ListView#mListView\n", screen);
             Assert.DoesNotContain("华远小酒", screen);
             Assert.Contains("TextView#mTview_allprice \"￥0.00\"", screen);
             Assert.Contains("Button#mBtn_ok \"确认订单(0)\"", screen);
-            Assert.Contains("[toast] 未选择商品", Run("click mBtn_ok"));
+            Assert.Contains("[toast] 未选择商品", device.Run("click mBtn_ok"));
 
             device.StartApp();
-            screen = Run("click id_1_2"); // the login is remembered
+            screen = device.Run("click id_1_2"); // the login is remembered
             Assert.StartsWith("alsavex.MainTabsActivity", screen);
             Assert.Null(Badge(screen, "tipNum"));
             Assert.Equal("1", Badge(screen, "tipNum2"));
@@ -192,26 +168,26 @@ namespace alsavex.Tests
         [Fact]
         public void PersonalTabShowsTheUserAndOrderCountsAndEachEntryOpensItsScreen()
         {
-            StartAndSignIn();
-            var screen = Run("tab 3");
+            device.StartAndSignIn();
+            var screen = device.Run("tab 3");
             Assert.Contains("TextView#tv_welcometitle \"浙江省杭州市西湖区:张三\"", screen);
             foreach (var count in new[] { "daifukuan", "daifahuo", "daishouhuo", "weipingjia" })
                 Assert.Contains($"TextView#tv_{count}_count \"1\"", screen);
 
-            Assert.Contains("TextView#listitem_myorder_ordercode \"DD20240004\"", Run("click p_my_orders"));
-            screen = Run("back", "click layout_iv_daifukuan");
+            Assert.Contains("TextView#listitem_myorder_ordercode \"DD20240004\"", device.Run("click p_my_orders"));
+            screen = device.Run("back", "click layout_iv_daifukuan");
             Assert.Contains("RadioButton#rb_waitpay [x]", screen);
             Assert.Contains("TextView#listitem_myorder_ordercode \"DD20240001\"", screen);
             Assert.DoesNotContain("DD20240004", screen);
-            Assert.Contains("TextView#mText_address \"浙江省杭州市西湖区文三路1号\"", Run("back", "click p_address_manage"));
-            Assert.Contains("TextView#tview_title \"江南春黄金白酒 500ml\"", Run("back", "click p_my_concern"));
-            Assert.StartsWith("alsavex.MyMessageActivity", Run("back", "click p_message"));
-            Assert.StartsWith("alsavex.MySupportActivity", Run("back", "click p_my_support"));
-            Assert.Contains("TextView#tv_header_title \"[华远客服] 为您服务\"", Run("back", "click layout_chat"));
-            Assert.StartsWith("alsavex.AboutActivity", Run("back", "click relativeLayout_aboutUs"));
-            Assert.StartsWith("alsavex.ModifyPasswordActivity", Run("back", "click p_fix_password"));
-            Assert.Contains("TextView#tv_jxs_name \"张三酒行\"", Run("back", "click iv_user_jxs"));
-            screen = Run("back");
+            Assert.Contains("TextView#mText_address \"浙江省杭州市西湖区文三路1号\"", device.Run("back", "click p_address_manage"));
+            Assert.Contains("TextView#tview_title \"江南春黄金白酒 500ml\"", device.Run("back", "click p_my_concern"));
+            Assert.StartsWith("alsavex.MyMessageActivity", device.Run("back", "click p_message"));
+            Assert.StartsWith("alsavex.MySupportActivity", device.Run("back", "click p_my_support"));
+            Assert.Contains("TextView#tv_header_title \"[华远客服] 为您服务\"", device.Run("back", "click layout_chat"));
+            Assert.StartsWith("alsavex.AboutActivity", device.Run("back", "click relativeLayout_aboutUs"));
+            Assert.StartsWith("alsavex.ModifyPasswordActivity", device.Run("back", "click p_fix_password"));
+            Assert.Contains("TextView#tv_jxs_name \"张三酒行\"", device.Run("back", "click iv_user_jxs"));
+            screen = device.Run("back");
             Assert.StartsWith("alsavex.MainTabsActivity", screen);
             Assert.DoesNotContain("[crash]", screen);
         }
