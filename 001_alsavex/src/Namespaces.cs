@@ -13,7 +13,6 @@ namespace alsavex.UILayout.Home { }
 namespace alsavex.util { }
 namespace alsavex.Utility { }
 namespace mitato { }
-namespace PullToRefresh { }
 namespace WebServiceTest { }
 namespace ZZ.Http { }
 namespace ZZ.Cache { }

@@ -233,7 +233,6 @@ namespace alsavex
 			public const int imageView_search_1 = 0x7F07040B;
 			public const int imageView_search_2 = 0x7F07040C;
 			public const int imageView_search_3 = 0x7F07040D;
-			public const int img = 0x7F07040E;
 			public const int img_comment_imageicon = 0x7F07040F;
 			public const int item_hyzx = 0x7F070410;
 			public const int iv1 = 0x7F070411;
@@ -262,8 +261,6 @@ namespace alsavex
 			public const int layout_find_adapter_clb_tv_title = 0x7F070428;
 			public const int layout_find_btn_search = 0x7F070429;
 			public const int layout_find_category_gridview = 0x7F07042A;
-			public const int layout_find_category_item_bar = 0x7F07042B;
-			public const int layout_find_category_item_tv = 0x7F07042C;
 			public const int layout_find_category_listview = 0x7F07042D;
 			public const int layout_find_condition_category = 0x7F07042E;
 			public const int layout_find_condition_category_card = 0x7F07042F;
@@ -477,8 +474,6 @@ namespace alsavex
 			public const int tview_itemTitle = 0x7F0704FF;
 			public const int tvmsg = 0x7F070500;
 			public const int tvtitle = 0x7F070501;
-			public const int txt_name = 0x7F070502;
-			public const int txt_price = 0x7F070503;
 			public const int txt_title = 0x7F070504;
 			public const int txt_title_title = 0x7F070505;
 			public const int txt_top = 0x7F070506;

@@ -46,9 +46,16 @@ namespace alsavex
                 convertView = activity.LayoutInflater.Inflate(Resource.Layout.zz_activity_main_item, null, false);
 
             zz_SPB_ZS item = lists[position];
-            BmpCache.SetBmp(item.SPTP, convertView.FindViewById<ImageView>(Resource.Id.img), 2);
-            convertView.FindViewById<TextView>(Resource.Id.txt_name).Text = item.SPMC;
-            convertView.FindViewById<TextView>(Resource.Id.txt_price).Text = item.JG1;
+            BmpCache.SetBmp(item.SPTP, convertView.FindViewById<ImageView>(Resource.Id.iv_img), 2);
+            convertView.FindViewById<TextView>(Resource.Id.tv_spname).Text = item.SPMC;
+            convertView.FindViewById<TextView>(Resource.Id.tv_jg1).Text = item.JG1;
+            convertView.FindViewById<TextView>(Resource.Id.tv_jgzd1).Text = item.JGZD1;
+            convertView.FindViewById<TextView>(Resource.Id.tv_jg2).Text = item.JG2;
+            convertView.FindViewById<TextView>(Resource.Id.tv_jgzd2).Text = item.JGZD2;
+            convertView.FindViewById<TextView>(Resource.Id.tv_jg3).Text = item.JG3;
+            convertView.FindViewById<TextView>(Resource.Id.tv_jgzd3).Text = item.JGZD3;
+            convertView.FindViewById<TextView>(Resource.Id.tv_jg4).Text = item.JG4;
+            convertView.FindViewById<TextView>(Resource.Id.tv_jgzd4).Text = item.JGZD4;
             return convertView;
         }
     }

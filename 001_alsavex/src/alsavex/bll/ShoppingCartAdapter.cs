@@ -13,33 +13,15 @@ namespace alsavex.bll
     /// <summary>
     /// 购物车列表：勾选、改数量、删除、加关注；勾选或数量变化时由 SelectSumEvent 报告件数和金额
     /// </summary>
-    public class ShoppingCartAdapter : BaseAdapter
+    public class ShoppingCartAdapter : myBaseAdapter<ShoppingCartInfo>
     {
-        private Activity activity;
         private Handler handler;        // 1删除成功 2删除失败
-        private List<ShoppingCartInfo> list = new List<ShoppingCartInfo>();
 
         public event Action<int, decimal> SelectSumEvent;
 
-        public ShoppingCartAdapter(Activity aty, Handler h, ListView lv)
+        public ShoppingCartAdapter(Activity aty, Handler h, ListView lv) : base(aty)
         {
-            activity = aty;
             handler = h;
-        }
-
-        public override int Count
-        {
-            get { return list.Count; }
-        }
-
-        public override Java.Lang.Object GetItem(int position)
-        {
-            return list[position];
-        }
-
-        public override long GetItemId(int position)
-        {
-            return position;
         }
 
         /// <summary>
@@ -58,7 +40,7 @@ namespace alsavex.bll
                 }
                 activity.RunOnUiThread(() =>
                 {
-                    list = listTmp;
+                    lists = listTmp;
                     NotifyDataSetChanged();
                     recount();
                 });
@@ -70,7 +52,7 @@ namespace alsavex.bll
         /// </summary>
         public void getCheckData(ref string ids, ref string spids, ref string nums)
         {
-            foreach (ShoppingCartInfo p in list.Where(p => p._Sele))
+            foreach (ShoppingCartInfo p in lists.Where(p => p._Sele))
             {
                 ids += p.ID + ",";
                 spids += p.SPBID + ",";
@@ -80,12 +62,12 @@ namespace alsavex.bll
 
         public int getCheckCount()
         {
-            return list.Count(p => p._Sele);
+            return lists.Count(p => p._Sele);
         }
 
         public void CheckAll(bool check)
         {
-            list.ForEach(p => p._Sele = check);
+            lists.ForEach(p => p._Sele = check);
             NotifyDataSetChanged();
             recount();
         }
@@ -96,7 +78,7 @@ namespace alsavex.bll
         public int jgzCheck()
         {
             int count = 0;
-            foreach (ShoppingCartInfo p in list.Where(p => p._Sele).ToList())
+            foreach (ShoppingCartInfo p in lists.Where(p => p._Sele).ToList())
             {
                 if (NetworkManager.CheckAttention(1, NetworkManager.UserId, "0", p.SPBID) == 0
                     && NetworkManager.AddAttention(NetworkManager.UserId, "0", p.SPBID, p.JG, "0") == 0)
@@ -111,10 +93,10 @@ namespace alsavex.bll
         public void doDeleteCheck()
         {
             bool ok = true;
-            foreach (ShoppingCartInfo p in list.Where(p => p._Sele).ToList())
+            foreach (ShoppingCartInfo p in lists.Where(p => p._Sele).ToList())
             {
                 if (NetworkManager.DelShoppingCartInfo(p.ID) == 0)
-                    activity.RunOnUiThread(() => list.Remove(p));
+                    activity.RunOnUiThread(() => lists.Remove(p));
                 else
                     ok = false;
             }
@@ -126,7 +108,7 @@ namespace alsavex.bll
         /// </summary>
         public void recount()
         {
-            var sele = list.Where(p => p._Sele).ToList();
+            var sele = lists.Where(p => p._Sele).ToList();
             decimal money = sele.Sum(p => decimal.Parse(p.JG) * p._Num);
             if (SelectSumEvent != null)
                 SelectSumEvent(sele.Count, money);
@@ -151,7 +133,7 @@ namespace alsavex.bll
                     {
                         bool ok = NetworkManager.DelShoppingCartInfo(info.ID) == 0;
                         if (ok)
-                            activity.RunOnUiThread(() => { list.Remove(info); recount(); });
+                            activity.RunOnUiThread(() => { lists.Remove(info); recount(); });
                         handler.SendEmptyMessage(ok ? 1 : 2);
                     });
                 };
@@ -168,7 +150,7 @@ namespace alsavex.bll
                 };
             }
 
-            ShoppingCartInfo m_Info = list[position];
+            ShoppingCartInfo m_Info = lists[position];
             foreach (int id in new[] { Resource.Id.mCbox_selected, Resource.Id.mButton_dec, Resource.Id.mButton_add, Resource.Id.mLinearlayout_sc, Resource.Id.mLinearlayout_jgz })
                 convertView.FindViewById(id).SetTag(Resource.Id.mCbox_selected, position);
 
@@ -183,7 +165,7 @@ namespace alsavex.bll
 
         private ShoppingCartInfo itemOf(object sender)
         {
-            return list[int.Parse(((View)sender).GetTag(Resource.Id.mCbox_selected).ToString())];
+            return lists[int.Parse(((View)sender).GetTag(Resource.Id.mCbox_selected).ToString())];
         }
 
         private void changeNum(ShoppingCartInfo info, int add)
