@@ -40,6 +40,8 @@ namespace Device
                 case "click" when w.Length >= 5 && w[2] == "in":
                     return OnUi(() => { var item = Item(w[3], int.Parse(w[4])); var v = Find(item, w[1]); v.Tap(); return (string)null; });
                 case "click": return OnUi(() => { Find(w[1]).Tap(); return (string)null; });
+                case "type" when w.Length >= 6 && w[2] == "in":
+                    return OnUi(() => { ((TextView)Find(Item(w[3], int.Parse(w[4])), w[1])).Type(Rest(5)); return (string)null; });
                 case "type":
                     return OnUi(() =>
                     {

@@ -126,6 +126,12 @@ namespace alsavex.bll
                 };
                 convertView.FindViewById(Resource.Id.mButton_dec).Click += (s, e) => changeNum(itemOf(s), -1);
                 convertView.FindViewById(Resource.Id.mButton_add).Click += (s, e) => changeNum(itemOf(s), 1);
+                convertView.FindViewById<EditText>(Resource.Id.mEdittext_sl).TextChanged += (s, e) =>
+                {
+                    int num;
+                    if (int.TryParse(((EditText)s).Text, out num) && num != itemOf(s)._Num)
+                        changeNum(itemOf(s), num - itemOf(s)._Num);
+                };
                 convertView.FindViewById(Resource.Id.mLinearlayout_sc).Click += (s, e) =>
                 {
                     ShoppingCartInfo info = itemOf(s);
@@ -151,7 +157,7 @@ namespace alsavex.bll
             }
 
             ShoppingCartInfo m_Info = lists[position];
-            foreach (int id in new[] { Resource.Id.mCbox_selected, Resource.Id.mButton_dec, Resource.Id.mButton_add, Resource.Id.mLinearlayout_sc, Resource.Id.mLinearlayout_jgz })
+            foreach (int id in new[] { Resource.Id.mCbox_selected, Resource.Id.mButton_dec, Resource.Id.mButton_add, Resource.Id.mEdittext_sl, Resource.Id.mLinearlayout_sc, Resource.Id.mLinearlayout_jgz })
                 convertView.FindViewById(id).SetTag(Resource.Id.mCbox_selected, position);
 
             BmpCache.SetBmp(m_Info.URL, convertView.FindViewById<ImageView>(Resource.Id.mProduct_image), Defines.ListImgInSampleSize);
@@ -173,6 +179,8 @@ namespace alsavex.bll
             info._Num = Math.Max(1, info._Num + add);
             NotifyDataSetChanged();
             recount();
+            int num = info._Num;
+            Task.Run(() => NetworkManager.OrderRefresh(info.ID, num.ToString()));
         }
     }
 }
