@@ -121,6 +121,7 @@ namespace Android.Widget
             var parts = new List<string>();
             if (!string.IsNullOrEmpty(Text)) parts.Add("\"" + Text.Replace("\n", "\\n") + "\"");
             if (string.IsNullOrEmpty(Text) && !string.IsNullOrEmpty(Hint)) parts.Add("hint \"" + Hint + "\"");
+            if (Paint.FakeBoldText) parts.Add("bold");
             return parts.Count == 0 ? null : string.Join(" ", parts);
         }
     }
