@@ -98,3 +98,11 @@ INSERT INTO spb (ID, SPBH, SPMC, MCJX, SCJ, CXJ, JZL, CD, JC, SL, JJD, GG, CXSPL
  (11, 'SP0011', '江南春黑啤 500ml*12', '江南春黑啤', 96, 86, '500ml*12', '江苏南京', '6度', 120, '6', '500ml*12', 2, '整箱装', 3, 'images/product/11.png', 86, 82, 80, 78, 76, 2, 75),
  (12, 'SP0012', '西湖白啤 330ml*24', '西湖白啤', 108, 92, '330ml*24', '浙江杭州', '5度', 150, '5', '330ml*24', 3, '整箱装', 3, 'images/product/12.png', 92, 88, 85, 83, 80, 3, 130);
 INSERT INTO kcb (SPID, AREAID, SL) VALUES (9, 111, 80), (10, 111, 10), (11, 111, 30), (12, 111, 25);
+
+-- my orders (job 8): the order to pay has a second line; a received order already commented and a cancelled one
+INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (1, 3, 25, 2);
+UPDATE ddb SET HJJE = 178 WHERE ID = 1;
+INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, ZFFS, SHR, SHRDH, YB, XXDZ, SFPJ) VALUES
+ (5, 'DD20240005', 1, 4, 228, '1', '张三', '13800000001', '310013', '杭州市西湖区文三路1号', 1),
+ (6, 'DD20240006', 1, 5, 18, '1', '张三', '13800000001', '310013', '杭州市西湖区文三路1号', 0);
+INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (5, 2, 228, 1), (6, 9, 18, 1);

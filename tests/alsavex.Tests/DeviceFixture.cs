@@ -54,6 +54,14 @@ namespace alsavex.Tests
         public void Dispose() => Shop.Dispose();
     }
 
+    /// <summary>A test class whose tests each start on a fresh shop server with no remembered login, and leave it so.</summary>
+    public abstract class FreshShopTests : IDisposable
+    {
+        protected readonly DeviceFixture device;
+        protected FreshShopTests(DeviceFixture device) { this.device = device; device.Forget(); }
+        public void Dispose() => device.Forget();
+    }
+
     [CollectionDefinition("device")]
     public class DeviceCollection : ICollectionFixture<DeviceFixture> { }
 }
