@@ -82,3 +82,10 @@ CREATE TABLE kfxxb (ID INTEGER PRIMARY KEY, HYID INTEGER NOT NULL, KFZH TEXT NOT
 -- dealers (jxsb): HYID the member who manages it; jxshyb the members it serves
 CREATE TABLE jxsb (ID INTEGER PRIMARY KEY, MC TEXT NOT NULL, HYID INTEGER NOT NULL, SCBZ INTEGER NOT NULL DEFAULT 0);
 CREATE TABLE jxshyb (JXSID INTEGER NOT NULL, HYID INTEGER NOT NULL, PRIMARY KEY (JXSID, HYID));
+-- jobs 9-11 (addresses): an address needs the receiver's name and a mobile number (11 digits, 1 then 3-9)
+CREATE TRIGGER shdzb_add_valid BEFORE INSERT ON shdzb
+WHEN trim(NEW.SHRMC) = '' OR NEW.SHRDH NOT GLOB '1[3-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9]'
+BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;
+CREATE TRIGGER shdzb_update_valid BEFORE UPDATE OF SHRMC, SHRDH ON shdzb
+WHEN trim(NEW.SHRMC) = '' OR NEW.SHRDH NOT GLOB '1[3-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9]'
+BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;

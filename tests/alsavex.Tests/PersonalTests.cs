@@ -1,0 +1,86 @@
+using System;
+using Xunit;
+
+namespace alsavex.Tests
+{
+    /// <summary>Jobs 9-11 of 13800000001: addresses, followed products, personal info, photo, about and upgrade.
+    /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
+    [Collection("device")]
+    public class PersonalTests : IDisposable
+    {
+        readonly DeviceFixture device;
+
+        public PersonalTests(DeviceFixture device)
+        {
+            this.device = device;
+            device.Forget();
+        }
+
+        public void Dispose() => device.Forget();
+
+        string Run(params string[] commands) => device.Run(commands);
+
+        /// <summary>Signed in, the address list of the personal tab.</summary>
+        string Addresses()
+        {
+            device.StartAndSignIn();
+            return Run("tab 3", "click p_address_manage");
+        }
+
+        /// <summary>On the address form: name, phone, 浙江省杭州市西湖区 and the street, then save.</summary>
+        string Fill(string name, string phone, string street) =>
+            Run($"type takeawayEname {name}", $"type takeawayEPhone {phone}", "click takeawayEcity",
+                "item listview 0", "item listview 0", "item listview 0", $"type takeawayEAddress {street}", "click btnOk");
+
+        [Fact]
+        public void NewAddressIsSavedListedEditedAndDeletedAfterAsking()
+        {
+            Addresses();
+            Run("click btn_add");
+            var screen = Fill("李四", "13900000000", "文二路2号");
+            Assert.StartsWith("alsavex.AddressManageActivity", screen);
+            Assert.Contains("[toast] 数据保存成功", screen);
+            Assert.Contains("TextView#mText_address \"浙江省杭州市西湖区文二路2号\"", screen);
+
+            screen = Run("click mBtn_edit in listView 1");
+            Assert.Contains("TextView#tv_title \"修改地址\"", screen);
+            Assert.Contains("EditText#takeawayEname \"李四\"", screen);
+            screen = Run("type takeawayEAddress 文二路3号", "click btnOk");
+            Assert.Contains("TextView#mText_address \"浙江省杭州市西湖区文二路3号\"", screen);
+
+            Assert.Contains("[dialog] 询问: 确定删除收货地址?", Run("click mBtn_del in listView 1"));
+            Assert.Contains("文二路3号", Run("dialog NO"));
+            Run("click mBtn_del in listView 1");
+            screen = Run("dialog YES");
+            Assert.Contains("[toast] 删除成功", screen);
+            Assert.DoesNotContain("李四", screen);
+            Assert.Contains("浙江省杭州市西湖区文三路1号", screen);
+        }
+
+        [Fact]
+        public void AddressWithoutRegionNameOrMobileNumberIsRefused()
+        {
+            Addresses();
+            Run("click btn_add", "type takeawayEname 李四", "type takeawayEPhone 13900000000");
+            Assert.Contains("[toast] 请选择区域", Run("click btnOk"));
+            var screen = Fill("", "13900000000", "文二路2号");
+            Assert.StartsWith("alsavex.AddressEditActivity", screen);
+            Assert.Contains("[toast] 访问网络失败 -1", screen);
+            Assert.Contains("[toast] 访问网络失败 -1", Fill("李四", "1390000", "文二路2号"));
+            Assert.DoesNotContain("李四", Run("back"));
+        }
+
+        [Fact]
+        public void OrderOffersTheDefaultAddressAndAnotherOnceItIsDeleted()
+        {
+            Addresses();
+            Run("click btn_add");
+            Fill("李四", "13900000000", "文二路2号");
+            Run("back", "tab 2");
+            Assert.Contains("TextView#tv_address_name \"张三\"", Run("click mBtn_ok"));
+
+            Run("back", "tab 3", "click p_address_manage", "click mBtn_del in listView 0", "dialog YES", "back", "tab 2");
+            Assert.Contains("TextView#tv_address_name \"李四\"", Run("click mBtn_ok"));
+        }
+    }
+}
