@@ -117,3 +117,7 @@ INSERT INTO txmjgb (TXM, LY, JG) VALUES
  ('6901234567892', '沃尔玛', 139), ('6901234567892', '家乐福', 138), ('6901234567892', '华远直营店', 128),
  ('6901234567892', '永辉超市', 140), ('6901234567892', '麦德龙', 142),
  ('6909876543217', '京东', 155), ('6909876543217', '也买酒', 149);
+-- job 14, questions: 13800000001 has one answered and not yet read, and one waiting
+INSERT INTO askb (HYID, ASKTIME, ASKITEM1, ASKITEM2, ASKITEM3, ASKITEM4, ASKITEM5, REPLYTIME, REPLYCONTENT, REPLYED) VALUES
+ (1, '2024-03-01 09:30:00', '酱香白酒', '华远', '53度', '500ml', '整箱', '2024-03-02 10:00:00', '华远珍藏白酒 1000ml 已上架，可在找酒中查看', 1),
+ (1, '2024-03-05 14:20:00', '干红', '西湖', '12度', '750ml', '', '', '', 0);
