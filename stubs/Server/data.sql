@@ -98,3 +98,10 @@ INSERT INTO spb (ID, SPBH, SPMC, MCJX, SCJ, CXJ, JZL, CD, JC, SL, JJD, GG, CXSPL
  (11, 'SP0011', '江南春黑啤 500ml*12', '江南春黑啤', 96, 86, '500ml*12', '江苏南京', '6度', 120, '6', '500ml*12', 2, '整箱装', 3, 'images/product/11.png', 86, 82, 80, 78, 76, 2, 75),
  (12, 'SP0012', '西湖白啤 330ml*24', '西湖白啤', 108, 92, '330ml*24', '浙江杭州', '5度', 150, '5', '330ml*24', 3, '整箱装', 3, 'images/product/12.png', 92, 88, 85, 83, 80, 3, 130);
 INSERT INTO kcb (SPID, AREAID, SL) VALUES (9, 111, 80), (10, 111, 10), (11, 111, 30), (12, 111, 25);
+-- jobs 4 and 5 (browse, search, product details):
+-- comments: three on 华远陈酿 (good, middling, anonymous and poor), one on 西湖干红
+INSERT INTO spplb (SPID, HYBID, NM, PLLR, PF, CJSJ) VALUES
+ (1, 1, '0', '口感醇厚，回味悠长', 5, '2024-03-01 10:00:00'),
+ (1, 3, '0', '包装一般，酒还可以', 3, '2024-03-05 09:30:00'),
+ (1, 3, '1', '物流太慢', 1, '2024-03-08 16:20:00'),
+ (4, 1, '0', '果香浓郁', 5, '2024-03-02 11:00:00');

@@ -179,7 +179,10 @@ namespace Device
                 if (items.Count == 0 && av.EmptyView != null) Print(sb, av.EmptyView, inner);
             }
             if (v is ListView lf) foreach (var f in lf.Footers) Print(sb, f, inner);
-            if (v is ViewGroup g) foreach (var c in g.VisibleChildren) Print(sb, c, inner);
+            // An adapter view's empty view shows in its place, only while it has no items (as AdapterView does).
+            if (v is ViewGroup g)
+                foreach (var c in g.VisibleChildren)
+                    if (!g.VisibleChildren.Any(k => k is AdapterView a && a.EmptyView == c)) Print(sb, c, inner);
         }
 
         static string AndroidIdName(int id) => typeof(Android.Resource.Id).GetFields().FirstOrDefault(f => f.FieldType == typeof(int) && (int)f.GetValue(null) == id)?.Name;

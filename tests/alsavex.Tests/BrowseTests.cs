@@ -1,0 +1,80 @@
+using System;
+using Xunit;
+
+namespace alsavex.Tests
+{
+    /// <summary>Jobs 4 and 5: browsing, searching and a product's details, signed in as 13800000001 on a fresh shop.</summary>
+    [Collection("device")]
+    public class BrowseTests : IDisposable
+    {
+        readonly DeviceFixture device;
+
+        public BrowseTests(DeviceFixture device)
+        {
+            this.device = device;
+            device.Forget();
+        }
+
+        public void Dispose() => device.Forget();
+
+        string Search(string word) => device.Run("type et_txt " + word, "click iv_ok");
+
+        [Fact]
+        public void SearchListsTheMatchingProductsAndTheHomeButtonsTheirOwnLists()
+        {
+            device.StartAndSignIn();
+            device.Run("click layout_search");
+            var screen = Search("华远");
+            Assert.StartsWith("alsavex.ProductListForFindActivity", screen);
+            Assert.Contains("TextView#product_name \"华远桃红\"", screen);
+            Assert.Contains("[5]", screen);
+            Assert.DoesNotContain("江南春", screen);
+            device.Run("back");
+            screen = Search("茅台");
+            Assert.EndsWith("myGridView#gridview_product_list", screen);
+            Assert.DoesNotContain("[0]", screen);
+
+            screen = device.Run("back", "back", "click iv_but3");
+            Assert.Contains("TextView#headtitle \"特价\"", screen);
+            Assert.Contains("TextView#product_name \"西湖干红\"", screen);
+            Assert.DoesNotContain("华远陈酿", screen);
+        }
+
+        [Fact]
+        public void DetailsShowTheCommentCountAndAddToTheCart()
+        {
+            device.StartAndSignIn();
+            device.Run("click layout_search");
+            Search("华远陈酿");
+            var screen = device.Run("click product_info in gridview_product_list 0");
+            Assert.Contains("TextView#textview_mc \"华远陈酿白酒 500ml\"", screen);
+            Assert.Contains("TextView#tv_comment \"评论(3)\"", screen);
+            Assert.Contains("TextView#tv_activity1_remark \"满两瓶送酒杯一只\"", screen);
+            Assert.DoesNotContain("layout_nostock", screen);
+
+            screen = device.Run("click layout_comment");
+            Assert.Contains("TextView#common_evaluaction_list_item_tv_username \"匿名用户\"", screen);
+            Assert.Contains("TextView#common_evaluaction_list_item_tv_content \"口感醇厚，回味悠长\"", screen);
+            Assert.Contains("[2]", screen);
+
+            Assert.Contains("[toast] 加入购物车成功！", device.Run("back", "click iv_add", "click btn_jrgwc"));
+            screen = device.Run("back", "back", "back", "tab 2");
+            Assert.Contains("TextView#mProduct_name \"华远陈酿\"", screen);
+            Assert.Contains("EditText#mEdittext_sl \"2\"", screen);
+        }
+
+        [Fact]
+        public void AProductWithNoStockOffersNoBuyingAndOneWithNoCommentsSaysSo()
+        {
+            device.StartAndSignIn();
+            device.Run("click layout_search");
+            Search("江南春干白");
+            var screen = device.Run("click product_info in gridview_product_list 0");
+            Assert.Contains("LinearLayout#layout_nostock", screen);
+            Assert.DoesNotContain("btn_jrgwc", screen);
+            Assert.Contains("TextView#tv_comment \"评论(0)\"", screen);
+            screen = device.Run("click layout_comment");
+            Assert.Contains("TextView#textview_empty_msg \"暂无评价\"", screen);
+        }
+    }
+}
