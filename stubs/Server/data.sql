@@ -102,3 +102,7 @@ INSERT INTO kcb (SPID, AREAID, SL) VALUES (9, 111, 80), (10, 111, 10), (11, 111,
 INSERT INTO askb (HYID, ASKTIME, ASKITEM1, ASKITEM2, ASKITEM3, ASKITEM4, ASKITEM5, REPLYTIME, REPLYCONTENT, REPLYED) VALUES
  (1, '2024-03-01 09:30:00', '酱香白酒', '华远', '53度', '500ml', '整箱', '2024-03-02 10:00:00', '华远珍藏白酒 1000ml 已上架，可在找酒中查看', 1),
  (1, '2024-03-05 14:20:00', '干红', '西湖', '12度', '750ml', '', '', '', 0);
+-- job 16, my support: four steps; 西湖干红 and 华远精酿 earn cumulative integral, 西湖纯生 10 a case
+INSERT INTO sczcjtb (QSJE, JSJE, FLBL) VALUES (0, 50000, 0.01), (50000, 100000, 0.02), (100000, 300000, 0.03), (300000, 1000000, 0.05);
+UPDATE spb SET SCZC = '1' WHERE ID IN (4, 6);
+UPDATE spb SET SCZC = '2', JF = 10, JFSM = '每箱积10分' WHERE ID = 7;

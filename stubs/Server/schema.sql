@@ -87,3 +87,10 @@ CREATE TABLE askb (ID INTEGER PRIMARY KEY, HYID INTEGER NOT NULL, ASKTIME TEXT N
   ASKITEM1 TEXT NOT NULL DEFAULT '', ASKITEM2 TEXT NOT NULL DEFAULT '', ASKITEM3 TEXT NOT NULL DEFAULT '', ASKITEM4 TEXT NOT NULL DEFAULT '',
   ASKITEM5 TEXT NOT NULL DEFAULT '', REPLYTIME TEXT NOT NULL DEFAULT '', REPLYCONTENT TEXT NOT NULL DEFAULT '', REPLYED INTEGER NOT NULL DEFAULT 0,
   REPLYREADED INTEGER NOT NULL DEFAULT 0);
+-- job 16, market support steps (sczcjtb): a year's buying of cumulative-rebate products (spb.SCZC '1') from QSJE up to JSJE
+-- earns FLBL of it as integral; a product with SCZC '2' earns its JF per unit instead
+CREATE TABLE sczcjtb (ID INTEGER PRIMARY KEY, QSJE REAL NOT NULL, JSJE REAL NOT NULL, FLBL REAL NOT NULL);
+-- this year's lines of members' paid orders (to send, to receive or pick up, received) with the integral rebate of their product
+CREATE VIEW sczcmx AS SELECT o.HYBID, o.ZT, s.ID AS SPID, s.SPMC, s.URL, s.SCZC, m.JG * m.SL AS JE, s.JF * m.SL AS JF
+  FROM ddb o JOIN ddmxb m ON m.DDID = o.ID JOIN spb s ON s.ID = m.SPBID
+  WHERE o.SCBZ = 0 AND o.ZT BETWEEN 1 AND 4 AND s.SCZC IN ('1', '2') AND strftime('%Y', o.CJSJ) = strftime('%Y', 'now', 'localtime');
