@@ -98,6 +98,25 @@ INSERT INTO spb (ID, SPBH, SPMC, MCJX, SCJ, CXJ, JZL, CD, JC, SL, JJD, GG, CXSPL
  (11, 'SP0011', '江南春黑啤 500ml*12', '江南春黑啤', 96, 86, '500ml*12', '江苏南京', '6度', 120, '6', '500ml*12', 2, '整箱装', 3, 'images/product/11.png', 86, 82, 80, 78, 76, 2, 75),
  (12, 'SP0012', '西湖白啤 330ml*24', '西湖白啤', 108, 92, '330ml*24', '浙江杭州', '5度', 150, '5', '330ml*24', 3, '整箱装', 3, 'images/product/12.png', 92, 88, 85, 83, 80, 3, 130);
 INSERT INTO kcb (SPID, AREAID, SL) VALUES (9, 111, 80), (10, 111, 10), (11, 111, 30), (12, 111, 25);
+-- jobs 17-20: the pages of About, the register agreement and the support info
+INSERT INTO wbzsb (JM, NR) VALUES
+ ('pssm', '<p>杭州市区订单当天发货，浙江省内次日送达，其他地区三天内送达。</p><p><img src="/kindeditor/attached/image/pssm.jpg" /></p>'),
+ ('shfw', '<p>收货七日内，酒品未开封可退换。</p>'),
+ ('zffs', '<p>支持微信支付、银联支付、货到付款与银行转账。</p>'),
+ ('fpsm', '<p>订单可开增值税普通发票，随货寄出。</p>'),
+ ('fwxy', '<p>用户注册协议：注册即表示同意华远酒e批的服务条款。</p>'),
+ ('jfsy', '<p>积分使用：每消费一元得一积分，积分可抵现金。</p>'),
+ ('sczcsm', '<p>市场支持说明：经销商可申请促销品与陈列费用。</p>');
+-- bar codes: 华远陈酿 has prices at eleven shops (two pages of ten), 西湖干红 at two
+INSERT INTO txmb (TXM, SPMC, TPLJ, SPDS, SPGG, CJ) VALUES
+ ('6901234567892', '华远陈酿白酒', 'images/product/1.png', '52度', '500ml', '杭州华远酒业有限公司'),
+ ('6909876543217', '西湖干红葡萄酒', 'images/product/4.png', '12度', '750ml', '杭州西湖酒庄');
+INSERT INTO txmjgb (TXM, LY, JG) VALUES
+ ('6901234567892', '参考价', 168), ('6901234567892', '京东自营', 129), ('6901234567892', '天猫', 131.5),
+ ('6901234567892', '苏宁易购', 133), ('6901234567892', '1号店', 135), ('6901234567892', '酒仙网', 126),
+ ('6901234567892', '沃尔玛', 139), ('6901234567892', '家乐福', 138), ('6901234567892', '华远直营店', 128),
+ ('6901234567892', '永辉超市', 140), ('6901234567892', '麦德龙', 142),
+ ('6909876543217', '京东', 155), ('6909876543217', '也买酒', 149);
 -- job 14, questions: 13800000001 has one answered and not yet read, and one waiting
 INSERT INTO askb (HYID, ASKTIME, ASKITEM1, ASKITEM2, ASKITEM3, ASKITEM4, ASKITEM5, REPLYTIME, REPLYCONTENT, REPLYED) VALUES
  (1, '2024-03-01 09:30:00', '酱香白酒', '华远', '53度', '500ml', '整箱', '2024-03-02 10:00:00', '华远珍藏白酒 1000ml 已上架，可在找酒中查看', 1),
@@ -106,3 +125,11 @@ INSERT INTO askb (HYID, ASKTIME, ASKITEM1, ASKITEM2, ASKITEM3, ASKITEM4, ASKITEM
 INSERT INTO sczcjtb (QSJE, JSJE, FLBL) VALUES (0, 50000, 0.01), (50000, 100000, 0.02), (100000, 300000, 0.03), (300000, 1000000, 0.05);
 UPDATE spb SET SCZC = '1' WHERE ID IN (4, 6);
 UPDATE spb SET SCZC = '2', JF = 10, JFSM = '每箱积10分' WHERE ID = 7;
+
+-- my orders (job 8): the order to pay has a second line; a received order already commented and a cancelled one
+INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (1, 3, 25, 2);
+UPDATE ddb SET HJJE = 178 WHERE ID = 1;
+INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, ZFFS, SHR, SHRDH, YB, XXDZ, SFPJ) VALUES
+ (5, 'DD20240005', 1, 4, 228, '1', '张三', '13800000001', '310013', '杭州市西湖区文三路1号', 1),
+ (6, 'DD20240006', 1, 5, 18, '1', '张三', '13800000001', '310013', '杭州市西湖区文三路1号', 0);
+INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (5, 2, 228, 1), (6, 9, 18, 1);

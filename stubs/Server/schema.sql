@@ -82,6 +82,11 @@ CREATE TABLE kfxxb (ID INTEGER PRIMARY KEY, HYID INTEGER NOT NULL, KFZH TEXT NOT
 -- dealers (jxsb): HYID the member who manages it; jxshyb the members it serves
 CREATE TABLE jxsb (ID INTEGER PRIMARY KEY, MC TEXT NOT NULL, HYID INTEGER NOT NULL, SCBZ INTEGER NOT NULL DEFAULT 0);
 CREATE TABLE jxshyb (JXSID INTEGER NOT NULL, HYID INTEGER NOT NULL, PRIMARY KEY (JXSID, HYID));
+-- jobs 17-20: the shop's pages (wbzsb: JM the key TextNoteMgr names, NR the HTML)
+CREATE TABLE wbzsb (JM TEXT PRIMARY KEY, NR TEXT NOT NULL);
+-- bar codes the scan knows (txmb: name, picture, degree, size, maker) and their prices at the shops (txmjgb: LY the shop)
+CREATE TABLE txmb (TXM TEXT PRIMARY KEY, SPMC TEXT NOT NULL, TPLJ TEXT NOT NULL DEFAULT '', SPDS TEXT NOT NULL DEFAULT '', SPGG TEXT NOT NULL DEFAULT '', CJ TEXT NOT NULL DEFAULT '');
+CREATE TABLE txmjgb (ID INTEGER PRIMARY KEY, TXM TEXT NOT NULL, LY TEXT NOT NULL, JG REAL NOT NULL);
 -- job 14, questions (askb): the five parts a member asks for; REPLYED 1 once the shop answered, REPLYREADED 1 once the member read it
 CREATE TABLE askb (ID INTEGER PRIMARY KEY, HYID INTEGER NOT NULL, ASKTIME TEXT NOT NULL DEFAULT (datetime('now','localtime')),
   ASKITEM1 TEXT NOT NULL DEFAULT '', ASKITEM2 TEXT NOT NULL DEFAULT '', ASKITEM3 TEXT NOT NULL DEFAULT '', ASKITEM4 TEXT NOT NULL DEFAULT '',
@@ -94,3 +99,10 @@ CREATE TABLE sczcjtb (ID INTEGER PRIMARY KEY, QSJE REAL NOT NULL, JSJE REAL NOT 
 CREATE VIEW sczcmx AS SELECT o.HYBID, o.ZT, s.ID AS SPID, s.SPMC, s.URL, s.SCZC, m.JG * m.SL AS JE, s.JF * m.SL AS JF
   FROM ddb o JOIN ddmxb m ON m.DDID = o.ID JOIN spb s ON s.ID = m.SPBID
   WHERE o.SCBZ = 0 AND o.ZT BETWEEN 1 AND 4 AND s.SCZC IN ('1', '2') AND strftime('%Y', o.CJSJ) = strftime('%Y', 'now', 'localtime');
+-- jobs 9-11 (addresses): an address needs the receiver's name and a mobile number (11 digits, 1 then 3-9)
+CREATE TRIGGER shdzb_add_valid BEFORE INSERT ON shdzb
+WHEN trim(NEW.SHRMC) = '' OR NEW.SHRDH NOT GLOB '1[3-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9]'
+BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;
+CREATE TRIGGER shdzb_update_valid BEFORE UPDATE OF SHRMC, SHRDH ON shdzb
+WHEN trim(NEW.SHRMC) = '' OR NEW.SHRDH NOT GLOB '1[3-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9]'
+BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;
