@@ -82,6 +82,10 @@ CREATE TABLE kfxxb (ID INTEGER PRIMARY KEY, HYID INTEGER NOT NULL, KFZH TEXT NOT
 -- dealers (jxsb): HYID the member who manages it; jxshyb the members it serves
 CREATE TABLE jxsb (ID INTEGER PRIMARY KEY, MC TEXT NOT NULL, HYID INTEGER NOT NULL, SCBZ INTEGER NOT NULL DEFAULT 0);
 CREATE TABLE jxshyb (JXSID INTEGER NOT NULL, HYID INTEGER NOT NULL, PRIMARY KEY (JXSID, HYID));
+-- jobs 4 and 5 (browse, search, product details):
+-- product comments (spplb): DDID the order commented (0 none), NM 1 anonymous, PF the score 1..5
+CREATE TABLE spplb (ID INTEGER PRIMARY KEY, DDID INTEGER NOT NULL DEFAULT 0, SPID INTEGER NOT NULL, HYBID INTEGER NOT NULL, NM TEXT NOT NULL DEFAULT '0',
+  PLLR TEXT NOT NULL, PF INTEGER NOT NULL DEFAULT 5, CJSJ TEXT NOT NULL DEFAULT (datetime('now','localtime')), SCBZ INTEGER NOT NULL DEFAULT 0);
 -- jobs 17-20: the shop's pages (wbzsb: JM the key TextNoteMgr names, NR the HTML)
 CREATE TABLE wbzsb (JM TEXT PRIMARY KEY, NR TEXT NOT NULL);
 -- bar codes the scan knows (txmb: name, picture, degree, size, maker) and their prices at the shops (txmjgb: LY the shop)
@@ -92,6 +96,13 @@ CREATE TABLE askb (ID INTEGER PRIMARY KEY, HYID INTEGER NOT NULL, ASKTIME TEXT N
   ASKITEM1 TEXT NOT NULL DEFAULT '', ASKITEM2 TEXT NOT NULL DEFAULT '', ASKITEM3 TEXT NOT NULL DEFAULT '', ASKITEM4 TEXT NOT NULL DEFAULT '',
   ASKITEM5 TEXT NOT NULL DEFAULT '', REPLYTIME TEXT NOT NULL DEFAULT '', REPLYCONTENT TEXT NOT NULL DEFAULT '', REPLYED INTEGER NOT NULL DEFAULT 0,
   REPLYREADED INTEGER NOT NULL DEFAULT 0);
+-- job 16, market support steps (sczcjtb): a year's buying of cumulative-rebate products (spb.SCZC '1') from QSJE up to JSJE
+-- earns FLBL of it as integral; a product with SCZC '2' earns its JF per unit instead
+CREATE TABLE sczcjtb (ID INTEGER PRIMARY KEY, QSJE REAL NOT NULL, JSJE REAL NOT NULL, FLBL REAL NOT NULL);
+-- this year's lines of members' paid orders (to send, to receive or pick up, received) with the integral rebate of their product
+CREATE VIEW sczcmx AS SELECT o.HYBID, o.ZT, s.ID AS SPID, s.SPMC, s.URL, s.SCZC, m.JG * m.SL AS JE, s.JF * m.SL AS JF
+  FROM ddb o JOIN ddmxb m ON m.DDID = o.ID JOIN spb s ON s.ID = m.SPBID
+  WHERE o.SCBZ = 0 AND o.ZT BETWEEN 1 AND 4 AND s.SCZC IN ('1', '2') AND strftime('%Y', o.CJSJ) = strftime('%Y', 'now', 'localtime');
 -- jobs 9-11 (addresses): an address needs the receiver's name and a mobile number (11 digits, 1 then 3-9)
 CREATE TRIGGER shdzb_add_valid BEFORE INSERT ON shdzb
 WHEN trim(NEW.SHRMC) = '' OR NEW.SHRDH NOT GLOB '1[3-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9]'
