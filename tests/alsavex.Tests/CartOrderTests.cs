@@ -55,5 +55,50 @@ namespace alsavex.Tests
             device.Run("dialog NO");
             Assert.Contains("TextView#mProduct_name \"华远小酒\"", device.Run("tab 0", "tab 2"));
         }
+    
+        /// <summary>From the cart tab: the order screen for the checked lines, then its submit; returns the screen with the pay window.</summary>
+        string Submit(params string[] onTheOrderScreen)
+        {
+            device.StartAndSignIn();
+            device.Run("tab 2", "click mBtn_ok");
+            device.Run(onTheOrderScreen);
+            return device.Run("click btn_ok");
+        }
+
+        [Fact]
+        public void SubmittedOrderWaitsForItsMoneyWhenWeChatPayIsCancelled()
+        {
+            var screen = Submit("click layout_invoice", "check rb_invoice_use", "check rb_invoice_title_company", "type et_invoice_title 杭州华远商贸",
+                "click btn_ok", "click layout_pay", "click layout_wxpay");
+            Assert.Contains("TextView#tv_pay_type \"微信支付\"", screen);
+            Assert.Contains("TextView#tv_invoice_title \"杭州华远商贸\"", screen);
+            Assert.Contains("[popup] SelectPayPopupWindow", screen);
+            Assert.Contains("TextView#tv_money \"50.00\"", screen);
+            screen = device.Run("click Layout_wxpay");
+            Assert.Contains("[toast] 取消支付", screen);
+            Assert.StartsWith("alsavex.MyOrdersActivity", screen);
+            Assert.Contains("RadioButton#rb_waitpay [ ] \"待付款(2)\"", screen);
+            Assert.Matches("\\[0\\]\n.*\n.*\n *TextView#listitem_myorder_ordercode \"DD\\d{8}\"\n *TextView#listitem_myorder_orderstatus \"待付款\"", screen);
+            // The ordered line has left the cart.
+            Assert.DoesNotContain("华远小酒", device.Run("back"));
+        }
+
+        [Fact]
+        public void StockAndIntegralAreCheckedBeforeTheOrder()
+        {
+            device.StartAndSignIn();
+            device.Run("tab 2", "type mEdittext_sl in mListView 0 201");
+            var screen = device.Run("click mBtn_ok");
+            Assert.StartsWith("alsavex.MainTabsActivity", screen);
+            Assert.Contains("[toast] 华远小酒 125ml 库存不足，剩余200", screen);
+            device.Run("type mEdittext_sl in mListView 0 2", "click mBtn_ok", "click layout_integral", "check rb_use");
+            screen = device.Run("type et_integral_count 11");
+            Assert.Contains("[toast] 注:最多可用积分 10", screen);
+            Assert.DoesNotContain("EditText#et_integral_count \"11\"", screen);
+            screen = device.Run("type et_integral_count 5", "click btn_ok");
+            Assert.Contains("TextView#tv_money_coupon \"￥5.00\"", screen);
+            Assert.Contains("TextView#tv_money_pay \"￥45.00\"", screen);
+            Assert.Contains("TextView#tv_money \"45.00\"", device.Run("click btn_ok"));
+        }
     }
 }

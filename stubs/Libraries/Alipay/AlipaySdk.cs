@@ -1,5 +1,7 @@
-// Stand-in for the Alipay SDK (Com.Alipay.Android.App.Sdk, result parser Alipay.PayResult) and the app's absent wrapper alsavex.Alipay: answers "6001" (cancelled) unless a test sets AliPay.AnswerResultStatus.
+// Stand-in for the Alipay SDK (Com.Alipay.Android.App.Sdk, result parser Alipay.PayResult): answers "6001" (cancelled) unless a test sets
+// AliPay.AnswerResultStatus; a paid answer ("9000") notifies the order's notify_url, as Alipay's server does.
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Android.App;
 
@@ -17,8 +19,29 @@ namespace Com.Alipay.Android.App.Sdk
         public string Pay(string orderInfo)
         {
             string status = AnswerResultStatus;
+            if (status == "9000") Notify(orderInfo);
             string memo = status == "9000" ? "" : status == "6001" ? "用户取消支付" : "支付未完成";
             return "resultStatus={" + status + "};memo={" + memo + "};result={" + (status == "9000" ? orderInfo : "") + "}";
+        }
+
+        /// <summary>Posts the paid order's out_trade_no, total_fee and trade_status to its notify_url.</summary>
+        static void Notify(string orderInfo)
+        {
+            var values = new System.Collections.Generic.Dictionary<string, string>();
+            foreach (var part in orderInfo.Split('&'))
+            {
+                int eq = part.IndexOf('=');
+                if (eq > 0) values[part.Substring(0, eq)] = part.Substring(eq + 1).Trim('"');
+            }
+            if (!values.TryGetValue("notify_url", out var url)) return;
+            string body = "out_trade_no=" + Uri.EscapeDataString(values.GetValueOrDefault("out_trade_no", "")) + "&total_fee="
+                + Uri.EscapeDataString(values.GetValueOrDefault("total_fee", "")) + "&trade_status=TRADE_SUCCESS";
+            try
+            {
+                using var http = new System.Net.Http.HttpClient();
+                http.PostAsync(url, new System.Net.Http.StringContent(body, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded")).Wait();
+            }
+            catch (Exception) { }
         }
     }
 }
@@ -46,27 +69,5 @@ namespace Alipay
         public string ResultStatus { get; }
         public string Memo { get; }
         public string Result { get; }
-    }
-}
-
-namespace alsavex
-{
-    public class Alipay
-    {
-        public class PayResult : global::Alipay.PayResult { public PayResult(string rawResult) : base(rawResult) { } }
-
-        readonly Activity activity;
-        public Alipay(Activity activity) { this.activity = activity; }
-
-        /// <summary>Pays the order through the SDK on a worker thread and hands its answer to complete on the UI thread.</summary>
-        public void Pay(string outTradeNo, string subject, string body, string price, Func<PayResult, int> complete)
-        {
-            string orderInfo = "out_trade_no=\"" + outTradeNo + "\"&subject=\"" + subject + "\"&body=\"" + body + "\"&total_fee=\"" + price + "\"";
-            Task.Run(() =>
-            {
-                string answer = new Com.Alipay.Android.App.Sdk.AliPay(activity).Pay(orderInfo);
-                activity.RunOnUiThread(() => complete?.Invoke(new PayResult(answer)));
-            });
-        }
     }
 }
