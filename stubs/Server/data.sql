@@ -121,3 +121,18 @@ INSERT INTO txmjgb (TXM, LY, JG) VALUES
 INSERT INTO askb (HYID, ASKTIME, ASKITEM1, ASKITEM2, ASKITEM3, ASKITEM4, ASKITEM5, REPLYTIME, REPLYCONTENT, REPLYED) VALUES
  (1, '2024-03-01 09:30:00', '酱香白酒', '华远', '53度', '500ml', '整箱', '2024-03-02 10:00:00', '华远珍藏白酒 1000ml 已上架，可在找酒中查看', 1),
  (1, '2024-03-05 14:20:00', '干红', '西湖', '12度', '750ml', '', '', '', 0);
+-- member news: twelve articles (two pages of ten), the newest first; the last one deleted
+INSERT INTO hyzxb (ID, BT, BTTP, BTNR, NR, SJ, WYDZXD, TPDZXD, SCBZ) VALUES
+ (1, '白酒市场春节回顾', 'images/hyzx/1.png', '春节期间白酒动销平稳，中高端增长明显', '<p>春节期间白酒动销平稳，中高端增长明显。</p><p><img src="/kindeditor/attached/image/hyzx1.jpg" /></p>', '2024-01-15 09:00:00', 'http://news.example/hyzx/1.html', 'http://news.example/hyzx/1.png', 0),
+ (2, '葡萄酒进口数据解读', 'images/hyzx/2.png', '一季度进口葡萄酒量价齐跌', '<p>一季度进口葡萄酒量价齐跌。</p><p><img src="/kindeditor/attached/image/hyzx2.jpg" /></p>', '2024-01-29 09:00:00', 'http://news.example/hyzx/2.html', 'http://news.example/hyzx/2.png', 0),
+ (3, '啤酒旺季备货指南', 'images/hyzx/3.png', '五月起啤酒进入旺季，提前备货', '<p>五月起啤酒进入旺季，提前备货。</p><p><img src="/kindeditor/attached/image/hyzx3.jpg" /></p>', '2024-02-12 09:00:00', 'http://news.example/hyzx/3.html', 'http://news.example/hyzx/3.png', 0),
+ (4, '酱香白酒热度不减', 'images/hyzx/4.png', '酱香型白酒占比继续提升', '<p>酱香型白酒占比继续提升。</p><p><img src="/kindeditor/attached/image/hyzx4.jpg" /></p>', '2024-02-26 09:00:00', 'http://news.example/hyzx/4.html', 'http://news.example/hyzx/4.png', 0),
+ (5, '小酒市场新机会', 'images/hyzx/5.png', '125ml小酒受年轻人欢迎', '<p>125ml小酒受年轻人欢迎。</p><p><img src="/kindeditor/attached/image/hyzx5.jpg" /></p>', '2024-03-11 09:00:00', 'http://news.example/hyzx/5.html', 'http://news.example/hyzx/5.png', 0),
+ (6, '经销商库存管理', 'images/hyzx/6.png', '合理库存，减少资金占用', '<p>合理库存，减少资金占用。</p><p><img src="/kindeditor/attached/image/hyzx6.jpg" /></p>', '2024-03-25 09:00:00', 'http://news.example/hyzx/6.html', 'http://news.example/hyzx/6.png', 0),
+ (7, '精酿啤酒走进社区', 'images/hyzx/7.png', '社区精酿店数量翻番', '<p>社区精酿店数量翻番。</p><p><img src="/kindeditor/attached/image/hyzx7.jpg" /></p>', '2024-04-08 09:00:00', 'http://news.example/hyzx/7.html', 'http://news.example/hyzx/7.png', 0),
+ (8, '干红配餐小知识', 'images/hyzx/8.png', '红肉配干红，海鲜配干白', '<p>红肉配干红，海鲜配干白。</p><p><img src="/kindeditor/attached/image/hyzx8.jpg" /></p>', '2024-04-22 09:00:00', 'http://news.example/hyzx/8.html', 'http://news.example/hyzx/8.png', 0),
+ (9, '白酒电商渠道观察', 'images/hyzx/9.png', '线上渠道价格趋于透明', '<p>线上渠道价格趋于透明。</p><p><img src="/kindeditor/attached/image/hyzx9.jpg" /></p>', '2024-05-06 09:00:00', 'http://news.example/hyzx/9.html', 'http://news.example/hyzx/9.png', 0),
+ (10, '中秋礼盒预售开启', 'images/hyzx/10.png', '礼盒装白酒预售火热', '<p>礼盒装白酒预售火热。</p><p><img src="/kindeditor/attached/image/hyzx10.jpg" /></p>', '2024-05-20 09:00:00', 'http://news.example/hyzx/10.html', 'http://news.example/hyzx/10.png', 0),
+ (11, '华远酒业新品发布', 'images/hyzx/11.png', '华远珍藏十年上市', '<p>华远珍藏十年上市。</p><p><img src="/kindeditor/attached/image/hyzx11.jpg" /></p>', '2024-06-03 09:00:00', 'http://news.example/hyzx/11.html', 'http://news.example/hyzx/11.png', 0),
+ (12, '酒类流通新规解读', 'images/hyzx/12.png', '新规要求酒类流通可追溯', '<p>新规要求酒类流通可追溯。</p><p><img src="/kindeditor/attached/image/hyzx12.jpg" /></p>', '2024-06-17 09:00:00', 'http://news.example/hyzx/12.html', 'http://news.example/hyzx/12.png', 0),
+ (13, '已撤下的资讯', '', '不再显示', '<p>不再显示</p>', '2024-12-01 09:00:00', '', '', 1);

@@ -89,5 +89,33 @@ namespace alsavex.Tests
             Assert.Contains("TextView#htmlView_title \"发票说明\"", screen);
             Assert.Contains("WebView#webView html \"订单可开增值税普通发票", screen);
         }
+
+        [Fact]
+        public void NewsComeTenAPageAndAnArticleOpensLosesItsDotAndSharesEndCancelled()
+        {
+            device.StartApp();
+            var screen = device.Run("click id_1_4");
+            Assert.Contains("TextView#id_topview_title \"行业营销\"", screen);
+            Assert.Matches("\\[0\\](\n.*){3}\n *BadgeView \" \"\n *TextView#hyzx_title \"酒类流通新规解读\"", screen);
+            Assert.DoesNotContain("[10]", screen);
+            screen = device.Run("pull pullToRefresh up");
+            Assert.Contains("TextView#hyzx_title \"白酒市场春节回顾\"", screen);
+            Assert.DoesNotContain("[12]", screen);
+            Assert.DoesNotContain("已撤下的资讯", screen);
+
+            screen = device.Run("click item_hyzx in listview 1");
+            Assert.StartsWith("alsavex.zzHYZXViewActivity", screen);
+            Assert.Contains("TextView#htmlView_title \"行业资讯\"", screen);
+            Assert.Contains("WebView#webView html \"华远珍藏十年上市。\"", screen);
+            Assert.Contains("[popup] SelectSharePopupWindow", device.Run("click iv_right_button"));
+            Assert.Contains("[toast] 取消分享", device.Run("click layout_Weixin"));
+            device.Run("click iv_right_button");
+            screen = device.Run("click layout_qq");
+            Assert.StartsWith("alsavex.zzHYZXViewActivity", screen);
+            Assert.Contains("[toast] 分享取消", screen);
+            Assert.DoesNotContain("[popup]", screen);
+            // The list marks the article read.
+            Assert.Matches("\\[1\\](\n.*){3}\n *TextView#hyzx_title \"华远酒业新品发布\"", device.Run("back"));
+        }
     }
 }

@@ -51,7 +51,7 @@ namespace alsavex
             SetContentView(Resource.Layout.HtmlView);
             setupBackView();
 
-            WebView webView = FindViewById<WebView>(Resource.Id.webview);
+            WebView webView = FindViewById<WebView>(Resource.Id.webView);
 
             try
             {
@@ -63,7 +63,7 @@ namespace alsavex
                 tpurl = Intent.GetStringExtra("tpurl");
                 bttp = Intent.GetStringExtra("bttp");
 
-                FindViewById<TextView>(Resource.Id.id_topview_title).Text = title;
+                FindViewById<TextView>(Resource.Id.htmlView_title).Text = title;
 
                 webView.Settings.JavaScriptEnabled = true;
                 webView.Settings.SetSupportZoom(true);
