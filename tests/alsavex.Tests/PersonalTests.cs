@@ -82,5 +82,60 @@ namespace alsavex.Tests
             Run("back", "tab 3", "click p_address_manage", "click mBtn_del in listView 0", "dialog YES", "back", "tab 2");
             Assert.Contains("TextView#tv_address_name \"李四\"", Run("click mBtn_ok"));
         }
+
+        [Fact]
+        public void FollowedProductGoesToTheCartOnceAndIsDeletedAfterAsking()
+        {
+            device.StartAndSignIn();
+            Run("tab 3", "click p_my_concern");
+            Assert.Contains("[toast] 加入购物车成功！", Run("click btn_add in listView1 0"));
+            Assert.Contains("[toast] 购物车中已经有相关产品！", Run("click btn_add in listView1 0"));
+            Assert.DoesNotContain("tview_title", Run("check radio1"));
+            Assert.Contains("江南春黄金白酒 500ml", Run("check radio0"));
+
+            Assert.Contains("[dialog] 询问: 确定删除关注商品?", Run("click btn_delete in listView1 0"));
+            var screen = Run("dialog YES");
+            Assert.Contains("[toast] 删除成功!", screen);
+            Assert.DoesNotContain("江南春黄金白酒 500ml", screen);
+            Assert.DoesNotContain("江南春", Run("back", "click p_my_concern"));
+
+            // The home's refresh counts the cart anew: two lines now, and the cart tab shows the product.
+            screen = Run("back", "tab 0", "pull scrollView down");
+            Assert.Contains("View#tipNum\n      BadgeView \"2\"", screen);
+            Assert.Contains("TextView#mProduct_name \"江南春黄金\"", Run("tab 2"));
+        }
+
+        [Fact]
+        public void PersonalTabShowsTheSalesmansHotlineAndInfoIsSavedOnTheServer()
+        {
+            device.StartAndSignIn();
+            Assert.Contains("TextView#tv_dateline_phone \"0571-88880001\"", Run("tab 3"));
+            var screen = Run("click p_my_fans");
+            Assert.Contains("EditText#et_email \"zhangsan@example.com\"", screen);
+            Run("type etext_name 张小三", "click btn_ok");
+            Assert.Contains("EditText#etext_name \"张小三\"", Run("click p_my_fans"));
+        }
+
+        [Fact]
+        public void PhotosChosenFromTheDeviceAreViewedAndUploadedThenTheShopOpens()
+        {
+            string photo = System.IO.Path.Combine(Device.Phone.DataFolder, "photo.png");
+            System.IO.File.WriteAllBytes(photo, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR42mP4//8/AAX+Av4N70a4AAAAAElFTkSuQmCC"));
+            device.StartAndSignIn("13800000003", "654321");
+            Assert.StartsWith("alsavex.UploadPhotoActivity", Run("dialog 确认"));
+            Run("type et_companyname 王五酒行");
+            Assert.Contains("[toast] 请先选择图片", Run("click btn_upload"));
+            foreach (int n in new[] { 1, 2, 3 })
+                Assert.Contains($"ImageView#iv_photo{n} image 1x1", Run($"click layout_photo{n}", "dialog 相册", "pick " + photo));
+            var screen = Run("click layout_photo1");
+            Assert.Contains("TextView#tvTitle \"营业执照\"", screen);
+            Assert.Contains("ImageView#iv_photo image 1x1", screen);
+            Assert.StartsWith("alsavex.UploadPhotoActivity", Run("click iv_image_get", "pick " + photo));
+
+            Assert.StartsWith("alsavex.MainTabsActivity", Run("click btn_upload"));
+            Assert.Equal(3, System.Linq.Enumerable.Count(device.Shop.ServerLog, l => l.StartsWith("image stored: \\upload\\3\\")));
+            device.StartApp();
+            Assert.StartsWith("alsavex.MainTabsActivity", Run("click id_1_2"));
+        }
     }
 }

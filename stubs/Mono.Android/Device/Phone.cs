@@ -111,6 +111,19 @@ namespace Device
             var type = intent.Component?.Type;
             if (type == null)
             {
+                // The file chooser: the typed command `pick FILE` answers the asking activity with that file.
+                if (intent.Action == Intent.ActionGetContent && from is Activity asker && requestCode >= 0)
+                {
+                    Commands["pick"] = (w, line) =>
+                    {
+                        Commands.Remove("pick");
+                        var file = new Java.IO.File(line.Substring(w[0].Length).Trim());
+                        asker.DeliverResult(requestCode, Result.Ok, new Intent().SetData(Android.Net.Uri.FromFile(file)));
+                        return null;
+                    };
+                    Toast("(choose a file: pick FILE)");
+                    return;
+                }
                 Toast("(no activity for " + (intent.Action ?? "intent") + (intent.Data != null ? " " + intent.Data : "") + ")");
                 return;
             }
