@@ -98,6 +98,13 @@ INSERT INTO spb (ID, SPBH, SPMC, MCJX, SCJ, CXJ, JZL, CD, JC, SL, JJD, GG, CXSPL
  (11, 'SP0011', '江南春黑啤 500ml*12', '江南春黑啤', 96, 86, '500ml*12', '江苏南京', '6度', 120, '6', '500ml*12', 2, '整箱装', 3, 'images/product/11.png', 86, 82, 80, 78, 76, 2, 75),
  (12, 'SP0012', '西湖白啤 330ml*24', '西湖白啤', 108, 92, '330ml*24', '浙江杭州', '5度', 150, '5', '330ml*24', 3, '整箱装', 3, 'images/product/12.png', 92, 88, 85, 83, 80, 3, 130);
 INSERT INTO kcb (SPID, AREAID, SL) VALUES (9, 111, 80), (10, 111, 10), (11, 111, 30), (12, 111, 25);
+-- jobs 4 and 5 (browse, search, product details):
+-- comments: three on 华远陈酿 (good, middling, anonymous and poor), one on 西湖干红
+INSERT INTO spplb (SPID, HYBID, NM, PLLR, PF, CJSJ) VALUES
+ (1, 1, '0', '口感醇厚，回味悠长', 5, '2024-03-01 10:00:00'),
+ (1, 3, '0', '包装一般，酒还可以', 3, '2024-03-05 09:30:00'),
+ (1, 3, '1', '物流太慢', 1, '2024-03-08 16:20:00'),
+ (4, 1, '0', '果香浓郁', 5, '2024-03-02 11:00:00');
 -- jobs 17-20: the pages of About, the register agreement and the support info
 INSERT INTO wbzsb (JM, NR) VALUES
  ('pssm', '<p>杭州市区订单当天发货，浙江省内次日送达，其他地区三天内送达。</p><p><img src="/kindeditor/attached/image/pssm.jpg" /></p>'),
@@ -121,6 +128,10 @@ INSERT INTO txmjgb (TXM, LY, JG) VALUES
 INSERT INTO askb (HYID, ASKTIME, ASKITEM1, ASKITEM2, ASKITEM3, ASKITEM4, ASKITEM5, REPLYTIME, REPLYCONTENT, REPLYED) VALUES
  (1, '2024-03-01 09:30:00', '酱香白酒', '华远', '53度', '500ml', '整箱', '2024-03-02 10:00:00', '华远珍藏白酒 1000ml 已上架，可在找酒中查看', 1),
  (1, '2024-03-05 14:20:00', '干红', '西湖', '12度', '750ml', '', '', '', 0);
+-- job 16, my support: four steps; 西湖干红 and 华远精酿 earn cumulative integral, 西湖纯生 10 a case
+INSERT INTO sczcjtb (QSJE, JSJE, FLBL) VALUES (0, 50000, 0.01), (50000, 100000, 0.02), (100000, 300000, 0.03), (300000, 1000000, 0.05);
+UPDATE spb SET SCZC = '1' WHERE ID IN (4, 6);
+UPDATE spb SET SCZC = '2', JF = 10, JFSM = '每箱积10分' WHERE ID = 7;
 
 -- my orders (job 8): the order to pay has a second line; a received order already commented and a cancelled one
 INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (1, 3, 25, 2);
@@ -129,3 +140,6 @@ INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, ZFFS, SHR, SHRDH, YB, XXDZ, SFPJ) VA
  (5, 'DD20240005', 1, 4, 228, '1', '张三', '13800000001', '310013', '杭州市西湖区文三路1号', 1),
  (6, 'DD20240006', 1, 5, 18, '1', '张三', '13800000001', '310013', '杭州市西湖区文三路1号', 0);
 INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (5, 2, 228, 1), (6, 9, 18, 1);
+-- jobs 6 and 7, cart, order and pay: the shops to pick an order up at
+INSERT INTO mdb (ID, MC, DH, DZ, JD, WD) VALUES (1, '华远西湖门店', '0571-88881111', '杭州市西湖区文三路8号', 120.13, 30.28),
+ (2, '华远滨江门店', '0571-88882222', '杭州市滨江区江南大道9号', 120.21, 30.21);
