@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Com.Baidu.Location;
 using Xunit;
 
 namespace alsavex.Tests
@@ -116,6 +119,39 @@ namespace alsavex.Tests
             Assert.DoesNotContain("[popup]", screen);
             // The list marks the article read.
             Assert.Matches("\\[1\\](\n.*){3}\n *TextView#hyzx_title \"华远酒业新品发布\"", device.Run("back"));
+        }
+
+        /// <summary>Hears the location the app's LocationService reports.</summary>
+        class Heard : Java.Lang.Object, IBDLocationListener
+        {
+            public readonly TaskCompletionSource<BDLocation> At = new TaskCompletionSource<BDLocation>();
+            public void OnReceiveLocation(BDLocation p0) => At.TrySetResult(p0);
+        }
+
+        [Fact]
+        public void TheDevicesLocationGivesTheNearestShopsNearestFirst()
+        {
+            Environment.SetEnvironmentVariable("DEVICE_LOCATION", "30.215,120.205,杭州市滨江区");
+            try
+            {
+                device.StartApp();
+                var service = new Location.LocationService(Device.Phone.Top);
+                var heard = new Heard();
+                Assert.True(service.RegisterListener(heard));
+                Assert.True(service.RegisterListener(new Location.LocationListener()));
+                service.Start();
+                Assert.True(heard.At.Task.Wait(5000));
+                var at = heard.At.Task.Result;
+
+                var shops = new List<Shop>();
+                Assert.Equal(0, NetworkManager.GetNearShops(at.Longitude.ToString(), at.Latitude.ToString(), ref shops));
+                Assert.Equal(new[] { "华远滨江门店", "华远西湖门店" }, shops.ConvertAll(x => x.SNAME));
+                Assert.Equal("0.8", shops[0].JL);
+                shops.Clear();
+                Assert.Equal(0, NetworkManager.GetNearShops("120.13", "30.28", ref shops));
+                Assert.Equal("华远西湖门店", shops[0].SNAME);
+            }
+            finally { Environment.SetEnvironmentVariable("DEVICE_LOCATION", null); }
         }
     }
 }
