@@ -99,3 +99,7 @@ BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;
 CREATE TRIGGER shdzb_update_valid BEFORE UPDATE OF SHRMC, SHRDH ON shdzb
 WHEN trim(NEW.SHRMC) = '' OR NEW.SHRDH NOT GLOB '1[3-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9]'
 BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;
+-- my orders (job 8): product comments (sppjb) of a member's received order, one per line: NM 1 anonymous; PF the stars
+-- (1 to 5; a comment without any is refused); DDID must be the member's received order holding the product
+CREATE TABLE sppjb (ID INTEGER PRIMARY KEY, DDID INTEGER NOT NULL, SPBID INTEGER NOT NULL, HYBID INTEGER NOT NULL, NM TEXT NOT NULL DEFAULT '0',
+  PLLR TEXT NOT NULL, PF INTEGER NOT NULL CHECK (PF BETWEEN 1 AND 5), CJSJ TEXT NOT NULL DEFAULT (datetime('now','localtime')), SCBZ INTEGER NOT NULL DEFAULT 0);

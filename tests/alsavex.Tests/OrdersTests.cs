@@ -37,5 +37,50 @@ namespace alsavex.Tests
             Assert.Contains("TextView#listitem_myorder_ordercode \"DD20240002\"", screen);
             Assert.DoesNotContain("DD20240001", screen);
         }
+    
+
+        [Fact]
+        public void CancellingAsksFirstThenTheOrderLeavesItsStateWhichShowsNoOrders()
+        {
+            Orders("layout_iv_daifukuan");
+            var screen = device.Run("click listitem_myorder_ordercancel in feedback_history 1");
+            Assert.Contains("[dialog] 询问: 确定取消该订单?", screen);
+            Assert.Contains("DD20240001", device.Run("dialog NO"));
+
+            screen = device.Run("click listitem_myorder_ordercancel in feedback_history 1", "dialog YES");
+            Assert.Contains("RadioButton#rb_waitpay [x] \"待付款(0)\"", screen);
+            Assert.DoesNotContain("[0]", screen);
+            Assert.Contains("TextView#listitem_myorder_orderstatus \"已取消\"", device.Run("click rb_all"));
+        }
+
+        [Fact]
+        public void ConfirmedReceiptMovesTheOrderToWaitingForAComment()
+        {
+            var screen = Orders("layout_iv_daishouhuo");
+            Assert.Contains("TextView#listitem_myorder_ordercode \"DD20240003\"", screen);
+            screen = device.Run("click listitem_myorder_orderok in feedback_history 0");
+            Assert.Contains("\"待收货(0)\"", screen);
+            Assert.Contains("\"待评价(2)\"", screen);
+            screen = device.Run("click rb_waitself");
+            Assert.Contains("TextView#listitem_myorder_ordercode \"DD20240003\"", screen);
+            Assert.Contains("Button#order_comment \"评价\"", screen);
+        }
+
+        [Fact]
+        public void ACommentWithoutStarsIsRefusedAndOneWithStarsAndTextIsSaved()
+        {
+            Orders("layout_iv_weipingjia");
+            var screen = device.Run("click order_comment in feedback_history 0");
+            Assert.Contains("TextView#tv_comment_productname \"西湖纯生啤酒 500ml*12\"", screen);
+            Assert.Contains("CheckBox#comments_chk_noopen [ ] \"匿名评价\"", screen);
+            screen = device.Run("rate nfcomments_level_rat in lv_items 0 0", "click button1");
+            Assert.StartsWith("alsavex.OrderCommentActivity", screen);
+            Assert.Contains("[toast] 保存评价失败！", screen);
+
+            screen = device.Run("rate nfcomments_level_rat in lv_items 0 4", "type et_comment_detail in lv_items 0 口感很好", "click button1");
+            Assert.Contains("[toast] 评价成功", screen);
+            Assert.Contains("\"待评价(0)\"", screen);
+            Assert.DoesNotContain("order_comment", screen);
+        }
     }
 }

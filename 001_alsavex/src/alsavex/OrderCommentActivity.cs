@@ -169,7 +169,7 @@ namespace alsavex
 					holder.rb_score.SetTag(Resource.Id.nfcomments_level_rat,(int)position);
 					holder.rb_score.RatingBarChange+=rb_score_RatingBarChange;
 
-					holder.chk_noopen.Checked=(c.LM_=="OPEN");
+					holder.chk_noopen.Checked=(c.LM_=="NOTOPEN");
 					holder.chk_noopen.SetTag(Resource.Id.comments_chk_noopen,(int)position);
 					holder.chk_noopen.CheckedChange-=chk_noopen_CheckedChange;
 					holder.chk_noopen.CheckedChange+=chk_noopen_CheckedChange;

@@ -92,7 +92,9 @@ namespace Android.Views
         public virtual bool Enabled { get; set; } = true;
         public bool Clickable { get; set; }
         public bool LongClickable { get; set; }
-        public bool Focusable { get; set; }
+        bool focusable;
+        /// <summary>A view that stops being focusable loses the focus.</summary>
+        public bool Focusable { get => focusable; set { focusable = value; if (!value) ClearFocus(); } }
         public bool FocusableInTouchMode { get; set; }
         public virtual bool Selected { get; set; }
         public bool Activated { get; set; }
