@@ -81,6 +81,10 @@ namespace alsavex.Tests
             Assert.Contains("[toast] 评价成功", screen);
             Assert.Contains("\"待评价(0)\"", screen);
             Assert.DoesNotContain("order_comment", screen);
+            // The product's comments, from the order's details, show it under the member's name.
+            screen = device.Run("click llt_item in feedback_history 0", "click product_info in listView 0", "click layout_comment");
+            Assert.Contains("口感很好", screen);
+            Assert.Contains("张三", screen);
         }
     }
 }
