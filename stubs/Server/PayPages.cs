@@ -14,6 +14,15 @@ namespace ShopServer
 {
     public sealed partial class ShopServer
     {
+        /// <summary>The id of the order whose number and fen the request's form names under those keys, when it waits for that money; else null.</summary>
+        string OrderToPay(HttpListenerRequest r, string codeKey, string fenKey, out string code, out string fen)
+        {
+            var f = Form(r);
+            f.TryGetValue(codeKey, out code);
+            f.TryGetValue(fenKey, out fen);
+            return OrderToPay(code, fen);
+        }
+
         /// <summary>The id of the order of that number waiting for that many fen, else null.</summary>
         string OrderToPay(string code, string fen)
         {
@@ -29,10 +38,7 @@ namespace ShopServer
         [Page("/play.ashx")]
         string WxPrepay(HttpListenerRequest r)
         {
-            var f = Form(r);
-            f.TryGetValue("ordercode", out var code);
-            f.TryGetValue("money", out var fen);
-            string id = OrderToPay(code, fen);
+            string id = OrderToPay(r, "ordercode", "money", out var code, out var fen);
             var d = new SortedDictionary<string, string>(StringComparer.Ordinal)
             {
                 ["appid"] = "YOUR_WECHAT_APP_ID", ["noncestr"] = Md5(code + fen).Substring(0, 16), ["package"] = "Sign=WXPay",
@@ -48,10 +54,7 @@ namespace ShopServer
         [Page("/play/AppConsume.aspx")]
         string UnionPayConsume(HttpListenerRequest r)
         {
-            var f = Form(r);
-            f.TryGetValue("orderId", out var code);
-            f.TryGetValue("txnAmt", out var fen);
-            string id = OrderToPay(code, fen);
+            string id = OrderToPay(r, "orderId", "txnAmt", out var code, out var fen);
             Write("unionpay consume " + code + " " + fen + ": " + (id == null ? "refused" : "tn"));
             return id == null ? "01:订单不存在或金额不符" : "00:" + DateTime.Now.ToString("yyyyMMddHHmmss") + id.PadLeft(8, '0');
         }

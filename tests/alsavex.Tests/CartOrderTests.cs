@@ -100,5 +100,31 @@ namespace alsavex.Tests
             Assert.Contains("TextView#tv_money_pay \"￥45.00\"", screen);
             Assert.Contains("TextView#tv_money \"45.00\"", device.Run("click btn_ok"));
         }
+
+        [Theory]
+        [InlineData("click Layout_alipay", "[toast] 用户取消支付")]
+        [InlineData("click Layout_unpay", "[toast] 用户取消了支付")]
+        public void AlipayAndUnionPayAnswersLeaveTheOrderToPay(string pay, string answer)
+        {
+            Submit();
+            var screen = device.Run(pay);
+            Assert.Contains(answer, screen);
+            Assert.StartsWith("alsavex.MyOrdersActivity", screen);
+            Assert.Contains("RadioButton#rb_waitpay [ ] \"待付款(2)\"", screen);
+        }
+
+        [Fact]
+        public void TransferKeepsTheOrderWaitingForTheMoneyWithTheNote()
+        {
+            Submit();
+            var screen = device.Run("click Layout_transfer");
+            Assert.StartsWith("alsavex.MyOrdersTransferActiity", screen);
+            Assert.Contains("TextView#tv_paymoney \"￥50.00\"", screen);
+            screen = device.Run("type et_text 工行6222 张三", "click btn_ok");
+            Assert.StartsWith("alsavex.MyOrdersActivity", screen);
+            Assert.Contains("TextView#listitem_myorder_orderstatus \"等待汇款\"", screen);
+            Assert.Contains("TextView#tv_paytype \"银行转账\"", screen);
+            Assert.Contains("RadioButton#rb_waitpay [ ] \"待付款(2)\"", screen);
+        }
     }
 }
