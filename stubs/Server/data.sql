@@ -140,3 +140,10 @@ INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, ZFFS, SHR, SHRDH, YB, XXDZ, SFPJ) VA
  (5, 'DD20240005', 1, 4, 228, '1', '张三', '13800000001', '310013', '杭州市西湖区文三路1号', 1),
  (6, 'DD20240006', 1, 5, 18, '1', '张三', '13800000001', '310013', '杭州市西湖区文三路1号', 0);
 INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (5, 2, 228, 1), (6, 9, 18, 1);
+-- jobs 4 and 5: the categories' series (白酒 0, 葡萄酒 1, 啤酒 2); the series screen's price ranges (PARENTID 1), sizes (2) and degrees (3)
+UPDATE splbb SET LB = CASE WHEN ID IN (2, 21, 22) THEN 1 WHEN ID IN (3, 31, 32) THEN 2 ELSE 0 END;
+INSERT INTO clb (ID, SHOWNAME, PARENTID, TITLE, PX) VALUES
+ (501, '0~100', 1, '价格', 21), (502, '100~300', 1, '价格', 22), (503, '300~1000', 1, '价格', 23),
+ (511, '500ml', 2, '规格', 24), (512, '750ml', 2, '规格', 25), (521, '52', 3, '度数', 26), (522, '12', 3, '度数', 27);
+-- jobs 4 and 5: each product sits in a sub-category (浓香 11, 酱香 12, 红 21, 白 22, 整箱啤酒 32); a category takes in its sub-categories' products
+UPDATE spb SET SPLBBID = CASE WHEN ID IN (1, 2, 3, 9) THEN 11 WHEN ID = 8 THEN 12 WHEN ID IN (4, 10) THEN 21 WHEN ID = 5 THEN 22 ELSE 32 END;

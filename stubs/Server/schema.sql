@@ -110,3 +110,5 @@ BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;
 CREATE TRIGGER shdzb_update_valid BEFORE UPDATE OF SHRMC, SHRDH ON shdzb
 WHEN trim(NEW.SHRMC) = '' OR NEW.SHRDH NOT GLOB '1[3-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9]'
 BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;
+-- jobs 4 and 5: the series (LB 0, 1, 2) a product category shows under in the brand zone
+ALTER TABLE splbb ADD COLUMN LB INTEGER NOT NULL DEFAULT 0;

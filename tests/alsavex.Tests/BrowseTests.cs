@@ -76,5 +76,22 @@ namespace alsavex.Tests
             screen = device.Run("click layout_comment");
             Assert.Contains("TextView#textview_empty_msg \"暂无评价\"", screen);
         }
+        [Fact]
+        public void BrandZoneListsASeriesCategoriesAndTheSeriesScreenFiltersByCategoryAndPrice()
+        {
+            device.StartAndSignIn();
+            var screen = device.Run("start BrandZoneActivity");
+            Assert.Contains("LinearLayout#layout_viewlist\n    TextView \"白酒\"\n    TextView \"浓香白酒\"", screen);
+            screen = device.Run("click layout_menu_item2", "choose layout_viewlist 红葡萄酒");
+            Assert.StartsWith("alsavex.SerchProductActivity", screen);
+            Assert.Contains("TextView#product_name \"华远桃红葡萄酒 750ml\"", screen);
+            Assert.DoesNotContain("干白", screen);
+
+            device.Run("start SeriesAreaActivity", "click img_ppmc", "click img_jg", "choose tablelayout_ppmc 浓香白酒");
+            screen = device.Run("choose tablelayout_jg 100~300");
+            Assert.Contains("TextView#product_name \"江南春黄金白酒 500ml\"", screen);
+            Assert.DoesNotContain("华远小酒", screen);
+            Assert.DoesNotContain("[2]", screen);
+        }
     }
 }

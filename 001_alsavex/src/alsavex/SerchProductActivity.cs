@@ -63,6 +63,7 @@ namespace alsavex
 
         private void setControl()
         {
+            mDataAdapter1.loadMoreData();
         }
 
         public class MyHandler : Handler

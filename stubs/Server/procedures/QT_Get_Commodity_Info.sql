@@ -10,7 +10,7 @@ FROM spb a JOIN splbb l ON l.ID = a.SPLBBID
 WHERE a.SCBZ = coalesce(wv(@p3, 'scbz'), 0)
   AND (wv(@p3, 'id') IS NULL OR a.ID = wv(@p3, 'id'))
   AND (wv(@p3, 'CXSPLBBID') IS NULL OR a.CXSPLBBID = wv(@p3, 'CXSPLBBID'))
-  AND (wv(@p3, 'SPLBBID') IS NULL OR a.SPLBBID = wv(@p3, 'SPLBBID'))
+  AND (wv(@p3, 'SPLBBID') IS NULL OR a.SPLBBID = wv(@p3, 'SPLBBID') OR l.SJID = wv(@p3, 'SPLBBID'))
   AND (wv(@p3, 'SPLBMC', 'like') IS NULL OR a.SPMC LIKE wv(@p3, 'SPLBMC', 'like') OR l.SPLBMC LIKE wv(@p3, 'SPLBMC', 'like'))
   AND (wv(@p3, 'CXJ', '>=') IS NULL OR a.CXJ >= CAST(wv(@p3, 'CXJ', '>=') AS REAL))
   AND (wv(@p3, 'CXJ', '<=') IS NULL OR a.CXJ <= CAST(wv(@p3, 'CXJ', '<=') AS REAL))

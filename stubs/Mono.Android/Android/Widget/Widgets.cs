@@ -165,8 +165,8 @@ namespace Android.Widget
         bool isChecked;
         IOnCheckedChangeListener listener;
 
-        /// <summary>The device's command "choose ID TEXT": taps the check box or radio button showing TEXT inside the view ID
-        /// (boxes that the code makes have no id).</summary>
+        /// <summary>The device's command "choose ID TEXT": taps the check box, radio button or text showing TEXT inside the view
+        /// ID (those that the code makes have no id).</summary>
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void RegisterCommand()
         {
@@ -175,13 +175,13 @@ namespace Android.Widget
                 if (w.Length < 3) return "choose ID TEXT";
                 string text = string.Join(" ", w.Skip(2));
                 var box = Boxes(Device.Phone.Find(w[1])).FirstOrDefault(b => b.Visibility == ViewStates.Visible && b.Text == text);
-                if (box == null) return "no check box \"" + text + "\" in " + w[1];
+                if (box == null) return "no view \"" + text + "\" in " + w[1];
                 box.Tap();
                 return null;
             };
         }
-        static IEnumerable<CompoundButton> Boxes(View v) => v is CompoundButton b ? new[] { b } :
-            v is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Boxes(g.GetChildAt(i))) : Enumerable.Empty<CompoundButton>();
+        static IEnumerable<TextView> Boxes(View v) => v is TextView b ? new[] { b } :
+            v is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Boxes(g.GetChildAt(i))) : Enumerable.Empty<TextView>();
 
         public CompoundButton(Context context) : base(context) { }
         public CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { isChecked = Attributes?["checked"] == "true"; }
