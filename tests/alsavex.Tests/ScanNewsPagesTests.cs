@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Com.Baidu.Location;
 using Xunit;
 
 namespace alsavex.Tests
@@ -88,6 +91,67 @@ namespace alsavex.Tests
             screen = device.Run("back", "click layout_note4");
             Assert.Contains("TextView#htmlView_title \"发票说明\"", screen);
             Assert.Contains("WebView#webView html \"订单可开增值税普通发票", screen);
+        }
+
+        [Fact]
+        public void NewsComeTenAPageAndAnArticleOpensLosesItsDotAndSharesEndCancelled()
+        {
+            device.StartApp();
+            var screen = device.Run("click id_1_4");
+            Assert.Contains("TextView#id_topview_title \"行业营销\"", screen);
+            Assert.Matches("\\[0\\](\n.*){3}\n *BadgeView \" \"\n *TextView#hyzx_title \"酒类流通新规解读\"", screen);
+            Assert.DoesNotContain("[10]", screen);
+            screen = device.Run("pull pullToRefresh up");
+            Assert.Contains("TextView#hyzx_title \"白酒市场春节回顾\"", screen);
+            Assert.DoesNotContain("[12]", screen);
+            Assert.DoesNotContain("已撤下的资讯", screen);
+
+            screen = device.Run("click item_hyzx in listview 1");
+            Assert.StartsWith("alsavex.zzHYZXViewActivity", screen);
+            Assert.Contains("TextView#htmlView_title \"行业资讯\"", screen);
+            Assert.Contains("WebView#webView html \"华远珍藏十年上市。\"", screen);
+            Assert.Contains("[popup] SelectSharePopupWindow", device.Run("click iv_right_button"));
+            Assert.Contains("[toast] 取消分享", device.Run("click layout_Weixin"));
+            device.Run("click iv_right_button");
+            screen = device.Run("click layout_qq");
+            Assert.StartsWith("alsavex.zzHYZXViewActivity", screen);
+            Assert.Contains("[toast] 分享取消", screen);
+            Assert.DoesNotContain("[popup]", screen);
+            // The list marks the article read.
+            Assert.Matches("\\[1\\](\n.*){3}\n *TextView#hyzx_title \"华远酒业新品发布\"", device.Run("back"));
+        }
+
+        /// <summary>Hears the location the app's LocationService reports.</summary>
+        class Heard : Java.Lang.Object, IBDLocationListener
+        {
+            public readonly TaskCompletionSource<BDLocation> At = new TaskCompletionSource<BDLocation>();
+            public void OnReceiveLocation(BDLocation p0) => At.TrySetResult(p0);
+        }
+
+        [Fact]
+        public void TheDevicesLocationGivesTheNearestShopsNearestFirst()
+        {
+            Environment.SetEnvironmentVariable("DEVICE_LOCATION", "30.215,120.205,杭州市滨江区");
+            try
+            {
+                device.StartApp();
+                var service = new Location.LocationService(Device.Phone.Top);
+                var heard = new Heard();
+                Assert.True(service.RegisterListener(heard));
+                Assert.True(service.RegisterListener(new Location.LocationListener()));
+                service.Start();
+                Assert.True(heard.At.Task.Wait(5000));
+                var at = heard.At.Task.Result;
+
+                var shops = new List<Shop>();
+                Assert.Equal(0, NetworkManager.GetNearShops(at.Longitude.ToString(), at.Latitude.ToString(), ref shops));
+                Assert.Equal(new[] { "华远滨江门店", "华远西湖门店" }, shops.ConvertAll(x => x.SNAME));
+                Assert.Equal("0.8", shops[0].JL);
+                shops.Clear();
+                Assert.Equal(0, NetworkManager.GetNearShops("120.13", "30.28", ref shops));
+                Assert.Equal("华远西湖门店", shops[0].SNAME);
+            }
+            finally { Environment.SetEnvironmentVariable("DEVICE_LOCATION", null); }
         }
     }
 }
