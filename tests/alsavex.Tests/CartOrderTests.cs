@@ -79,8 +79,9 @@ namespace alsavex.Tests
             Assert.StartsWith("alsavex.MyOrdersActivity", screen);
             Assert.Contains("RadioButton#rb_waitpay [ ] \"待付款(2)\"", screen);
             Assert.Matches("\\[0\\]\n.*\n.*\n *TextView#listitem_myorder_ordercode \"DD\\d{8}\"\n *TextView#listitem_myorder_orderstatus \"待付款\"", screen);
-            // The ordered line has left the cart.
-            Assert.DoesNotContain("华远小酒", device.Run("back"));
+            // The ordered line has left the cart (the login is remembered).
+            device.StartApp();
+            Assert.DoesNotContain("华远小酒", device.Run("click id_1_2", "tab 2"));
         }
 
         [Fact]
