@@ -148,7 +148,7 @@ INSERT INTO sczcjtb (QSJE, JSJE, FLBL) VALUES (0, 50000, 0.01), (50000, 100000, 
 UPDATE spb SET SCZC = '1' WHERE ID IN (4, 6);
 UPDATE spb SET SCZC = '2', JF = 10, JFSM = '每箱积10分' WHERE ID = 7;
 
--- my orders (job 8): the order to pay has a second line; a received order already commented and a cancelled one
+-- my orders (job 8): the order to pay has a second line; a received order already commented and a cancelled one; deliveries
 INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (1, 3, 25, 2);
 UPDATE ddb SET HJJE = 178 WHERE ID = 1;
 INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, ZFFS, SHR, SHRDH, YB, XXDZ, SFPJ) VALUES
@@ -156,6 +156,8 @@ INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, ZFFS, SHR, SHRDH, YB, XXDZ, SFPJ) VA
  (6, 'DD20240006', 1, 5, 18, '1', '张三', '13800000001', '310013', '杭州市西湖区文三路1号', 0);
 INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (5, 2, 228, 1), (6, 9, 18, 1);
 INSERT INTO spplb (DDID, SPID, HYBID, NM, PLLR, PF, CJSJ) VALUES (5, 2, 1, '0', '送货很快', 5, '2024-03-10 12:00:00');
+UPDATE ddb SET WLGS = '中国邮政EMS', WLBH = 'EA123456789CN' WHERE ID = 3;
+UPDATE ddb SET WLGS = '商家配送' WHERE ID IN (4, 5);
 -- jobs 6 and 7, cart, order and pay: the shops to pick an order up at
 INSERT INTO mdb (ID, MC, DH, DZ, JD, WD) VALUES (1, '华远西湖门店', '0571-88881111', '杭州市西湖区文三路8号', 120.13, 30.28),
  (2, '华远滨江门店', '0571-88882222', '杭州市滨江区江南大道9号', 120.21, 30.21);

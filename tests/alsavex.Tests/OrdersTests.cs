@@ -40,6 +40,24 @@ namespace alsavex.Tests
     
 
         [Fact]
+        public void PayingEndsUnpaidAndABankTransferNoteLeavesTheOrderWaitingForTheMoney()
+        {
+            Orders("layout_iv_daifukuan");
+            var screen = device.Run("click btn_pay in feedback_history 1");
+            Assert.Contains("TextView#tv_money \"178.00\"", screen);
+            screen = device.Run("click Layout_alipay");
+            Assert.Contains("[toast] 用户取消支付", screen);
+            Assert.Contains("TextView#listitem_myorder_orderstatus \"待付款\"", screen);
+
+            screen = device.Run("click btn_pay in feedback_history 1", "click Layout_transfer");
+            Assert.Contains("TextView#tv_ordercode \"DD20240001\"", screen);
+            screen = device.Run("type et_text 已转账 张三 工行", "click btn_ok");
+            Assert.Contains("TextView#listitem_myorder_orderstatus \"等待汇款确认\"", screen);
+            Assert.Contains("TextView#tv_paytype \"银行转账\"", screen);
+            Assert.DoesNotContain("btn_pay", screen);
+        }
+
+        [Fact]
         public void CancellingAsksFirstThenTheOrderLeavesItsStateWhichShowsNoOrders()
         {
             Orders("layout_iv_daifukuan");
