@@ -113,6 +113,8 @@ BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;
 CREATE TRIGGER shdzb_update_valid BEFORE UPDATE OF SHRMC, SHRDH ON shdzb
 WHEN trim(NEW.SHRMC) = '' OR NEW.SHRDH NOT GLOB '1[3-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9]'
 BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;
+-- jobs 4 and 5: the series (LB 0, 1, 2) a product category shows under in the brand zone
+ALTER TABLE splbb ADD COLUMN LB INTEGER NOT NULL DEFAULT 0;
 -- jobs 6 and 7, cart, order and pay: JSBZ 1 on the cart lines chosen for the order being made (HT_Order_Refresh);
 -- ddb: YHJE the money taken off for integral, FPTT the invoice title ('' none), ZZBZ the note of a bank transfer;
 -- ddsyxx the member's last order choices; mdb the shops to pick an order up at
