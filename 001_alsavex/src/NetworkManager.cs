@@ -1785,7 +1785,6 @@ public class NetworkManager
                 SPOutArg_.Add("QT_Orders_Cancel".ToUpper(), 1);
                 SPOutArg_.Add("QT_Orders_GetCommentCount".ToUpper(), 1);
                 SPOutArg_.Add("QT_Orders_GetCount".ToUpper(), 4);
-                SPOutArg_.Add("QT_Orders_PayAndExpress_GetShops".ToUpper(), 1);
                 SPOutArg_.Add("QT_ResetPassword_SendEmail".ToUpper(), 1);
                 SPOutArg_.Add("QT_USER_LOGIN_v1".ToUpper(), 4);
                 SPOutArg_.Add("QT_USER_REG".ToUpper(), 2);

@@ -64,13 +64,16 @@ namespace Device
                         if (!view.Tap()) list.PerformItemClick(view, n + headers, list.GetItemIdAtPosition(n));
                         return (string)null;
                     });
-                case "start": // as `adb shell am start`: an activity of the app by its class name, over the top one
+                case "start": // as `adb shell am start`: an activity of the app by its class name, over the top one, with KEY=VALUE string extras
                     return OnUi(() =>
                     {
                         var t = w.Length > 1 ? app?.GetType(w[1]) ?? app?.GetType("alsavex." + w[1]) : null;
                         if (t == null || !typeof(Activity).IsAssignableFrom(t)) return "no activity " + (w.Length > 1 ? w[1] : "");
                         Android.Content.Context from = (Android.Content.Context)Top ?? Application;
-                        StartActivity(from, new Android.Content.Intent(from, t), -1);
+                        var intent = new Android.Content.Intent(from, t);
+                        foreach (var extra in w.Skip(2).Where(x => x.IndexOf('=') > 0)) // string extras, as `am start --es KEY VALUE`
+                            intent.PutExtra(extra.Substring(0, extra.IndexOf('=')), extra.Substring(extra.IndexOf('=') + 1));
+                        StartActivity(from, intent, -1);
                         return null;
                     });
                 case "dialog":

@@ -1,6 +1,7 @@
--- QT_Orders_PayAndExpress_GetShops(@p0 member id, @p1 longitude, @p2 latitude, @p3 out): the shops to pick up at, nearest first;
--- rows [SHOPID, SNAME, SMOBILE, SADDRESS, JL (km), JD, WD] (Shop.Create).
-SELECT ID, MC, DH, DZ, printf('%.1f', 111.2 * sqrt((JD - CAST(@p1 AS REAL)) * (JD - CAST(@p1 AS REAL)) + (WD - CAST(@p2 AS REAL)) * (WD - CAST(@p2 AS REAL)))),
+-- QT_Orders_PayAndExpress_GetShops(@p0 member id, @p1 longitude, @p2 latitude, @p3 ''): the shops to pick up at, nearest first when a
+-- position is given; rows [SHOPID, SNAME, SMOBILE, SADDRESS, JL (km, '' without a position), JD, WD] (Shop.Create).
+WITH p AS (SELECT CAST(@p1 AS REAL) AS X, CAST(@p2 AS REAL) AS Y)
+SELECT ID, MC, DH, DZ, CASE WHEN p.X = 0 AND p.Y = 0 THEN '' ELSE printf('%.1f', 111.2 * sqrt((JD - p.X) * (JD - p.X) + (WD - p.Y) * (WD - p.Y))) END,
   JD, WD
-FROM mdb WHERE SCBZ = 0
-ORDER BY (JD - CAST(@p1 AS REAL)) * (JD - CAST(@p1 AS REAL)) + (WD - CAST(@p2 AS REAL)) * (WD - CAST(@p2 AS REAL)), ID;
+FROM mdb, p WHERE SCBZ = 0
+ORDER BY CASE WHEN p.X = 0 AND p.Y = 0 THEN 0 ELSE (JD - p.X) * (JD - p.X) + (WD - p.Y) * (WD - p.Y) END, ID;
