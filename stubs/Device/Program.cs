@@ -2,6 +2,7 @@
 // starts the app's launcher activity as Android would, then reads typed commands (DESIGN.md, "The device").
 using System;
 using System.IO;
+using System.Linq;
 
 namespace DeviceProgram
 {
@@ -24,7 +25,7 @@ namespace DeviceProgram
                 if (string.IsNullOrWhiteSpace(line) || line.TrimStart().StartsWith("#")) continue;
                 Console.WriteLine("> " + line.Trim());
                 Console.WriteLine(Device.Phone.Run(line));
-                if (line.Trim() == "quit" || Device.Phone.Exited) break;
+                if (line.Trim() == "quit") break; // an app that has ended may start again from a notification
             }
             // The app's own background threads (its notice service) would keep the process alive.
             Environment.Exit(0);
@@ -46,7 +47,20 @@ namespace DeviceProgram
             probe.Stop();
             Environment.SetEnvironmentVariable("ALSAVEX_HOST", "127.0.0.1");
             Environment.SetEnvironmentVariable("ALSAVEX_PORT", port.ToString());
+            // The shop's back office: `office message USER TITLE TEXT` sends the member a message, `office reply USER TEXT`
+            // answers in the member's chat; each is stored and its notice pushed to the member's listening app.
+            Device.Phone.Commands["office"] = (w, line) =>
+            {
+                string[] rows = w.Length < 4 ? null : w[1] == "message" ? Office("Message", w[2], w[3], Rest(line, 4))
+                    : w[1] == "reply" ? Office("Reply", w[2], Rest(line, 3)) : null;
+                return rows == null ? "office message USER TITLE TEXT | office reply USER TEXT" : rows.Length == 0 ? "no member " + w[2] : null;
+            };
         }
+
+        static string Rest(string line, int from) => string.Join(" ", line.Split(' ', from + 1, StringSplitOptions.RemoveEmptyEntries).Skip(from));
+
+        /// <summary>Runs a back-office action of the running server (office/NAME.sql); its rows, or null when it failed.</summary>
+        public string[] Office(string name, params string[] values) => server?.Office(name, values);
 
         /// <summary>Where the server's log lines (verify codes, mails) go as they come, e.g. Console.Out.</summary>
         public TextWriter LogWriter { get; set; }

@@ -30,6 +30,7 @@ namespace ShopServer
         readonly SqliteConnection db;
         readonly object dbLock = new object();
         readonly Dictionary<string, string> procedures = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        readonly Dictionary<string, string> office = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         readonly ConcurrentDictionary<string, bool> keys = new ConcurrentDictionary<string, bool>();
         readonly ConcurrentDictionary<string, byte[]> images = new ConcurrentDictionary<string, byte[]>();
         readonly ConcurrentDictionary<Session, bool> sessions = new ConcurrentDictionary<Session, bool>();
@@ -59,6 +60,7 @@ namespace ShopServer
             var asm = typeof(ShopServer).Assembly;
             foreach (string name in asm.GetManifestResourceNames())
                 if (name.StartsWith("procedures/")) procedures[Path.GetFileNameWithoutExtension(name)] = Resource(name);
+                else if (name.StartsWith("office/")) office[Path.GetFileNameWithoutExtension(name)] = Resource(name);
             Exec(Resource("schema.sql"));
             Exec(Resource("data.sql"));
             listener = new TcpListener(IPAddress.Loopback, port);
@@ -157,15 +159,22 @@ namespace ShopServer
 
         JObject Handle(Session s, int cmd, string body)
         {
-            if (cmd == 300) return Login(s, JObject.Parse(body));
+            if (cmd == 300)
+            {
+                var login = Login(s, JObject.Parse(body));
+                if (s.Listener != null) PushNotices(); // what was queued while nobody listened
+                return login;
+            }
             if (!s.LoggedIn) return Reply(ErrNotLoggedIn, null);
             switch (cmd)
             {
                 case 302: return Run(JObject.Parse(body));
                 case 306:
                     if (string.IsNullOrWhiteSpace(body)) return Reply(ErrFailed, null);
+                    // Uploads land in the file root's userphoto folder, which downloads of members' files name.
                     byte[] img;
-                    return Reply(0, new[] { Convert.ToBase64String(images.TryGetValue(ImageKey(body), out img) ? img : Placeholder) });
+                    bool found = images.TryGetValue(ImageKey(body), out img) || images.TryGetValue(Regex.Replace(ImageKey(body), "^userphoto/", ""), out img);
+                    return Reply(0, new[] { Convert.ToBase64String(found ? img : Placeholder) });
                 case 307:
                     var up = JObject.Parse(body);
                     images[ImageKey((string)up["path"])] = Convert.FromBase64String((string)up["data"]);
@@ -208,11 +217,11 @@ namespace ShopServer
 
         // Runs procedures/<FunName>.sql with @p0, @p1... bound to the packet's values, and extra named string fields
         // (such as "ID", "MSG") bound as @ID, @MSG. The rows of its last row-returning statement are the reply.
-        JObject Run(JObject packet)
+        JObject Run(JObject packet, Dictionary<string, string> from = null)
         {
             string fun = ((string)packet["FunName"] ?? "").Trim().Trim('[', ']').Trim();
             string sql;
-            if (!procedures.TryGetValue(fun, out sql))
+            if (!(from ?? procedures).TryGetValue(fun, out sql))
             {
                 Write("unknown procedure: " + fun);
                 return Reply(ErrFailed, null);
@@ -259,6 +268,14 @@ namespace ShopServer
             }
             PushNotices();
             return Reply(0, rows ?? new List<string>());
+        }
+
+        /// <summary>Runs office/NAME.sql, the shop's back office, with the values as @p0, @p1...; its rows, or null when it failed.</summary>
+        public string[] Office(string name, params string[] values)
+        {
+            var packet = new JObject { ["FunName"] = name, ["Param"] = new JArray(values.Select(v => new JArray("string", v))) };
+            var reply = Run(packet, office);
+            return (int)reply["ercode"] == 0 ? reply["datalist"].ToObject<string[]>() : null;
         }
 
         // Notices that procedures queued in the table `notice` go to the listening connections of their user.

@@ -134,7 +134,7 @@ namespace alsavex
                     }
                     if (arr.Length >= 3)
                     {
-                        contentParam = "0:" + arr[2];
+                        contentParam = "0:" + arr[2] + ":";
                     }
                     nid = nid + 1;
                 }

@@ -117,7 +117,9 @@ namespace Device
             var caller = from as Activity;
             Looper.Post(() =>
             {
-                if (Exited) return;
+                // An app that has ended starts again only in a new task (from a notification, a receiver or a service).
+                if (Exited && (intent.Flags & ActivityFlags.NewTask) == 0) return;
+                Exited = false;
                 var attr = type.GetCustomAttribute<ActivityAttribute>();
                 bool reuse = (intent.Flags & (ActivityFlags.ClearTop | ActivityFlags.SingleTop | ActivityFlags.ReorderToFront)) != 0 ||
                              (attr != null && attr.LaunchMode != Android.Content.PM.LaunchMode.Multiple);

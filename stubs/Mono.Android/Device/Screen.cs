@@ -37,6 +37,13 @@ namespace Device
                 case "quit": ExitApp(0); return null;
                 case "wait": Thread.Sleep(int.Parse(w[1])); return null;
                 case "back": OnUi(Back); return null;
+                case "hold": // a finger held on the view for MS milliseconds, then lifted
+                    OnUi(() => Find(w[1]).Finger(MotionEventActions.Down));
+                    Thread.Sleep(int.Parse(w[2]));
+                    return OnUi(() => { Find(w[1]).Finger(MotionEventActions.Up); return (string)null; });
+                case "boot": // the phone has started: BOOT_COMPLETED goes to the app's receivers
+                    SendBroadcast(Application, new Android.Content.Intent("android.intent.action.BOOT_COMPLETED"));
+                    return null;
                 case "click" when w.Length >= 5 && w[2] == "in":
                     return OnUi(() => { var item = Item(w[3], int.Parse(w[4])); var v = Find(item, w[1]); v.Tap(); return (string)null; });
                 case "click": return OnUi(() => { Find(w[1]).Tap(); return (string)null; });

@@ -219,14 +219,18 @@ namespace Android.Views
         public bool Tap()
         {
             bool taken = false;
-            foreach (var e in new[] { new MotionEvent(MotionEventActions.Down, 0, 0), new MotionEvent(MotionEventActions.Up, 0, 0) })
-            {
-                (Context as Android.App.Activity)?.DispatchTouchEvent(e); // the activity sees each touch of its window first
-                taken |= DispatchTouchEvent(e);
-            }
+            foreach (var a in new[] { MotionEventActions.Down, MotionEventActions.Up }) taken |= Finger(a);
             if (taken) return true;
             if (this is Android.Widget.EditText) RequestFocus();
             return PerformClick();
+        }
+
+        /// <summary>One touch of a finger on the view (down, up...); the activity sees each touch of its window first.</summary>
+        public bool Finger(MotionEventActions action)
+        {
+            var e = new MotionEvent(action, 0, 0);
+            (Context as Android.App.Activity)?.DispatchTouchEvent(e);
+            return DispatchTouchEvent(e);
         }
 
         public void SetTag(int key, Java.Lang.Object tag) => keyedTags[key] = tag;
