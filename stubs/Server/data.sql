@@ -98,10 +98,67 @@ INSERT INTO spb (ID, SPBH, SPMC, MCJX, SCJ, CXJ, JZL, CD, JC, SL, JJD, GG, CXSPL
  (11, 'SP0011', '江南春黑啤 500ml*12', '江南春黑啤', 96, 86, '500ml*12', '江苏南京', '6度', 120, '6', '500ml*12', 2, '整箱装', 3, 'images/product/11.png', 86, 82, 80, 78, 76, 2, 75),
  (12, 'SP0012', '西湖白啤 330ml*24', '西湖白啤', 108, 92, '330ml*24', '浙江杭州', '5度', 150, '5', '330ml*24', 3, '整箱装', 3, 'images/product/12.png', 92, 88, 85, 83, 80, 3, 130);
 INSERT INTO kcb (SPID, AREAID, SL) VALUES (9, 111, 80), (10, 111, 10), (11, 111, 30), (12, 111, 25);
+-- jobs 4 and 5 (browse, search, product details):
+-- comments: three on 华远陈酿 (good, middling, anonymous and poor), one on 西湖干红
+INSERT INTO spplb (SPID, HYBID, NM, PLLR, PF, CJSJ) VALUES
+ (1, 1, '0', '口感醇厚，回味悠长', 5, '2024-03-01 10:00:00'),
+ (1, 3, '0', '包装一般，酒还可以', 3, '2024-03-05 09:30:00'),
+ (1, 3, '1', '物流太慢', 1, '2024-03-08 16:20:00'),
+ (4, 1, '0', '果香浓郁', 5, '2024-03-02 11:00:00');
+-- jobs 17-20: the pages of About, the register agreement and the support info
+INSERT INTO wbzsb (JM, NR) VALUES
+ ('pssm', '<p>杭州市区订单当天发货，浙江省内次日送达，其他地区三天内送达。</p><p><img src="/kindeditor/attached/image/pssm.jpg" /></p>'),
+ ('shfw', '<p>收货七日内，酒品未开封可退换。</p>'),
+ ('zffs', '<p>支持微信支付、银联支付、货到付款与银行转账。</p>'),
+ ('fpsm', '<p>订单可开增值税普通发票，随货寄出。</p>'),
+ ('fwxy', '<p>用户注册协议：注册即表示同意华远酒e批的服务条款。</p>'),
+ ('jfsy', '<p>积分使用：每消费一元得一积分，积分可抵现金。</p>'),
+ ('sczcsm', '<p>市场支持说明：经销商可申请促销品与陈列费用。</p>');
+-- bar codes: 华远陈酿 has prices at eleven shops (two pages of ten), 西湖干红 at two
+INSERT INTO txmb (TXM, SPMC, TPLJ, SPDS, SPGG, CJ) VALUES
+ ('6901234567892', '华远陈酿白酒', 'images/product/1.png', '52度', '500ml', '杭州华远酒业有限公司'),
+ ('6909876543217', '西湖干红葡萄酒', 'images/product/4.png', '12度', '750ml', '杭州西湖酒庄');
+INSERT INTO txmjgb (TXM, LY, JG) VALUES
+ ('6901234567892', '参考价', 168), ('6901234567892', '京东自营', 129), ('6901234567892', '天猫', 131.5),
+ ('6901234567892', '苏宁易购', 133), ('6901234567892', '1号店', 135), ('6901234567892', '酒仙网', 126),
+ ('6901234567892', '沃尔玛', 139), ('6901234567892', '家乐福', 138), ('6901234567892', '华远直营店', 128),
+ ('6901234567892', '永辉超市', 140), ('6901234567892', '麦德龙', 142),
+ ('6909876543217', '京东', 155), ('6909876543217', '也买酒', 149);
 -- job 14, questions: 13800000001 has one answered and not yet read, and one waiting
 INSERT INTO askb (HYID, ASKTIME, ASKITEM1, ASKITEM2, ASKITEM3, ASKITEM4, ASKITEM5, REPLYTIME, REPLYCONTENT, REPLYED) VALUES
  (1, '2024-03-01 09:30:00', '酱香白酒', '华远', '53度', '500ml', '整箱', '2024-03-02 10:00:00', '华远珍藏白酒 1000ml 已上架，可在找酒中查看', 1),
  (1, '2024-03-05 14:20:00', '干红', '西湖', '12度', '750ml', '', '', '', 0);
+-- member news: twelve articles (two pages of ten), the newest first; the last one deleted
+INSERT INTO hyzxb (ID, BT, BTTP, BTNR, NR, SJ, WYDZXD, TPDZXD, SCBZ) VALUES
+ (1, '白酒市场春节回顾', 'images/hyzx/1.png', '春节期间白酒动销平稳，中高端增长明显', '<p>春节期间白酒动销平稳，中高端增长明显。</p><p><img src="/kindeditor/attached/image/hyzx1.jpg" /></p>', '2024-01-15 09:00:00', 'http://news.example/hyzx/1.html', 'http://news.example/hyzx/1.png', 0),
+ (2, '葡萄酒进口数据解读', 'images/hyzx/2.png', '一季度进口葡萄酒量价齐跌', '<p>一季度进口葡萄酒量价齐跌。</p><p><img src="/kindeditor/attached/image/hyzx2.jpg" /></p>', '2024-01-29 09:00:00', 'http://news.example/hyzx/2.html', 'http://news.example/hyzx/2.png', 0),
+ (3, '啤酒旺季备货指南', 'images/hyzx/3.png', '五月起啤酒进入旺季，提前备货', '<p>五月起啤酒进入旺季，提前备货。</p><p><img src="/kindeditor/attached/image/hyzx3.jpg" /></p>', '2024-02-12 09:00:00', 'http://news.example/hyzx/3.html', 'http://news.example/hyzx/3.png', 0),
+ (4, '酱香白酒热度不减', 'images/hyzx/4.png', '酱香型白酒占比继续提升', '<p>酱香型白酒占比继续提升。</p><p><img src="/kindeditor/attached/image/hyzx4.jpg" /></p>', '2024-02-26 09:00:00', 'http://news.example/hyzx/4.html', 'http://news.example/hyzx/4.png', 0),
+ (5, '小酒市场新机会', 'images/hyzx/5.png', '125ml小酒受年轻人欢迎', '<p>125ml小酒受年轻人欢迎。</p><p><img src="/kindeditor/attached/image/hyzx5.jpg" /></p>', '2024-03-11 09:00:00', 'http://news.example/hyzx/5.html', 'http://news.example/hyzx/5.png', 0),
+ (6, '经销商库存管理', 'images/hyzx/6.png', '合理库存，减少资金占用', '<p>合理库存，减少资金占用。</p><p><img src="/kindeditor/attached/image/hyzx6.jpg" /></p>', '2024-03-25 09:00:00', 'http://news.example/hyzx/6.html', 'http://news.example/hyzx/6.png', 0),
+ (7, '精酿啤酒走进社区', 'images/hyzx/7.png', '社区精酿店数量翻番', '<p>社区精酿店数量翻番。</p><p><img src="/kindeditor/attached/image/hyzx7.jpg" /></p>', '2024-04-08 09:00:00', 'http://news.example/hyzx/7.html', 'http://news.example/hyzx/7.png', 0),
+ (8, '干红配餐小知识', 'images/hyzx/8.png', '红肉配干红，海鲜配干白', '<p>红肉配干红，海鲜配干白。</p><p><img src="/kindeditor/attached/image/hyzx8.jpg" /></p>', '2024-04-22 09:00:00', 'http://news.example/hyzx/8.html', 'http://news.example/hyzx/8.png', 0),
+ (9, '白酒电商渠道观察', 'images/hyzx/9.png', '线上渠道价格趋于透明', '<p>线上渠道价格趋于透明。</p><p><img src="/kindeditor/attached/image/hyzx9.jpg" /></p>', '2024-05-06 09:00:00', 'http://news.example/hyzx/9.html', 'http://news.example/hyzx/9.png', 0),
+ (10, '中秋礼盒预售开启', 'images/hyzx/10.png', '礼盒装白酒预售火热', '<p>礼盒装白酒预售火热。</p><p><img src="/kindeditor/attached/image/hyzx10.jpg" /></p>', '2024-05-20 09:00:00', 'http://news.example/hyzx/10.html', 'http://news.example/hyzx/10.png', 0),
+ (11, '华远酒业新品发布', 'images/hyzx/11.png', '华远珍藏十年上市', '<p>华远珍藏十年上市。</p><p><img src="/kindeditor/attached/image/hyzx11.jpg" /></p>', '2024-06-03 09:00:00', 'http://news.example/hyzx/11.html', 'http://news.example/hyzx/11.png', 0),
+ (12, '酒类流通新规解读', 'images/hyzx/12.png', '新规要求酒类流通可追溯', '<p>新规要求酒类流通可追溯。</p><p><img src="/kindeditor/attached/image/hyzx12.jpg" /></p>', '2024-06-17 09:00:00', 'http://news.example/hyzx/12.html', 'http://news.example/hyzx/12.png', 0),
+ (13, '已撤下的资讯', '', '不再显示', '<p>不再显示</p>', '2024-12-01 09:00:00', '', '', 1);
+-- job 16, my support: four steps; 西湖干红 and 华远精酿 earn cumulative integral, 西湖纯生 10 a case
+INSERT INTO sczcjtb (QSJE, JSJE, FLBL) VALUES (0, 50000, 0.01), (50000, 100000, 0.02), (100000, 300000, 0.03), (300000, 1000000, 0.05);
+UPDATE spb SET SCZC = '1' WHERE ID IN (4, 6);
+UPDATE spb SET SCZC = '2', JF = 10, JFSM = '每箱积10分' WHERE ID = 7;
+
+-- my orders (job 8): the order to pay has a second line; a received order already commented and a cancelled one
+INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (1, 3, 25, 2);
+UPDATE ddb SET HJJE = 178 WHERE ID = 1;
+INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, ZFFS, SHR, SHRDH, YB, XXDZ, SFPJ) VALUES
+ (5, 'DD20240005', 1, 4, 228, '1', '张三', '13800000001', '310013', '杭州市西湖区文三路1号', 1),
+ (6, 'DD20240006', 1, 5, 18, '1', '张三', '13800000001', '310013', '杭州市西湖区文三路1号', 0);
+INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (5, 2, 228, 1), (6, 9, 18, 1);
+INSERT INTO spplb (DDID, SPID, HYBID, NM, PLLR, PF, CJSJ) VALUES (5, 2, 1, '0', '送货很快', 5, '2024-03-10 12:00:00');
+-- jobs 6 and 7, cart, order and pay: the shops to pick an order up at
+INSERT INTO mdb (ID, MC, DH, DZ, JD, WD) VALUES (1, '华远西湖门店', '0571-88881111', '杭州市西湖区文三路8号', 120.13, 30.28),
+ (2, '华远滨江门店', '0571-88882222', '杭州市滨江区江南大道9号', 120.21, 30.21);
 -- jobs 12 and 13, chat: 13800000001's read history with the shop's service, longer than a page of ten; the unread answer stays the last
 INSERT INTO kfxxb (HYID, KFZH, SJBS, XXNR, FSFX, YDZT, XXSJ) VALUES
  (1, 'kf001', '1_1', '你好，请问华远陈酿有货吗', '0', '1', '2024-03-01 09:00:00'),

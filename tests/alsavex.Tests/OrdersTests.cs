@@ -1,0 +1,90 @@
+using Xunit;
+
+namespace alsavex.Tests
+{
+    /// <summary>Job 8: my orders of 13800000001, by state from the personal tab, and what can be done on each.</summary>
+    [Collection("device")]
+    public class OrdersTests : FreshShopTests
+    {
+        public OrdersTests(DeviceFixture device) : base(device) { }
+
+        /// <summary>Signs in and opens my orders from the personal tab's entry (p_my_orders or a count).</summary>
+        string Orders(string entry)
+        {
+            device.StartAndSignIn();
+            return device.Run("tab 3", "click " + entry);
+        }
+
+        [Fact]
+        public void PendingOrdersListWithTotalsAndAnOrderShowsItsDetails()
+        {
+            var screen = Orders("layout_iv_daifukuan");
+            Assert.Contains("RadioButton#rb_waitpay [x] \"待付款(1)\"", screen);
+            Assert.Contains("TextView#listitem_myorder_ordercode \"DD20240001\"", screen);
+            Assert.Contains("TextView#listitem_myorder_productname \"华远小酒 125ml\"", screen);
+            Assert.Contains("TextView#tv_paymoney \"￥178.00\"", screen);
+            Assert.Contains("Button#listitem_myorder_ordercancel", screen);
+
+            screen = device.Run("click llt_item in feedback_history 0");
+            Assert.StartsWith("alsavex.ActivityOrderInfo", screen);
+            Assert.Contains("TextView#tv_status \"待付款\"", screen);
+            Assert.Contains("TextView#tv_name \"华远陈酿白酒 500ml\"", screen);
+            Assert.Contains("TextView#tv_num \"x 2\"", screen);
+            Assert.Contains("TextView#tv_receive_address \"收货地址：杭州市西湖区文三路1号\"", screen);
+            Assert.Contains("订单金额：¥178.00", screen);
+
+            screen = device.Run("back", "click rb_waitsend");
+            Assert.Contains("TextView#listitem_myorder_ordercode \"DD20240002\"", screen);
+            Assert.DoesNotContain("DD20240001", screen);
+        }
+    
+
+        [Fact]
+        public void CancellingAsksFirstThenTheOrderLeavesItsStateWhichShowsNoOrders()
+        {
+            Orders("layout_iv_daifukuan");
+            var screen = device.Run("click listitem_myorder_ordercancel in feedback_history 1");
+            Assert.Contains("[dialog] 询问: 确定取消该订单?", screen);
+            Assert.Contains("DD20240001", device.Run("dialog NO"));
+
+            screen = device.Run("click listitem_myorder_ordercancel in feedback_history 1", "dialog YES");
+            Assert.Contains("RadioButton#rb_waitpay [x] \"待付款(0)\"", screen);
+            Assert.DoesNotContain("[0]", screen);
+            Assert.Contains("TextView#listitem_myorder_orderstatus \"已取消\"", device.Run("click rb_all"));
+        }
+
+        [Fact]
+        public void ConfirmedReceiptMovesTheOrderToWaitingForAComment()
+        {
+            var screen = Orders("layout_iv_daishouhuo");
+            Assert.Contains("TextView#listitem_myorder_ordercode \"DD20240003\"", screen);
+            screen = device.Run("click listitem_myorder_orderok in feedback_history 0");
+            Assert.Contains("\"待收货(0)\"", screen);
+            Assert.Contains("\"待评价(2)\"", screen);
+            screen = device.Run("click rb_waitself");
+            Assert.Contains("TextView#listitem_myorder_ordercode \"DD20240003\"", screen);
+            Assert.Contains("Button#order_comment \"评价\"", screen);
+        }
+
+        [Fact]
+        public void ACommentWithoutStarsIsRefusedAndOneWithStarsAndTextIsSaved()
+        {
+            Orders("layout_iv_weipingjia");
+            var screen = device.Run("click order_comment in feedback_history 0");
+            Assert.Contains("TextView#tv_comment_productname \"西湖纯生啤酒 500ml*12\"", screen);
+            Assert.Contains("CheckBox#comments_chk_noopen [ ] \"匿名评价\"", screen);
+            screen = device.Run("rate nfcomments_level_rat in lv_items 0 0", "click button1");
+            Assert.StartsWith("alsavex.OrderCommentActivity", screen);
+            Assert.Contains("[toast] 保存评价失败！", screen);
+
+            screen = device.Run("rate nfcomments_level_rat in lv_items 0 4", "type et_comment_detail in lv_items 0 口感很好", "click button1");
+            Assert.Contains("[toast] 评价成功", screen);
+            Assert.Contains("\"待评价(0)\"", screen);
+            Assert.DoesNotContain("order_comment", screen);
+            // The product's comments, from the order's details, show it under the member's name.
+            screen = device.Run("click llt_item in feedback_history 0", "click product_info in listView 0", "click layout_comment");
+            Assert.Contains("口感很好", screen);
+            Assert.Contains("张三", screen);
+        }
+    }
+}
