@@ -28,11 +28,14 @@ namespace alsavex.Tests
         /// <summary>Runs the commands in turn and returns the screen after the last.</summary>
         public string Run(params string[] commands) { string s = null; foreach (var c in commands) s = Device.Phone.Run(c); return s; }
 
-        /// <summary>A fresh shop server at the next start (as data.sql holds it) and no remembered login.</summary>
+        /// <summary>A fresh shop server at the next start (as data.sql holds it), no remembered login and no message marked
+        /// read on the device.</summary>
         public void Forget()
         {
             Shop.Down();
             new bll.UserMgr().SetAutoLogin("", "");
+            new LocalStorage.UserMessage(); // makes its table
+            Database.database.DeleteAll<LocalStorage.UserMessage>();
         }
 
         /// <summary>Types the user and password (key by key on the password pad) on the login screen that is open.</summary>
