@@ -104,5 +104,27 @@ namespace alsavex.Tests
             Assert.Contains("口感很好", screen);
             Assert.Contains("张三", screen);
         }
+    
+
+        [Fact]
+        public void OlderScreensListOrdersByStateAndConfirmReceiptFromTheDetails()
+        {
+            device.StartAndSignIn();
+            Assert.Contains("TextView#tview_itemTitle \"待处理订单\"", device.Run("start PendingOrdersActivity"));
+            var screen = device.Run("back", "start AfterReceivingOrdersActivity");
+            Assert.Contains("TextView#ordernumber \"DD20240002\"", screen);
+            Assert.Contains("TextView#price \"￥：178.00\"", screen);
+            Assert.DoesNotContain("DD20240003", screen);
+            Assert.Contains("EditText#ddzt \"待发货\"", device.Run("click chakan in listview 0"));
+
+            screen = device.Run("back", "back", "start HasReceivedOrdersActivity");
+            Assert.Contains("TextView#tv_ordernumber \"DD20240003\"", screen);
+            Assert.DoesNotContain("DD20240002", screen);
+            screen = device.Run("click btn_details in listMainListView 0", "click btn_ok");
+            Assert.Contains("[toast] 发货成功成功！", screen);
+            screen = device.Run("back", "tab 3", "click layout_iv_daishouhuo");
+            Assert.Contains("\"待收货(0)\"", screen);
+            Assert.Contains("\"待评价(2)\"", screen);
+        }
     }
 }

@@ -60,8 +60,7 @@ namespace alsavex
 
         private void setControl()
         {
-            
-
+            mDataAdapter1.loadMoreData();
         }
         
 

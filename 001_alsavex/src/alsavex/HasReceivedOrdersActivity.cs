@@ -59,7 +59,7 @@ namespace alsavex
         }
         private void setControl()
         {
-
+            mDataAdapter1.loadMoreData();
         }
 
         public class MyHandler : Handler
