@@ -123,7 +123,7 @@ namespace alsavex.Tests
             Assert.Contains("TextView#tv_paymoney \"￥50.00\"", screen);
             screen = device.Run("type et_text 工行6222 张三", "click btn_ok");
             Assert.StartsWith("alsavex.MyOrdersActivity", screen);
-            Assert.Contains("TextView#listitem_myorder_orderstatus \"等待汇款\"", screen);
+            Assert.Contains("TextView#listitem_myorder_orderstatus \"等待汇款确认\"", screen);
             Assert.Contains("TextView#tv_paytype \"银行转账\"", screen);
             Assert.Contains("RadioButton#rb_waitpay [ ] \"待付款(2)\"", screen);
         }
