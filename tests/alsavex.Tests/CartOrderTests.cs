@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 namespace alsavex.Tests
@@ -126,6 +127,44 @@ namespace alsavex.Tests
             Assert.Contains("TextView#listitem_myorder_orderstatus \"等待汇款确认\"", screen);
             Assert.Contains("TextView#tv_paytype \"银行转账\"", screen);
             Assert.Contains("RadioButton#rb_waitpay [ ] \"待付款(2)\"", screen);
+        }
+
+        [Fact]
+        public void CardPayChecksTheCardTheHolderAndTheSmsCodeAndTheBankLeavesTheOrderUnpaid()
+        {
+            Submit();
+            var screen = device.Run("click Layout_clipay");
+            Assert.Contains("TextView#et_companyname \"华远酒业\"", screen);
+            Assert.Contains("[toast] E0004:卡号不正确", device.Run("type et_cardno 62290812345678x0123", "click btn_ok"));
+            screen = device.Run("type et_cardno 6229081234567890123", "click btn_ok");
+            Assert.Contains("TextView#tv_bankinfo \"兴业银行 6229****0123\"", screen);
+            Assert.Contains("[toast] 证件号不正确", device.Run("type et_username 张三", "type et_certno 3301", "click btn_ok"));
+            screen = device.Run("type et_certno 330106199001011234", "type et_cardphone 13800000001", "click btn_ok");
+            Assert.StartsWith("alsavex.Pay.CIBPay.CIBPaySMSCheckAndPayActivity", screen);
+            string sms = device.Shop.ServerLog.Last(l => l.Contains("cib sms to 13800000001")).Split(": ")[1];
+            Assert.Contains("[toast] E0006:短信验证码错误", device.Run("type et_smscode " + (sms == "123456" ? "654321" : "123456"), "click btn_ok"));
+            Assert.Contains("[toast] E9001:银行未扣款，订单未支付", device.Run("type et_smscode " + sms, "click btn_ok"));
+            device.Run("back", "back", "back");
+            Assert.Contains("RadioButton#rb_waitpay [ ] \"待付款(2)\"", device.Run("start MyOrdersActivity"));
+        }
+
+        [Fact]
+        public void PickUpNeedsAShopOfTheServerAndATime()
+        {
+            device.StartAndSignIn();
+            device.Run("start OrderSubmit_PayAndExpressSeleActivity ADDRESS={\"DLQY1\":\"1\",\"DLQY2\":\"11\",\"DLQY3\":\"111\"}");
+            Assert.Contains("[toast] 未选择店铺", device.Run("click btn_ok"));
+            var screen = device.Run("check rb_order_express_self", "click button1");
+            Assert.StartsWith("alsavex.OrderSubmit_PayAndExpress_SelfActivity", screen);
+            Assert.Contains("[toast] 请选择自提点", screen);
+            screen = device.Run("click layout_shop");
+            Assert.Contains("TextView#tv_shopname \"华远滨江门店\"", screen);
+            Assert.DoesNotContain("[toast]", screen);
+            Assert.Contains("[toast] 请选择提货时间", device.Run("click layout_shopItem in lv_items 1", "click button1"));
+            device.Run("click layout_date", "date datepicker1 2030-1-5", "check rb_time_pm", "click btn_Yes");
+            screen = device.Run("click button1");
+            Assert.Contains("TextView#tv_order_self_shopname \"华远滨江门店\"", screen);
+            Assert.Contains("TextView#tv_order_self_date \"2030-01-05 PM\"", screen);
         }
     }
 }
