@@ -75,10 +75,13 @@ namespace alsavex.Tests
             device.StartAndSignIn();
             device.Run("tab 3", "click layout_chat", "click iv_msgtype");
             Assert.DoesNotContain("Button#btn_send", device.Run("type et_txt   "));
+            Assert.DoesNotContain("[10]", device.Run("click btn_send"));
             var screen = device.Run("type et_txt 你好", "click btn_send");
             Assert.Contains("[10]\n        TextView#tv_time", screen);
             Assert.Contains("TextView#tv_content \"你好\"", screen);
-            screen = device.Run("back", "click layout_chat");
+            // The service's answer was read in the chat: the messages' count (counted again on 我的消息) falls by one.
+            Assert.Contains("View#rl_userMessage\n        BadgeView \"2\"", device.Run("back", "click p_message", "back"));
+            screen = device.Run("click layout_chat");
             Assert.Contains("TextView#tv_content \"你好\"", screen);
             Assert.DoesNotContain("[10]", screen);
         }
@@ -99,7 +102,7 @@ namespace alsavex.Tests
         }
 
         [Fact]
-        public void AReplyAppearsInTheOpenChatAndAVoiceNoteIsSent()
+        public void AReplyAppearsInTheOpenChatAndAPictureAndAVoiceNoteAreSentAndListed()
         {
             device.StartAndSignIn();
             device.Run("tab 3", "click layout_chat");
@@ -108,9 +111,22 @@ namespace alsavex.Tests
             Assert.Contains("TextView#tv_content \"请问还需要什么\"", screen);
             Assert.DoesNotContain("[notification]", screen);
 
-            screen = device.Run("hold layout_btn_t 1800");
+            // A 30x20 picture chosen from the device's files: sent, listed, and opened full size.
+            string picture = System.IO.Path.Combine(Device.Phone.DataDir("files"), "pic.png");
+            System.IO.File.WriteAllBytes(picture, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAB4AAAAUCAIAAAAVyRqTAAAAIUlEQVR4nGP4z8BAI0Qrc0eNHjV61OhRo0eNHjWapkYDAFSVVcccYVaEAAAAAElFTkSuQmCC"));
+            screen = device.Run("click iv_more", "click layout_addmore_img", "pick " + picture);
+            Assert.Contains("[11]\n        TextView#tv_time", screen);
+            Assert.Contains("CircleImageView#iv_image image 30x20", screen);
+            Assert.Contains("ImageView#imageView_dis image 30x20", device.Run("click iv_image in listview 11"));
+
+            screen = device.Run("back", "hold layout_btn_t 1800");
             Assert.Contains("TextView#tv_voice_time \"1\"\"", screen);
+            Assert.Contains(device.Shop.ServerLog, l => Regex.IsMatch(l, @"image stored: \\chat\\1_\d+\.jpg"));
             Assert.Contains(device.Shop.ServerLog, l => Regex.IsMatch(l, @"image stored: \\chat\\1_\d+\.amr"));
+            // Both are on the server: the chat opened again lists them.
+            screen = device.Run("back", "click layout_chat");
+            Assert.Contains("CircleImageView#iv_image image 30x20", screen);
+            Assert.Contains("TextView#tv_voice_time \"1\"\"", screen);
         }
     }
 }
