@@ -166,3 +166,8 @@ INSERT INTO spplb (DDID, SPID, HYBID, NM, PLLR, PF, CJSJ) VALUES (5, 2, 1, '0', 
 -- jobs 6 and 7, cart, order and pay: the shops to pick an order up at
 INSERT INTO mdb (ID, MC, DH, DZ, JD, WD) VALUES (1, '华远西湖门店', '0571-88881111', '杭州市西湖区文三路8号', 120.13, 30.28),
  (2, '华远滨江门店', '0571-88882222', '杭州市滨江区江南大道9号', 120.21, 30.21);
+-- jobs 4 and 5: two activities in the zone (a third one withdrawn)
+INSERT INTO hdzqb (ID, MC, HDTP, HDMS, PX, SCBZ) VALUES
+ (1, '春季白酒节', 'images/activity/1.png', '<p>华远白酒满两瓶送酒杯</p>', 1, 0),
+ (2, '干红品鉴会', 'images/activity/2.png', '<p>西湖干红买二赠一</p>', 2, 0),
+ (3, '冬季啤酒节', 'images/activity/3.png', '<p>已结束</p>', 3, 1);

@@ -93,5 +93,39 @@ namespace alsavex.Tests
             Assert.DoesNotContain("华远小酒", screen);
             Assert.DoesNotContain("[2]", screen);
         }
+        [Fact]
+        public void ASaleSeriesListsItsProductsAndItsSearchPagesToTheLastPage()
+        {
+            device.StartAndSignIn();
+            var screen = device.Run("click main_sale_img3");
+            Assert.Contains("TextView#tvBarTitle \"新品上市\"", screen);
+            Assert.Contains("TextView#product_name \"江南春黑啤\"", screen);
+            Assert.DoesNotContain("华远陈酿", screen);
+            // Every product's category names 酒: twelve in all, ten a page.
+            screen = device.Run("type et_txt 酒", "enter et_txt");
+            Assert.Contains("[9]", screen);
+            Assert.DoesNotContain("[10]", screen);
+            screen = device.Run("pull pullToRefreshScrollView1 up");
+            Assert.Contains("[11]", screen);
+            Assert.DoesNotContain("[12]", screen);
+            Assert.Contains("does not pull up", device.Run("pull pullToRefreshScrollView1 up"));
+        }
+
+        [Fact]
+        public void TheActivityZoneShowsItsActivitiesAndTheOlderHomeItsSeries()
+        {
+            device.StartAndSignIn();
+            var screen = device.Run("start ActivityAreaActivity");
+            Assert.Contains("TextView#mActivity_name \"干红品鉴会\"", screen);
+            Assert.DoesNotContain("冬季啤酒节", screen);
+            Assert.Contains("WebView#webview html \"西湖干红买二赠一\"", device.Run("click mActivity_linerlayout in listView1 1"));
+
+            screen = device.Run("back", "click btn_home");
+            Assert.StartsWith("alsavex.MainActivity", screen);
+            Assert.Contains("Button#main_search_btn_dzsp \"特价促销\"", screen);
+            screen = device.Run("click main_search_btn_xpss");
+            Assert.Contains("TextView#product_name \"江南春干白葡萄酒 750ml\"", screen);
+            Assert.DoesNotContain("华远陈酿", screen);
+        }
     }
 }

@@ -50,7 +50,7 @@ namespace alsavex
         private void setControl()
         {
            Intent intent =  this.Intent;
-            mUrl = intent.GetStringExtra("TPSM");
+            mUrl = intent.GetStringExtra("TPSM") ?? intent.GetStringExtra("HDMS");
 
             WebView lWebView = (WebView)this.FindViewById(Resource.Id.webview);
             lWebView.Settings.JavaScriptEnabled = true;
@@ -72,7 +72,7 @@ namespace alsavex
             lWebView.Settings.SetLayoutAlgorithm(WebSettings.LayoutAlgorithm.SingleColumn);
             lWebView.Settings.LoadWithOverviewMode = true;
             string mdata = (string)mUrl;
-            mdata = mdata.Replace("kindeditor/", "http://203.0.113.50:3339/kindeditor/");
+            mdata = mdata.Replace("kindeditor/", Defines.Address("http://203.0.113.50:3339/kindeditor/"));
             mdata = mdata.Replace("/http:", "http:");
             mdata = mdata.Replace("src=\\", "src=");
             mdata = mdata.Replace("jpg\\", "jpg");

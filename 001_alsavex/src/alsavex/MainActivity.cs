@@ -69,6 +69,9 @@ namespace alsavex
             mBack.Visibility = ViewStates.Gone;
 
             handler = new MyHandler(mContext);
+            main_search_btn_rxjp = FindViewById<Button>(Resource.Id.main_search_btn_rxjp);
+            main_search_btn_xpss = FindViewById<Button>(Resource.Id.main_search_btn_xpss);
+            main_search_btn_dzsp = FindViewById<Button>(Resource.Id.main_search_btn_dzsp);
 
             if (mDataAdapter1 != null)
             {
@@ -96,6 +99,7 @@ namespace alsavex
             main_search_btn_rxjp.Visibility = ViewStates.Gone;
             main_search_btn_xpss.Visibility = ViewStates.Gone;
             main_search_btn_dzsp.Visibility = ViewStates.Gone;
+            NetworkManager.ProductCategoryListAsk();
             int length = 3;
             if (NetworkManager.ProductCategoryList.Count < 3)
             {

@@ -335,7 +335,7 @@ namespace alsavex
             // LoadData gets no base URL, so relative kindeditor paths are made absolute here. A
             // path that already began with a slash, such as "/kindeditor/a.jpg", turns into
             // "/http:…/kindeditor/a.jpg", and the next line removes that leading slash.
-            cpsm = cpsm.Replace("kindeditor/", "http://203.0.113.10:3339/kindeditor/");
+            cpsm = cpsm.Replace("kindeditor/", Defines.Address("http://203.0.113.10:3339/kindeditor/"));
             // Must run after the kindeditor rewrite, because "/http:" only appears once that
             // rewrite has run.
             cpsm = cpsm.Replace("/http:", "http:");

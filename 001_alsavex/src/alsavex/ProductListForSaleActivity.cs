@@ -107,6 +107,7 @@ namespace alsavex
 
 				//定义获取函数
 				load.GetDataFanc = delegate() {
+					load.listTmp.Clear();
 					int ret = NetworkManager.FindProductForConditionAsk (load.PageIndex, serchStr,"",0, ref load.listTmp);
 					return ret;
 				};

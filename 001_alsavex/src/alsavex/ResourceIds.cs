@@ -492,6 +492,9 @@ namespace alsavex
 			public const int vplan = 0x7F070513;
 			public const int webView = 0x7F070514;
 			public const int zffs = 0x7F070515;
+			public const int main_search_btn_rxjp = 0x7F070560;
+			public const int main_search_btn_xpss = 0x7F070561;
+			public const int main_search_btn_dzsp = 0x7F070562;
 		}
 		public partial class Layout
 		{
