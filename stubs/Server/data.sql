@@ -148,7 +148,7 @@ INSERT INTO sczcjtb (QSJE, JSJE, FLBL) VALUES (0, 50000, 0.01), (50000, 100000, 
 UPDATE spb SET SCZC = '1' WHERE ID IN (4, 6);
 UPDATE spb SET SCZC = '2', JF = 10, JFSM = '每箱积10分' WHERE ID = 7;
 
--- my orders (job 8): the order to pay has a second line; a received order already commented and a cancelled one
+-- my orders (job 8): the order to pay has a second line; a received order already commented and a cancelled one; deliveries
 INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (1, 3, 25, 2);
 UPDATE ddb SET HJJE = 178 WHERE ID = 1;
 INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, ZFFS, SHR, SHRDH, YB, XXDZ, SFPJ) VALUES
@@ -163,6 +163,8 @@ INSERT INTO clb (ID, SHOWNAME, PARENTID, TITLE, PX) VALUES
 -- jobs 4 and 5: each product sits in a sub-category (浓香 11, 酱香 12, 红 21, 白 22, 整箱啤酒 32); a category takes in its sub-categories' products
 UPDATE spb SET SPLBBID = CASE WHEN ID IN (1, 2, 3, 9) THEN 11 WHEN ID = 8 THEN 12 WHEN ID IN (4, 10) THEN 21 WHEN ID = 5 THEN 22 ELSE 32 END;
 INSERT INTO spplb (DDID, SPID, HYBID, NM, PLLR, PF, CJSJ) VALUES (5, 2, 1, '0', '送货很快', 5, '2024-03-10 12:00:00');
+UPDATE ddb SET WLGS = '中国邮政EMS', WLBH = 'EA123456789CN' WHERE ID = 3;
+UPDATE ddb SET WLGS = '商家配送' WHERE ID IN (4, 5);
 -- jobs 6 and 7, cart, order and pay: the shops to pick an order up at
 INSERT INTO mdb (ID, MC, DH, DZ, JD, WD) VALUES (1, '华远西湖门店', '0571-88881111', '杭州市西湖区文三路8号', 120.13, 30.28),
  (2, '华远滨江门店', '0571-88882222', '杭州市滨江区江南大道9号', 120.21, 30.21);
@@ -171,3 +173,18 @@ INSERT INTO hdzqb (ID, MC, HDTP, HDMS, PX, SCBZ) VALUES
  (1, '春季白酒节', 'images/activity/1.png', '<p>华远白酒满两瓶送酒杯</p>', 1, 0),
  (2, '干红品鉴会', 'images/activity/2.png', '<p>西湖干红买二赠一</p>', 2, 0),
  (3, '冬季啤酒节', 'images/activity/3.png', '<p>已结束</p>', 3, 1);
+-- jobs 12 and 13, chat: 13800000001's read history with the shop's service, longer than a page of ten; the unread answer stays the last
+INSERT INTO kfxxb (HYID, KFZH, SJBS, XXNR, FSFX, YDZT, XXSJ) VALUES
+ (1, 'kf001', '1_1', '你好，请问华远陈酿有货吗', '0', '1', '2024-03-01 09:00:00'),
+ (1, 'kf001', 'kf001_2', '您好，有货，500ml装', '1', '1', '2024-03-01 09:01:00'),
+ (1, 'kf001', '1_3', '整箱怎么卖', '0', '1', '2024-03-01 09:02:00'),
+ (1, 'kf001', 'kf001_4', '整箱六瓶，按会员价计', '1', '1', '2024-03-01 09:03:00'),
+ (1, 'kf001', '1_5', '能送到西湖区吗', '0', '1', '2024-03-01 09:04:00'),
+ (1, 'kf001', 'kf001_6', '可以，次日送达', '1', '1', '2024-03-01 09:05:00'),
+ (1, 'kf001', '1_7', '好的，我下单了', '0', '1', '2024-03-01 09:06:00'),
+ (1, 'kf001', 'kf001_8', '收到，订单DD20240002', '1', '1', '2024-03-01 09:07:00'),
+ (1, 'kf001', '1_9', '什么时候发货', '0', '1', '2024-03-02 10:00:00'),
+ (1, 'kf001', 'kf001_10', '正在备货', '1', '1', '2024-03-02 10:01:00'),
+ (1, 'kf001', '1_11', '谢谢', '0', '1', '2024-03-02 10:02:00'),
+ (1, 'kf001', '1_12', '请发货后告诉我', '0', '1', '2024-03-02 10:03:00');
+UPDATE kfxxb SET ID = (SELECT max(ID) + 1 FROM kfxxb) WHERE SJBS = 'kf001_1';

@@ -40,6 +40,24 @@ namespace alsavex.Tests
     
 
         [Fact]
+        public void PayingEndsUnpaidAndABankTransferNoteLeavesTheOrderWaitingForTheMoney()
+        {
+            Orders("layout_iv_daifukuan");
+            var screen = device.Run("click btn_pay in feedback_history 1");
+            Assert.Contains("TextView#tv_money \"178.00\"", screen);
+            screen = device.Run("click Layout_alipay");
+            Assert.Contains("[toast] 用户取消支付", screen);
+            Assert.Contains("TextView#listitem_myorder_orderstatus \"待付款\"", screen);
+
+            screen = device.Run("click btn_pay in feedback_history 1", "click Layout_transfer");
+            Assert.Contains("TextView#tv_ordercode \"DD20240001\"", screen);
+            screen = device.Run("type et_text 已转账 张三 工行", "click btn_ok");
+            Assert.Contains("TextView#listitem_myorder_orderstatus \"等待汇款确认\"", screen);
+            Assert.Contains("TextView#tv_paytype \"银行转账\"", screen);
+            Assert.DoesNotContain("btn_pay", screen);
+        }
+
+        [Fact]
         public void CancellingAsksFirstThenTheOrderLeavesItsStateWhichShowsNoOrders()
         {
             Orders("layout_iv_daifukuan");
@@ -85,6 +103,28 @@ namespace alsavex.Tests
             screen = device.Run("click llt_item in feedback_history 0", "click product_info in listView 0", "click layout_comment");
             Assert.Contains("口感很好", screen);
             Assert.Contains("张三", screen);
+        }
+    
+
+        [Fact]
+        public void OlderScreensListOrdersByStateAndConfirmReceiptFromTheDetails()
+        {
+            device.StartAndSignIn();
+            Assert.Contains("TextView#tview_itemTitle \"待处理订单\"", device.Run("start PendingOrdersActivity"));
+            var screen = device.Run("back", "start AfterReceivingOrdersActivity");
+            Assert.Contains("TextView#ordernumber \"DD20240002\"", screen);
+            Assert.Contains("TextView#price \"￥：178.00\"", screen);
+            Assert.DoesNotContain("DD20240003", screen);
+            Assert.Contains("EditText#ddzt \"待发货\"", device.Run("click chakan in listview 0"));
+
+            screen = device.Run("back", "back", "start HasReceivedOrdersActivity");
+            Assert.Contains("TextView#tv_ordernumber \"DD20240003\"", screen);
+            Assert.DoesNotContain("DD20240002", screen);
+            screen = device.Run("click btn_details in listMainListView 0", "click btn_ok");
+            Assert.Contains("[toast] 发货成功成功！", screen);
+            screen = device.Run("back", "tab 3", "click layout_iv_daishouhuo");
+            Assert.Contains("\"待收货(0)\"", screen);
+            Assert.Contains("\"待评价(2)\"", screen);
         }
     }
 }
