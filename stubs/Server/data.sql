@@ -165,6 +165,10 @@ UPDATE spb SET SPLBBID = CASE WHEN ID IN (1, 2, 3, 9) THEN 11 WHEN ID = 8 THEN 1
 INSERT INTO spplb (DDID, SPID, HYBID, NM, PLLR, PF, CJSJ) VALUES (5, 2, 1, '0', '送货很快', 5, '2024-03-10 12:00:00');
 UPDATE ddb SET WLGS = '中国邮政EMS', WLBH = 'EA123456789CN' WHERE ID = 3;
 UPDATE ddb SET WLGS = '商家配送' WHERE ID IN (4, 5);
+-- five more cancelled orders, so that all the orders take two pages of ten
+INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, SHR, SHRDH, YB, XXDZ)
+  SELECT ID + 6, printf('DD2024%04d', ID + 6), 1, 5, 18, SHR, SHRDH, YB, XXDZ FROM ddb WHERE ID BETWEEN 1 AND 5;
+INSERT INTO ddmxb (DDID, SPBID, JG, SL) SELECT ID, 9, 18, 1 FROM ddb WHERE ID BETWEEN 7 AND 11;
 -- jobs 6 and 7, cart, order and pay: the shops to pick an order up at
 INSERT INTO mdb (ID, MC, DH, DZ, JD, WD) VALUES (1, '华远西湖门店', '0571-88881111', '杭州市西湖区文三路8号', 120.13, 30.28),
  (2, '华远滨江门店', '0571-88882222', '杭州市滨江区江南大道9号', 120.21, 30.21);

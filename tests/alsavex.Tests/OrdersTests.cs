@@ -40,6 +40,17 @@ namespace alsavex.Tests
     
 
         [Fact]
+        public void AllOrdersComeTenOrdersAPageEachOnce()
+        {
+            var screen = Orders("p_my_orders");
+            Assert.Contains("TextView#listitem_myorder_ordercode \"DD20240011\"", screen);
+            // The eleventh order, the only one of the second page, once; its two lines are the last items.
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(screen, "\"DD20240001\""));
+            Assert.Contains("[11]", screen);
+            Assert.DoesNotContain("[12]", screen);
+        }
+
+        [Fact]
         public void PayingEndsUnpaidAndABankTransferNoteLeavesTheOrderWaitingForTheMoney()
         {
             Orders("layout_iv_daifukuan");
