@@ -1,5 +1,6 @@
 // Stands in for the shop server that the app's CFDL library talks to: it logs devices in (packet 300), runs the named
-// procedures (302) on an in-memory SQLite shop made from schema.sql and data.sql, and sends and takes images (306, 307).
+// procedures (302) on an in-memory SQLite shop made from schema.sql and data.sql, and sends and takes images (306, 307);
+// the shop's back office acts on the same shop through office/*.sql (Office).
 // Wire: one JSON line a request {"cmd":N,"body":"..."} and one a reply {"ercode":N,"datalist":[...]|null,"key":"..."};
 // a line {"push":"..."} is a notice sent on its own to a connection logged in as a listener (logonType 5).
 using System;

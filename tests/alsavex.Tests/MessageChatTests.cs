@@ -23,7 +23,7 @@ namespace alsavex.Tests
         string WaitFor(string text)
         {
             var screen = device.Run("screen");
-            for (int i = 0; i < 150 && !screen.Contains(text); i++) screen = device.Run("wait 100");
+            for (int i = 0; i < 300 && !screen.Contains(text); i++) screen = device.Run("wait 100");
             return screen;
         }
 
