@@ -1,6 +1,7 @@
 // The shop's own web side that the app reaches over HTTP (pay handlers, upgrade config, pages), on one loopback port
 // (WebPort) beside the socket server. Each page is a method of this class marked [Page("/path")]; it gets the request
-// and answers the body. Any port the app names for these addresses reaches this one through the setting ALSAVEX_WEB_PORT.
+// and answers the body; a path ending in / serves each file of that folder that no page of its own names. Any port
+// the app names for these addresses reaches this one through the setting ALSAVEX_WEB_PORT.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -56,7 +57,8 @@ namespace ShopServer
                     MethodInfo page;
                     try
                     {
-                        if (pages.TryGetValue(c.Request.Url.AbsolutePath, out page))
+                        string path = c.Request.Url.AbsolutePath;
+                        if (pages.TryGetValue(path, out page) || pages.TryGetValue(path.Substring(0, path.LastIndexOf('/') + 1), out page))
                         {
                             object o = page.Invoke(this, new object[] { c.Request });
                             body = o as byte[] ?? Encoding.UTF8.GetBytes(Convert.ToString(o) ?? "");

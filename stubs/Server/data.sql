@@ -158,3 +158,5 @@ INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (5, 2, 228, 1), (6, 9, 18, 1);
 -- jobs 6 and 7, cart, order and pay: the shops to pick an order up at
 INSERT INTO mdb (ID, MC, DH, DZ, JD, WD) VALUES (1, '华远西湖门店', '0571-88881111', '杭州市西湖区文三路8号', 120.13, 30.28),
  (2, '华远滨江门店', '0571-88882222', '杭州市滨江区江南大道9号', 120.21, 30.21);
+-- jobs 9-11 (upgrade): the package of the app's own version (AndroidManifest versionCode 1)
+INSERT INTO appbb (BBH, URL, DATA) VALUES (1, 'http://127.0.0.1/alsavex/alsavex_1.apk', X'504B0506000000000000000000000000000000000000');

@@ -137,5 +137,25 @@ namespace alsavex.Tests
             device.StartApp();
             Assert.StartsWith("alsavex.MainTabsActivity", Run("click id_1_2"));
         }
+
+        [Fact]
+        public void VersionCheckFindsTheAppUpToDateThenDownloadsANewerPackage()
+        {
+            device.StartAndSignIn();
+            Assert.Contains("TextView#tv_version \"v1.0\"", Run("tab 3", "click relativeLayout_aboutUs"));
+            Assert.Contains("TextView#about_tv_appname \"华远酒e批\"", Run("click layout_version"));
+            // The check polls for the config every 300 ms.
+            Assert.Contains("[toast] 当前APP为最新版!", Run("click about_btn_upadte") + Run("wait 700"));
+
+            var package = new byte[] { 0x50, 0x4B, 5, 6, 42 };
+            using (var http = new System.Net.Http.HttpClient())
+                http.PostAsync($"http://127.0.0.1:{Environment.GetEnvironmentVariable("ALSAVEX_WEB_PORT")}/alsavex/alsavex_2.apk",
+                    new System.Net.Http.ByteArrayContent(package)).Result.EnsureSuccessStatusCode();
+            Assert.Contains("[dialog] 更新提示: 检测到更新，请先更新后再继续使用", Run("click about_btn_upadte") + Run("wait 700"));
+            // Accepted, the package downloads (under a progress dialog) into the device's storage and is handed to the installer.
+            string apk = System.IO.Path.Combine(Device.Phone.DataFolder, "sdcard", "alsavex.apk");
+            Assert.Contains("(no activity for android.intent.action.VIEW file://" + apk + ")", Run("dialog 确认") + Run("wait 1500"));
+            Assert.Equal(package, System.IO.File.ReadAllBytes(apk));
+        }
     }
 }

@@ -34,7 +34,7 @@ namespace alsavex
 
             string remoteFileUrl = this.GetString(Resource.String.upgradconfig_server);
 
-            string filePath = this.GetString(Resource.String.store_photo_folder_upgrade);
+            string filePath = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath + this.GetString(Resource.String.store_photo_folder_upgrade);
             WebClient w = new WebClient();
             w.DownloadDataCompleted +=
              delegate(object sender, DownloadDataCompletedEventArgs e)
@@ -62,7 +62,7 @@ namespace alsavex
                 };
             // 为WebClient设置编码以解决下载txt文件后中文乱码的问题 
             w.Encoding = System.Text.Encoding.UTF8;
-            w.DownloadDataAsync(new Uri(remoteFileUrl)); // 执行Url异步请求
+            w.DownloadDataAsync(new Uri(Defines.Address(remoteFileUrl))); // 执行Url异步请求
             #endregion
         }
 
@@ -104,7 +104,7 @@ namespace alsavex
             string remoteFileUrl ;
             remoteFileUrl = AppUpgradeConfigService.downlaodPath;
             
-                string filePath = this.GetString(Resource.String.store_photo_folder_apk);
+                string filePath = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath + this.GetString(Resource.String.store_photo_folder_apk);
                 WebClient w = new WebClient();
                 w.DownloadDataCompleted +=
                     delegate(object sender, DownloadDataCompletedEventArgs e)
@@ -130,11 +130,13 @@ namespace alsavex
                         Thread.Sleep(100);
                         if (progress > 99)
                             progress = 99;
-                        DownLoadingAction(progress);
+                        // A progress event may come after the download completed; it must not take back the 100.
+                        if (_CurrentProgress < 100)
+                            DownLoadingAction(progress);
                     };
                 // 为WebClient设置编码以解决下载txt文件后中文乱码的问题 
                 w.Encoding = System.Text.Encoding.UTF8;
-                w.DownloadDataAsync(new Uri(remoteFileUrl)); // 执行Url异步请求
+                w.DownloadDataAsync(new Uri(Defines.Address(remoteFileUrl))); // 执行Url异步请求
             #endregion
             
         }
@@ -174,7 +176,7 @@ namespace alsavex
         public static void InstallNewApk(Activity m_Context)
         {
             Intent install = new Intent(Intent.ActionView);
-            string filePath=m_Context.Resources.GetString(Resource.String.store_photo_folder_apk);
+            string filePath=Android.OS.Environment.ExternalStorageDirectory.AbsolutePath + m_Context.Resources.GetString(Resource.String.store_photo_folder_apk);
             Android.Net.Uri uri = Android.Net.Uri.Parse("file://" + filePath);
             install.SetDataAndType(uri, "application/vnd.android.package-archive");
             install.SetFlags(ActivityFlags.NewTask);

@@ -42,6 +42,7 @@ namespace alsavex
             activity = (Activity)@params[0];
 
             Intent serviceIntent = new Intent(activity, typeof(AppUpgradeConfigService));
+            AppUpgradeConfigService.downlaodPath = "";
             activity.StartService(serviceIntent);
             while (true)
             {
