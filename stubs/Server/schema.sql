@@ -113,6 +113,8 @@ BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;
 CREATE TRIGGER shdzb_update_valid BEFORE UPDATE OF SHRMC, SHRDH ON shdzb
 WHEN trim(NEW.SHRMC) = '' OR NEW.SHRDH NOT GLOB '1[3-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9]'
 BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;
+-- jobs 4 and 5: the series (LB 0, 1, 2) a product category shows under in the brand zone
+ALTER TABLE splbb ADD COLUMN LB INTEGER NOT NULL DEFAULT 0;
 -- jobs 6 and 7, cart, order and pay: JSBZ 1 on the cart lines chosen for the order being made (HT_Order_Refresh);
 -- ddb: YHJE the money taken off for integral, FPTT the invoice title ('' none), ZZBZ the note of a bank transfer;
 -- ddsyxx the member's last order choices; mdb the shops to pick an order up at
@@ -124,5 +126,11 @@ CREATE TABLE ddsyxx (HYID TEXT PRIMARY KEY, DZID TEXT, ZFFS TEXT, PSFS TEXT, PSR
   FPTTLX TEXT, FPTT TEXT, FPJSFS TEXT, FPLXR TEXT, FPDH TEXT, FPDZ TEXT, FPSJ TEXT, FPYX TEXT, FPNRLX TEXT);
 CREATE TABLE mdb (ID INTEGER PRIMARY KEY, MC TEXT NOT NULL, DH TEXT NOT NULL DEFAULT '', DZ TEXT NOT NULL DEFAULT '', JD REAL NOT NULL DEFAULT 0,
   WD REAL NOT NULL DEFAULT 0, SCBZ INTEGER NOT NULL DEFAULT 0);
+-- jobs 4 and 5: the activity zone (hdzqb): MC the name, HDTP the picture, HDMS the description (HTML), FWURL a link, PX the order
+CREATE TABLE hdzqb (ID INTEGER PRIMARY KEY, MC TEXT NOT NULL, HDTP TEXT NOT NULL DEFAULT '', HDMS TEXT NOT NULL DEFAULT '', FWURL TEXT NOT NULL DEFAULT '',
+  PX INTEGER NOT NULL DEFAULT 0, SCBZ INTEGER NOT NULL DEFAULT 0);
+-- job 8, my orders: ddb WLGS the delivery company ('商家配送' the shop's own), WLBH its tracking number
+ALTER TABLE ddb ADD COLUMN WLGS TEXT NOT NULL DEFAULT '';
+ALTER TABLE ddb ADD COLUMN WLBH TEXT NOT NULL DEFAULT '';
 -- jobs 9-11 (upgrade): the app's packages on the web side (AppPackages.cs): BBH the version code, URL where it is
 CREATE TABLE appbb (BBH INTEGER PRIMARY KEY, URL TEXT NOT NULL, DATA BLOB NOT NULL);
