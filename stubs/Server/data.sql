@@ -158,3 +158,22 @@ INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (5, 2, 228, 1), (6, 9, 18, 1);
 -- jobs 6 and 7, cart, order and pay: the shops to pick an order up at
 INSERT INTO mdb (ID, MC, DH, DZ, JD, WD) VALUES (1, '华远西湖门店', '0571-88881111', '杭州市西湖区文三路8号', 120.13, 30.28),
  (2, '华远滨江门店', '0571-88882222', '杭州市滨江区江南大道9号', 120.21, 30.21);
+-- job 15, the dealer 张三酒行 (managed by 13800000001) also serves 赵六; their sign-ins, clicks and follows; this month 王五's
+-- received order and 赵六's order to send; three received orders settled in two settlements (January to confirm, December paid)
+UPDATE jxsb SET YJBL = 0.05, TCBL = 0.02 WHERE ID = 1;
+INSERT INTO hyb (ID, DLZH, DLMM, XM, SJH, DZYX, XB, AREAID, PHOTO1) VALUES (14, '13800000014', md5('123456'), '赵六', '13800000014', 'zhaoliu@example.com', '男', '111', 'upload/14/license.png');
+INSERT INTO jxshyb (JXSID, HYID) VALUES (1, 14);
+INSERT INTO hybdl (HYID, LX) VALUES ('3', 1), ('3', 1), ('3', 1), ('14', 1);
+INSERT INTO hybdjsp (HYID, SPID) VALUES ('3', 1), ('3', 4), ('14', 6);
+INSERT INTO wdgzb (HYBID, GZLB, SPBID, GZJG) VALUES (3, '0', 4, '158.00');
+INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, ZFFS, SHR, SHRDH, YB, XXDZ, CJSJ) VALUES
+ (101, 'DD20240101', 3, 4, 256, '1', '王五', '13800000003', '210018', '南京市玄武区中山路8号', datetime('now','localtime')),
+ (102, 'DD20240102', 14, 1, 158, '1', '赵六', '13800000014', '310013', '杭州市西湖区文三路9号', datetime('now','localtime')),
+ (103, 'DD20240103', 14, 4, 198, '1', '赵六', '13800000014', '310013', '杭州市西湖区文三路9号', '2024-01-10 10:00:00'),
+ (104, 'DD20240104', 14, 4, 198, '1', '赵六', '13800000014', '310013', '杭州市西湖区文三路9号', '2024-01-20 15:00:00'),
+ (105, 'DD20240105', 3, 4, 228, '1', '王五', '13800000003', '210018', '南京市玄武区中山路8号', '2023-12-15 09:00:00');
+INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (101, 1, 128, 2), (102, 4, 158, 1), (103, 6, 99, 2), (104, 7, 66, 3), (105, 2, 228, 1);
+INSERT INTO jsdb (ID, JSDH, JXSID, PAREAID, CAREAID, AREAID, BTIME, ETIME, ZFBSXF, WXSXF, YLSXF, ZT) VALUES
+ (1, 'JSD20240101', 1, '1', '11', '111', '2024-01-01', '2024-01-31', 1.19, 0, 0, 1),
+ (2, 'JSD20231201', 1, '1', '11', '111', '2023-12-01', '2023-12-31', 0, 0, 1.37, 3);
+INSERT INTO jsdmxb (JSDID, DDID, QRSHSJ) VALUES (1, 103, '2024-01-12 09:00:00'), (1, 104, '2024-01-22 11:30:00'), (2, 105, '2023-12-18 16:00:00');

@@ -124,3 +124,23 @@ CREATE TABLE ddsyxx (HYID TEXT PRIMARY KEY, DZID TEXT, ZFFS TEXT, PSFS TEXT, PSR
   FPTTLX TEXT, FPTT TEXT, FPJSFS TEXT, FPLXR TEXT, FPDH TEXT, FPDZ TEXT, FPSJ TEXT, FPYX TEXT, FPNRLX TEXT);
 CREATE TABLE mdb (ID INTEGER PRIMARY KEY, MC TEXT NOT NULL, DH TEXT NOT NULL DEFAULT '', DZ TEXT NOT NULL DEFAULT '', JD REAL NOT NULL DEFAULT 0,
   WD REAL NOT NULL DEFAULT 0, SCBZ INTEGER NOT NULL DEFAULT 0);
+-- job 15, dealers: YJBL the shop's commission on what the dealer's members bought, TCBL the dealer's bonus on it;
+-- a sent order's express company and code (KDGS, KDDH)
+ALTER TABLE jxsb ADD COLUMN YJBL REAL NOT NULL DEFAULT 0;
+ALTER TABLE jxsb ADD COLUMN TCBL REAL NOT NULL DEFAULT 0;
+ALTER TABLE ddb ADD COLUMN KDGS TEXT NOT NULL DEFAULT '';
+ALTER TABLE ddb ADD COLUMN KDDH TEXT NOT NULL DEFAULT '';
+-- settlements (jsdb) of a dealer for a period, with the pay fees of its orders; ZT 1 to confirm, 2 confirmed, 3 paid;
+-- jsdmxb the received orders each settles and when they were received
+CREATE TABLE jsdb (ID INTEGER PRIMARY KEY, JSDH TEXT NOT NULL, JXSID INTEGER NOT NULL, PAREAID TEXT NOT NULL DEFAULT '', CAREAID TEXT NOT NULL DEFAULT '',
+  AREAID TEXT NOT NULL DEFAULT '', BTIME TEXT NOT NULL, ETIME TEXT NOT NULL, ZFBSXF REAL NOT NULL DEFAULT 0, WXSXF REAL NOT NULL DEFAULT 0,
+  YLSXF REAL NOT NULL DEFAULT 0, ZT INTEGER NOT NULL DEFAULT 1, CJSJ TEXT NOT NULL DEFAULT (datetime('now','localtime')));
+CREATE TABLE jsdmxb (JSDID INTEGER NOT NULL, DDID INTEGER NOT NULL, QRSHSJ TEXT NOT NULL, PRIMARY KEY (JSDID, DDID));
+-- the lines a settlement settles: money, the shop's commission and the dealer's bonus of each
+CREATE VIEW jsdmx AS SELECT j.ID AS JSDID, o.DDBH, o.CJSJ, x.QRSHSJ, s.SPMC, m.SL, m.JG, m.JG * m.SL AS JE, r.YJBL, r.TCBL,
+  round(m.JG * m.SL * r.YJBL, 2) AS YJ, round(m.JG * m.SL * r.TCBL, 2) AS TCJE, m.ID AS MXID
+  FROM jsdb j JOIN jxsb r ON r.ID = j.JXSID JOIN jsdmxb x ON x.JSDID = j.ID JOIN ddb o ON o.ID = x.DDID
+  JOIN ddmxb m ON m.DDID = o.ID JOIN spb s ON s.ID = m.SPBID;
+-- only an order to send is sent (gets its express)
+CREATE TRIGGER ddb_send_valid BEFORE UPDATE OF KDDH ON ddb WHEN OLD.ZT <> 1 OR OLD.SCBZ <> 0
+BEGIN SELECT RAISE(ABORT, '订单不是待发货'); END;

@@ -39,6 +39,9 @@ namespace alsavex.Tests
             screen = device.Run("click btn_ok");
             Assert.StartsWith("alsavex.MySupporInfoActiviy", screen);
             Assert.Contains("TextView#tv_money_current \"目前累量积分为 0-5万 级，返利比例1%\\n累量积分：4.15 分   定量积分：10.00 分\"", screen);
+            screen = device.Run("click layout_title1");
+            Assert.StartsWith("alsavex.HtmlViewActivity", screen);
+            Assert.Contains("TextView#htmlView_title \"积分如何使用\"", screen);
         }
     }
 }

@@ -306,6 +306,13 @@ namespace Android.Widget
         public void SetOnCheckedChangeListener(IOnCheckedChangeListener l) => listener = l;
         public int CheckedRadioButtonId { get; private set; } = -1;
 
+        /// <summary>A button added checked (android:checked in a layout) is the group's checked one, as Android's addView makes it.</summary>
+        public override void AddView(Android.Views.View child, int index)
+        {
+            base.AddView(child, index);
+            if (child is RadioButton r && r.Checked) ChildChecked(r);
+        }
+
         public void Check(int id)
         {
             if (FindViewById(id) is CompoundButton b) b.Checked = true;
