@@ -113,6 +113,8 @@ BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;
 CREATE TRIGGER shdzb_update_valid BEFORE UPDATE OF SHRMC, SHRDH ON shdzb
 WHEN trim(NEW.SHRMC) = '' OR NEW.SHRDH NOT GLOB '1[3-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9]'
 BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;
+-- jobs 4 and 5: the series (LB 0, 1, 2) a product category shows under in the brand zone
+ALTER TABLE splbb ADD COLUMN LB INTEGER NOT NULL DEFAULT 0;
 -- jobs 6 and 7, cart, order and pay: JSBZ 1 on the cart lines chosen for the order being made (HT_Order_Refresh);
 -- ddb: YHJE the money taken off for integral, FPTT the invoice title ('' none), ZZBZ the note of a bank transfer;
 -- ddsyxx the member's last order choices; mdb the shops to pick an order up at
@@ -124,12 +126,12 @@ CREATE TABLE ddsyxx (HYID TEXT PRIMARY KEY, DZID TEXT, ZFFS TEXT, PSFS TEXT, PSR
   FPTTLX TEXT, FPTT TEXT, FPJSFS TEXT, FPLXR TEXT, FPDH TEXT, FPDZ TEXT, FPSJ TEXT, FPYX TEXT, FPNRLX TEXT);
 CREATE TABLE mdb (ID INTEGER PRIMARY KEY, MC TEXT NOT NULL, DH TEXT NOT NULL DEFAULT '', DZ TEXT NOT NULL DEFAULT '', JD REAL NOT NULL DEFAULT 0,
   WD REAL NOT NULL DEFAULT 0, SCBZ INTEGER NOT NULL DEFAULT 0);
--- job 15, dealers: YJBL the shop's commission on what the dealer's members bought, TCBL the dealer's bonus on it;
--- a sent order's express company and code (KDGS, KDDH)
+-- job 8, my orders: ddb WLGS the delivery company ('商家配送' the shop's own), WLBH its tracking number
+ALTER TABLE ddb ADD COLUMN WLGS TEXT NOT NULL DEFAULT '';
+ALTER TABLE ddb ADD COLUMN WLBH TEXT NOT NULL DEFAULT '';
+-- job 15, dealers: YJBL the shop's commission on what the dealer's members bought, TCBL the dealer's bonus on it
 ALTER TABLE jxsb ADD COLUMN YJBL REAL NOT NULL DEFAULT 0;
 ALTER TABLE jxsb ADD COLUMN TCBL REAL NOT NULL DEFAULT 0;
-ALTER TABLE ddb ADD COLUMN KDGS TEXT NOT NULL DEFAULT '';
-ALTER TABLE ddb ADD COLUMN KDDH TEXT NOT NULL DEFAULT '';
 -- settlements (jsdb) of a dealer for a period, with the pay fees of its orders; ZT 1 to confirm, 2 confirmed, 3 paid;
 -- jsdmxb the received orders each settles and when they were received
 CREATE TABLE jsdb (ID INTEGER PRIMARY KEY, JSDH TEXT NOT NULL, JXSID INTEGER NOT NULL, PAREAID TEXT NOT NULL DEFAULT '', CAREAID TEXT NOT NULL DEFAULT '',
@@ -141,6 +143,3 @@ CREATE VIEW jsdmx AS SELECT j.ID AS JSDID, o.DDBH, o.CJSJ, x.QRSHSJ, s.SPMC, m.S
   round(m.JG * m.SL * r.YJBL, 2) AS YJ, round(m.JG * m.SL * r.TCBL, 2) AS TCJE, m.ID AS MXID
   FROM jsdb j JOIN jxsb r ON r.ID = j.JXSID JOIN jsdmxb x ON x.JSDID = j.ID JOIN ddb o ON o.ID = x.DDID
   JOIN ddmxb m ON m.DDID = o.ID JOIN spb s ON s.ID = m.SPBID;
--- only an order to send is sent (gets its express)
-CREATE TRIGGER ddb_send_valid BEFORE UPDATE OF KDDH ON ddb WHEN OLD.ZT <> 1 OR OLD.SCBZ <> 0
-BEGIN SELECT RAISE(ABORT, '订单不是待发货'); END;
