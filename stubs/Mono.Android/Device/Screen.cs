@@ -37,6 +37,13 @@ namespace Device
                 case "quit": ExitApp(0); return null;
                 case "wait": Thread.Sleep(int.Parse(w[1])); return null;
                 case "back": OnUi(Back); return null;
+                case "hold": // a finger held on the view for MS milliseconds, then lifted
+                    OnUi(() => Find(w[1]).Finger(MotionEventActions.Down));
+                    Thread.Sleep(int.Parse(w[2]));
+                    return OnUi(() => { Find(w[1]).Finger(MotionEventActions.Up); return (string)null; });
+                case "boot": // the phone has started: BOOT_COMPLETED goes to the app's receivers
+                    SendBroadcast(Application, new Android.Content.Intent("android.intent.action.BOOT_COMPLETED"));
+                    return null;
                 case "click" when w.Length >= 5 && w[2] == "in":
                     return OnUi(() => { var item = Item(w[3], int.Parse(w[4])); var v = Find(item, w[1]); v.Tap(); return (string)null; });
                 case "click": return OnUi(() => { Find(w[1]).Tap(); return (string)null; });
@@ -64,13 +71,16 @@ namespace Device
                         if (!view.Tap()) list.PerformItemClick(view, n + headers, list.GetItemIdAtPosition(n));
                         return (string)null;
                     });
-                case "start": // as `adb shell am start`: an activity of the app by its class name, over the top one
+                case "start": // as `adb shell am start`: an activity of the app by its class name, over the top one, with KEY=VALUE string extras
                     return OnUi(() =>
                     {
                         var t = w.Length > 1 ? app?.GetType(w[1]) ?? app?.GetType("alsavex." + w[1]) : null;
                         if (t == null || !typeof(Activity).IsAssignableFrom(t)) return "no activity " + (w.Length > 1 ? w[1] : "");
                         Android.Content.Context from = (Android.Content.Context)Top ?? Application;
-                        StartActivity(from, new Android.Content.Intent(from, t), -1);
+                        var intent = new Android.Content.Intent(from, t);
+                        foreach (var extra in w.Skip(2).Where(x => x.IndexOf('=') > 0)) // string extras, as `am start --es KEY VALUE`
+                            intent.PutExtra(extra.Substring(0, extra.IndexOf('=')), extra.Substring(extra.IndexOf('=') + 1));
+                        StartActivity(from, intent, -1);
                         return null;
                     });
                 case "dialog":
