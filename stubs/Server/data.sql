@@ -165,6 +165,10 @@ UPDATE spb SET SPLBBID = CASE WHEN ID IN (1, 2, 3, 9) THEN 11 WHEN ID = 8 THEN 1
 INSERT INTO spplb (DDID, SPID, HYBID, NM, PLLR, PF, CJSJ) VALUES (5, 2, 1, '0', '送货很快', 5, '2024-03-10 12:00:00');
 UPDATE ddb SET WLGS = '中国邮政EMS', WLBH = 'EA123456789CN' WHERE ID = 3;
 UPDATE ddb SET WLGS = '商家配送' WHERE ID IN (4, 5);
+-- five more cancelled orders, so that all the orders take two pages of ten
+INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, SHR, SHRDH, YB, XXDZ)
+  SELECT ID + 6, printf('DD2024%04d', ID + 6), 1, 5, 18, SHR, SHRDH, YB, XXDZ FROM ddb WHERE ID BETWEEN 1 AND 5;
+INSERT INTO ddmxb (DDID, SPBID, JG, SL) SELECT ID, 9, 18, 1 FROM ddb WHERE ID BETWEEN 7 AND 11;
 -- jobs 6 and 7, cart, order and pay: the shops to pick an order up at
 INSERT INTO mdb (ID, MC, DH, DZ, JD, WD) VALUES (1, '华远西湖门店', '0571-88881111', '杭州市西湖区文三路8号', 120.13, 30.28),
  (2, '华远滨江门店', '0571-88882222', '杭州市滨江区江南大道9号', 120.21, 30.21);
@@ -187,6 +191,11 @@ INSERT INTO jsdb (ID, JSDH, JXSID, PAREAID, CAREAID, AREAID, BTIME, ETIME, ZFBSX
  (1, 'JSD20240101', 1, '1', '11', '111', '2024-01-01', '2024-01-31', 1.19, 0, 0, 1),
  (2, 'JSD20231201', 1, '1', '11', '111', '2023-12-01', '2023-12-31', 0, 0, 1.37, 3);
 INSERT INTO jsdmxb (JSDID, DDID, QRSHSJ) VALUES (1, 103, '2024-01-12 09:00:00'), (1, 104, '2024-01-22 11:30:00'), (2, 105, '2023-12-18 16:00:00');
+-- jobs 4 and 5: two activities in the zone (a third one withdrawn)
+INSERT INTO hdzqb (ID, MC, HDTP, HDMS, PX, SCBZ) VALUES
+ (1, '春季白酒节', 'images/activity/1.png', '<p>华远白酒满两瓶送酒杯</p>', 1, 0),
+ (2, '干红品鉴会', 'images/activity/2.png', '<p>西湖干红买二赠一</p>', 2, 0),
+ (3, '冬季啤酒节', 'images/activity/3.png', '<p>已结束</p>', 3, 1);
 -- jobs 12 and 13, chat: 13800000001's read history with the shop's service, longer than a page of ten; the unread answer stays the last
 INSERT INTO kfxxb (HYID, KFZH, SJBS, XXNR, FSFX, YDZT, XXSJ) VALUES
  (1, 'kf001', '1_1', '你好，请问华远陈酿有货吗', '0', '1', '2024-03-01 09:00:00'),
