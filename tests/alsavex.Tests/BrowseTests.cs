@@ -64,7 +64,7 @@ namespace alsavex.Tests
         }
 
         [Fact]
-        public void AProductWithNoStockOffersNoBuyingAndOneWithNoCommentsSaysSo()
+        public void NoStockOffersNoBuyingNoCommentsSaySoAndBuyingStopsAtTheStock()
         {
             device.StartAndSignIn();
             device.Run("click layout_search");
@@ -75,6 +75,15 @@ namespace alsavex.Tests
             Assert.Contains("TextView#tv_comment \"评论(0)\"", screen);
             screen = device.Run("click layout_comment");
             Assert.Contains("TextView#textview_empty_msg \"暂无评价\"", screen);
+
+            // Buying more than the region's stock (12 here) takes the quantity down to it; then the order opens.
+            device.Run("back", "back", "back");
+            Search("西湖干红");
+            device.Run("click product_info in gridview_product_list 0", "type edittext_sl 20");
+            screen = device.Run("click btn_ljgm");
+            Assert.Contains("[toast] 最大购买数量不能超过 12", screen);
+            Assert.Contains("EditText#edittext_sl \"12\"", screen);
+            Assert.Contains("TextView#product_num \"x 12\"", device.Run("click btn_ljgm"));
         }
         [Fact]
         public void BrandZoneListsASeriesCategoriesAndTheSeriesScreenFiltersByCategoryAndPrice()
