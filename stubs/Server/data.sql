@@ -128,6 +128,10 @@ INSERT INTO txmjgb (TXM, LY, JG) VALUES
 INSERT INTO askb (HYID, ASKTIME, ASKITEM1, ASKITEM2, ASKITEM3, ASKITEM4, ASKITEM5, REPLYTIME, REPLYCONTENT, REPLYED) VALUES
  (1, '2024-03-01 09:30:00', '酱香白酒', '华远', '53度', '500ml', '整箱', '2024-03-02 10:00:00', '华远珍藏白酒 1000ml 已上架，可在找酒中查看', 1),
  (1, '2024-03-05 14:20:00', '干红', '西湖', '12度', '750ml', '', '', '', 0);
+-- and ten of 2023, answered and read, so that the list takes two pages of ten
+WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 10)
+INSERT INTO askb (HYID, ASKTIME, ASKITEM1, ASKITEM2, REPLYTIME, REPLYCONTENT, REPLYED, REPLYREADED)
+SELECT 1, printf('2023-%02d-01 10:00:00', i), printf('啤酒%d号', i), '西湖', printf('2023-%02d-02 10:00:00', i), '已上架', 1, 1 FROM n;
 -- member news: twelve articles (two pages of ten), the newest first; the last one deleted
 INSERT INTO hyzxb (ID, BT, BTTP, BTNR, NR, SJ, WYDZXD, TPDZXD, SCBZ) VALUES
  (1, '白酒市场春节回顾', 'images/hyzx/1.png', '春节期间白酒动销平稳，中高端增长明显', '<p>春节期间白酒动销平稳，中高端增长明显。</p><p><img src="/kindeditor/attached/image/hyzx1.jpg" /></p>', '2024-01-15 09:00:00', 'http://news.example/hyzx/1.html', 'http://news.example/hyzx/1.png', 0),

@@ -27,6 +27,12 @@ namespace alsavex.Tests
             var screen = device.Run("click iv_but4");
             Assert.Contains("TextView#tv_ask \"干红 西湖 12度 750ml \"\n", screen);
             Assert.Contains(Answered + " bold", screen);
+            // Ten a page: a pull brings the two of January and February 2023, and the list then pulls no further.
+            Assert.Contains("[9]", screen);
+            Assert.DoesNotContain("[10]", screen);
+            screen = device.Run("pull pullToRefreshScrollView up");
+            Assert.Contains("[11]\n        LinearLayout#layout_item\n          TextView#tv_ask \"啤酒1号 西湖   \"\n          TextView#tv_time \"2023-01-01 10:00:00\"", screen);
+            Assert.Contains("! pullToRefreshScrollView does not pull up", device.Run("pull pullToRefreshScrollView up"));
 
             screen = device.Run("click layout_item in listview 1");
             Assert.StartsWith("alsavex.AskViewActivity", screen);

@@ -1,5 +1,5 @@
--- Ask_GetList(@p0 member id, @p1 page, @p2 page size, @p3, @p4, @p5 out): the member's questions, newest first; rows
+-- Ask_GetList(@p0 member id, @p1 page, @p2 page size, @p3, @p4, @p5 out): the member's questions, latest asked first; rows
 -- [ID, ASKTIME, ASKITEM1..5, REPLYTIME, REPLYCONTENT, REPLYED, REPLYREADED] (model.Ask.Create).
 SELECT ID, ASKTIME, ASKITEM1, ASKITEM2, ASKITEM3, ASKITEM4, ASKITEM5, REPLYTIME, REPLYCONTENT, REPLYED, REPLYREADED
-FROM askb WHERE HYID = CAST(@p0 AS INTEGER) ORDER BY ID DESC
+FROM askb WHERE HYID = CAST(@p0 AS INTEGER) ORDER BY ASKTIME DESC, ID DESC
 LIMIT CAST(@p2 AS INTEGER) OFFSET (max(CAST(@p1 AS INTEGER), 1) - 1) * CAST(@p2 AS INTEGER);
