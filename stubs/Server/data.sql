@@ -128,6 +128,10 @@ INSERT INTO txmjgb (TXM, LY, JG) VALUES
 INSERT INTO askb (HYID, ASKTIME, ASKITEM1, ASKITEM2, ASKITEM3, ASKITEM4, ASKITEM5, REPLYTIME, REPLYCONTENT, REPLYED) VALUES
  (1, '2024-03-01 09:30:00', '酱香白酒', '华远', '53度', '500ml', '整箱', '2024-03-02 10:00:00', '华远珍藏白酒 1000ml 已上架，可在找酒中查看', 1),
  (1, '2024-03-05 14:20:00', '干红', '西湖', '12度', '750ml', '', '', '', 0);
+-- and ten of 2023, answered and read, so that the list takes two pages of ten
+WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 10)
+INSERT INTO askb (HYID, ASKTIME, ASKITEM1, ASKITEM2, REPLYTIME, REPLYCONTENT, REPLYED, REPLYREADED)
+SELECT 1, printf('2023-%02d-01 10:00:00', i), printf('啤酒%d号', i), '西湖', printf('2023-%02d-02 10:00:00', i), '已上架', 1, 1 FROM n;
 -- member news: twelve articles (two pages of ten), the newest first; the last one deleted
 INSERT INTO hyzxb (ID, BT, BTTP, BTNR, NR, SJ, WYDZXD, TPDZXD, SCBZ) VALUES
  (1, '白酒市场春节回顾', 'images/hyzx/1.png', '春节期间白酒动销平稳，中高端增长明显', '<p>春节期间白酒动销平稳，中高端增长明显。</p><p><img src="/kindeditor/attached/image/hyzx1.jpg" /></p>', '2024-01-15 09:00:00', 'http://news.example/hyzx/1.html', 'http://news.example/hyzx/1.png', 0),
@@ -172,6 +176,25 @@ INSERT INTO ddmxb (DDID, SPBID, JG, SL) SELECT ID, 9, 18, 1 FROM ddb WHERE ID BE
 -- jobs 6 and 7, cart, order and pay: the shops to pick an order up at
 INSERT INTO mdb (ID, MC, DH, DZ, JD, WD) VALUES (1, '华远西湖门店', '0571-88881111', '杭州市西湖区文三路8号', 120.13, 30.28),
  (2, '华远滨江门店', '0571-88882222', '杭州市滨江区江南大道9号', 120.21, 30.21);
+-- job 15, the dealer 张三酒行 (managed by 13800000001) also serves 赵六; their sign-ins, clicks and follows; this month 王五's
+-- received order and 赵六's order to send; three received orders settled in two settlements (January to confirm, December paid)
+UPDATE jxsb SET YJBL = 0.05, TCBL = 0.02 WHERE ID = 1;
+INSERT INTO hyb (ID, DLZH, DLMM, XM, SJH, DZYX, XB, AREAID, PHOTO1) VALUES (14, '13800000014', md5('123456'), '赵六', '13800000014', 'zhaoliu@example.com', '男', '111', 'upload/14/license.png');
+INSERT INTO jxshyb (JXSID, HYID) VALUES (1, 14);
+INSERT INTO hybdl (HYID, LX) VALUES ('3', 1), ('3', 1), ('3', 1), ('14', 1);
+INSERT INTO hybdjsp (HYID, SPID) VALUES ('3', 1), ('3', 4), ('14', 6);
+INSERT INTO wdgzb (HYBID, GZLB, SPBID, GZJG) VALUES (3, '0', 4, '158.00');
+INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, ZFFS, SHR, SHRDH, YB, XXDZ, CJSJ) VALUES
+ (101, 'DD20240101', 3, 4, 256, '1', '王五', '13800000003', '210018', '南京市玄武区中山路8号', datetime('now','localtime')),
+ (102, 'DD20240102', 14, 1, 158, '1', '赵六', '13800000014', '310013', '杭州市西湖区文三路9号', datetime('now','localtime')),
+ (103, 'DD20240103', 14, 4, 198, '1', '赵六', '13800000014', '310013', '杭州市西湖区文三路9号', '2024-01-10 10:00:00'),
+ (104, 'DD20240104', 14, 4, 198, '1', '赵六', '13800000014', '310013', '杭州市西湖区文三路9号', '2024-01-20 15:00:00'),
+ (105, 'DD20240105', 3, 4, 228, '1', '王五', '13800000003', '210018', '南京市玄武区中山路8号', '2023-12-15 09:00:00');
+INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (101, 1, 128, 2), (102, 4, 158, 1), (103, 6, 99, 2), (104, 7, 66, 3), (105, 2, 228, 1);
+INSERT INTO jsdb (ID, JSDH, JXSID, PAREAID, CAREAID, AREAID, BTIME, ETIME, ZFBSXF, WXSXF, YLSXF, ZT) VALUES
+ (1, 'JSD20240101', 1, '1', '11', '111', '2024-01-01', '2024-01-31', 1.19, 0, 0, 1),
+ (2, 'JSD20231201', 1, '1', '11', '111', '2023-12-01', '2023-12-31', 0, 0, 1.37, 3);
+INSERT INTO jsdmxb (JSDID, DDID, QRSHSJ) VALUES (1, 103, '2024-01-12 09:00:00'), (1, 104, '2024-01-22 11:30:00'), (2, 105, '2023-12-18 16:00:00');
 -- jobs 4 and 5: two activities in the zone (a third one withdrawn)
 INSERT INTO hdzqb (ID, MC, HDTP, HDMS, PX, SCBZ) VALUES
  (1, '春季白酒节', 'images/activity/1.png', '<p>华远白酒满两瓶送酒杯</p>', 1, 0),
@@ -192,3 +215,5 @@ INSERT INTO kfxxb (HYID, KFZH, SJBS, XXNR, FSFX, YDZT, XXSJ) VALUES
  (1, 'kf001', '1_11', '谢谢', '0', '1', '2024-03-02 10:02:00'),
  (1, 'kf001', '1_12', '请发货后告诉我', '0', '1', '2024-03-02 10:03:00');
 UPDATE kfxxb SET ID = (SELECT max(ID) + 1 FROM kfxxb) WHERE SJBS = 'kf001_1';
+-- jobs 9-11 (upgrade): the package of the app's own version (AndroidManifest versionCode 1)
+INSERT INTO appbb (BBH, URL, DATA) VALUES (1, 'http://127.0.0.1/alsavex/alsavex_1.apk', X'504B0506000000000000000000000000000000000000');
