@@ -108,6 +108,7 @@ namespace alsavex
             mListView = (ListView)this.FindViewById<ListView>(Resource.Id.mListView);
 
             mListView.Adapter = mDataAdapter1;
+            mDataAdapter1.loadMoreData();
         }
 
 
