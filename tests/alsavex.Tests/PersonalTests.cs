@@ -103,6 +103,9 @@ namespace alsavex.Tests
             screen = Run("back", "tab 0", "pull scrollView down");
             Assert.Contains("View#tipNum\n      BadgeView \"2\"", screen);
             Assert.Contains("TextView#mProduct_name \"江南春黄金\"", Run("tab 2"));
+            // Followed again from the cart, it is listed again.
+            Assert.Contains("[toast] 加关注成功！", Run("click mLinearlayout_jgz in mListView 0"));
+            Assert.Contains("TextView#tview_title \"江南春黄金白酒 500ml\"", Run("tab 3", "click p_my_concern"));
         }
 
         [Fact]
@@ -114,6 +117,10 @@ namespace alsavex.Tests
             Assert.Contains("EditText#et_email \"zhangsan@example.com\"", screen);
             Run("type etext_name 张小三", "click btn_ok");
             Assert.Contains("EditText#etext_name \"张小三\"", Run("click p_my_fans"));
+            // The older personal center leads to the same screens.
+            Assert.Contains("TextView#tview_itemTitle \"个人中心\"", Run("back", "start PersonalCenterActivity"));
+            Assert.Contains("EditText#etext_name \"张小三\"", Run("click personal_info"));
+            Assert.Contains("浙江省杭州市西湖区文三路1号", Run("back", "click address_manager"));
         }
 
         [Fact]
@@ -141,7 +148,10 @@ namespace alsavex.Tests
         [Fact]
         public void VersionCheckFindsTheAppUpToDateThenDownloadsANewerPackage()
         {
-            device.StartAndSignIn();
+            device.StartApp();
+            Assert.Contains("TextView#id_topview_title \"关于示例公司\"", Run("click id_1_1"));
+            Run("back", "click id_1_2");
+            device.SignIn();
             Assert.Contains("TextView#tv_version \"v1.0\"", Run("tab 3", "click relativeLayout_aboutUs"));
             Assert.Contains("TextView#about_tv_appname \"华远酒e批\"", Run("click layout_version"));
             // The check polls for the config every 300 ms.
