@@ -93,6 +93,10 @@ namespace alsavex.Tests
             // The ordered line has left the cart (the login is remembered).
             device.StartApp();
             Assert.DoesNotContain("华远小酒", device.Run("click id_1_2", "tab 2"));
+            // The next order starts from this one's choices (HT_order_userlastinfo).
+            screen = device.Run("start OrderSubmitAcitvity", "click layout_invoice", "check rb_invoice_use");
+            Assert.Contains("RadioButton#rb_invoice_title_company [x]", screen);
+            Assert.Contains("EditText#et_invoice_title \"杭州华远商贸\"", screen);
         }
 
         [Fact]
