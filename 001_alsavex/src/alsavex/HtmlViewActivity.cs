@@ -129,7 +129,7 @@ namespace alsavex
                 myWebView.Settings.LoadWithOverviewMode = true;
 
                 string aa = html;
-                aa = aa.Replace("kindeditor/", "http://203.0.113.10:3339/kindeditor/");
+                aa = aa.Replace("kindeditor/", Defines.Address("http://203.0.113.10:3339/kindeditor/"));
                 aa = aa.Replace("/http:", "http:");
                 // Strips leftover escaping backslashes, as in src=\"…\" and a trailing "jpg\".
                 aa = aa.Replace("src=\\", "src=");

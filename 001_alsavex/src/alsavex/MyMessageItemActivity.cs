@@ -104,7 +104,7 @@ namespace alsavex
             webView.Settings.SetLayoutAlgorithm(WebSettings.LayoutAlgorithm.SingleColumn);
             webView.Settings.LoadWithOverviewMode = true; // 缩放至屏幕的大小
             string content = messageModel.ZW;
-            content = content.Replace("kindeditor/","http://203.0.113.10:3339/kindeditor/");
+            content = content.Replace("kindeditor/",Defines.Address("http://203.0.113.10:3339/kindeditor/"));
             content = content.Replace("/http:","http:");
             content = content.Replace("src=\\", "src=");
             content = content.Replace("jpg\\", "jpg");

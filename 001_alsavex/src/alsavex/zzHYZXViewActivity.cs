@@ -85,7 +85,7 @@ namespace alsavex
                 webView.Settings.LoadWithOverviewMode = true;
 
                 string h = html;
-                h = h.Replace("src=\"/kindeditor", "src=\"http://203.0.113.10:3339/kindeditor/");
+                h = h.Replace("src=\"/kindeditor", "src=\"" + Defines.Address("http://203.0.113.10:3339/kindeditor/"));
                 h = h.Replace("/http:", "http:");
                 h = h.Replace("src=\\", "src=");
                 h = h.Replace("jpg\\", "jpg");
