@@ -6,17 +6,9 @@ namespace alsavex.Tests
     /// <summary>Job 14: the questions of 13800000001 from the home tab's 问答 (one answered and unread, one waiting).
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]
-    public class AskTests : IDisposable
+    public class AskTests : FreshShopTests
     {
-        readonly DeviceFixture device;
-
-        public AskTests(DeviceFixture device)
-        {
-            this.device = device;
-            device.Forget();
-        }
-
-        public void Dispose() => device.Forget();
+        public AskTests(DeviceFixture device) : base(device) { }
 
         const string Answered = "TextView#tv_ask \"酱香白酒 华远 53度 500ml 整箱\"";
 

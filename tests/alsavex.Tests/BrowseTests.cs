@@ -5,17 +5,9 @@ namespace alsavex.Tests
 {
     /// <summary>Jobs 4 and 5: browsing, searching and a product's details, signed in as 13800000001 on a fresh shop.</summary>
     [Collection("device")]
-    public class BrowseTests : IDisposable
+    public class BrowseTests : FreshShopTests
     {
-        readonly DeviceFixture device;
-
-        public BrowseTests(DeviceFixture device)
-        {
-            this.device = device;
-            device.Forget();
-        }
-
-        public void Dispose() => device.Forget();
+        public BrowseTests(DeviceFixture device) : base(device) { }
 
         string Search(string word) => device.Run("type et_txt " + word, "click iv_ok");
 

@@ -7,17 +7,9 @@ namespace alsavex.Tests
     /// is to send, January 2024 is settled and waits for confirming, December 2023 is paid.
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]
-    public class DealerTests : IDisposable
+    public class DealerTests : FreshShopTests
     {
-        readonly DeviceFixture device;
-
-        public DealerTests(DeviceFixture device)
-        {
-            this.device = device;
-            device.Forget();
-        }
-
-        public void Dispose() => device.Forget();
+        public DealerTests(DeviceFixture device) : base(device) { }
 
         string OpenDealer()
         {

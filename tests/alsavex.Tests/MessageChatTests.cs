@@ -7,17 +7,9 @@ namespace alsavex.Tests
     /// <summary>Jobs 12 and 13: the messages of 13800000001, the back office's notices and the customer service chat.
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]
-    public class MessageChatTests : IDisposable
+    public class MessageChatTests : FreshShopTests
     {
-        readonly DeviceFixture device;
-
-        public MessageChatTests(DeviceFixture device)
-        {
-            this.device = device;
-            device.Forget();
-        }
-
-        public void Dispose() => device.Forget();
+        public MessageChatTests(DeviceFixture device) : base(device) { }
 
         /// <summary>The screen once it shows the text: the notice connection comes up a few seconds after the shop opens.</summary>
         string WaitFor(string text)

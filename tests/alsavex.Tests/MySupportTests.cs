@@ -7,17 +7,9 @@ namespace alsavex.Tests
     /// 华远精酿 99 earn 1% (the 0-5万 step), 西湖纯生 (received) 10 a case.
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]
-    public class MySupportTests : IDisposable
+    public class MySupportTests : FreshShopTests
     {
-        readonly DeviceFixture device;
-
-        public MySupportTests(DeviceFixture device)
-        {
-            this.device = device;
-            device.Forget();
-        }
-
-        public void Dispose() => device.Forget();
+        public MySupportTests(DeviceFixture device) : base(device) { }
 
         [Fact]
         public void SalesAndIntegralComeFromTheOrdersWithTheStepsAndTheInfoShowsTheStep()

@@ -6,17 +6,9 @@ namespace alsavex.Tests
     /// <summary>Jobs 9-11 of 13800000001: addresses, followed products, personal info, photo, about and upgrade.
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]
-    public class PersonalTests : IDisposable
+    public class PersonalTests : FreshShopTests
     {
-        readonly DeviceFixture device;
-
-        public PersonalTests(DeviceFixture device)
-        {
-            this.device = device;
-            device.Forget();
-        }
-
-        public void Dispose() => device.Forget();
+        public PersonalTests(DeviceFixture device) : base(device) { }
 
         string Run(params string[] commands) => device.Run(commands);
 

@@ -9,17 +9,9 @@ namespace alsavex.Tests
     /// <summary>Jobs 17-20: scan, member news, pages, share and location.
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]
-    public class ScanNewsPagesTests : IDisposable
+    public class ScanNewsPagesTests : FreshShopTests
     {
-        readonly DeviceFixture device;
-
-        public ScanNewsPagesTests(DeviceFixture device)
-        {
-            this.device = device;
-            device.Forget();
-        }
-
-        public void Dispose() => device.Forget();
+        public ScanNewsPagesTests(DeviceFixture device) : base(device) { }
 
         /// <summary>From the dashboard's 扫码查价, the screen after the scanner reads the text.</summary>
         string Scan(string text)

@@ -8,17 +8,9 @@ namespace alsavex.Tests
     /// <summary>Job 3: the shop's tabs (home, find, cart, personal) of 13800000001 and the screens they open.
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]
-    public class ShopTabsTests : IDisposable
+    public class ShopTabsTests : FreshShopTests
     {
-        readonly DeviceFixture device;
-
-        public ShopTabsTests(DeviceFixture device)
-        {
-            this.device = device;
-            device.Forget();
-        }
-
-        public void Dispose() => device.Forget();
+        public ShopTabsTests(DeviceFixture device) : base(device) { }
 
         /// <summary>The number on the tab bar's badge that sits on the view anchor (tipNum: the cart, tipNum2: messages).</summary>
         static string Badge(string screen, string anchor)

@@ -4,10 +4,9 @@ namespace alsavex.Tests
 {
     /// <summary>Job 1: the splash logs in, upgrades the local tables and opens the dashboard.</summary>
     [Collection("device")]
-    public class StartTests
+    public class StartTests : FreshShopTests
     {
-        readonly DeviceFixture device;
-        public StartTests(DeviceFixture device) { this.device = device; }
+        public StartTests(DeviceFixture device) : base(device) { }
 
         [Fact]
         public void StartOpensDashboardWithServerProducts()
