@@ -36,8 +36,7 @@ namespace ShopServer
             return row?[0];
         }
 
-        static string Md5(string text) =>
-            string.Concat(MD5.HashData(Encoding.UTF8.GetBytes(text)).Select(b => b.ToString("X2")));
+        static string Md5(string text) => Hash(text).ToUpperInvariant();
 
         /// <summary>WeChat prepay: ordercode, money (fen) give the values the app's PayReq takes; no prepay id for an order not to pay.</summary>
         [Page("/play.ashx")]
@@ -88,7 +87,7 @@ namespace ShopServer
             var s = new StringBuilder();
             int step = 0;
             foreach (var p in d.Where(p => p.Key != "verifycode").OrderBy(p => p.Key)) s.Append(step++).Append(p.Key).Append(p.Value);
-            return string.Concat(MD5.HashData(Encoding.UTF8.GetBytes("ep" + s + "pe")).Select(b => b.ToString("x2"))).Substring(0, 30);
+            return Hash("ep" + s + "pe").Substring(0, 30);
         }
 
         [Page("/Handler1.ashx")]

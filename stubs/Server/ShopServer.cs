@@ -249,13 +249,7 @@ namespace ShopServer
                             {
                                 if (r.FieldCount == 0) continue;
                                 rows = new List<string>();
-                                while (r.Read())
-                                {
-                                    var row = new string[r.FieldCount];
-                                    for (int i = 0; i < row.Length; i++)
-                                        row[i] = r.IsDBNull(i) ? "" : Convert.ToString(r.GetValue(i), CultureInfo.InvariantCulture);
-                                    rows.Add(JsonConvert.SerializeObject(row));
-                                }
+                                while (r.Read()) rows.Add(JsonConvert.SerializeObject(Row(r)));
                             } while (r.NextResult());
                         }
                         tx.Commit();
@@ -269,6 +263,15 @@ namespace ShopServer
             }
             PushNotices();
             return Reply(0, rows ?? new List<string>());
+        }
+
+        // The reader's current row as strings (empty for NULL), in its column order.
+        static string[] Row(SqliteDataReader r)
+        {
+            var row = new string[r.FieldCount];
+            for (int i = 0; i < row.Length; i++)
+                row[i] = r.IsDBNull(i) ? "" : Convert.ToString(r.GetValue(i), CultureInfo.InvariantCulture);
+            return row;
         }
 
         /// <summary>Runs office/NAME.sql, the shop's back office, with the values as @p0, @p1...; its rows, or null when it failed.</summary>

@@ -4,7 +4,6 @@
 // the app names for these addresses reaches this one through the setting ALSAVEX_WEB_PORT.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -105,13 +104,7 @@ namespace ShopServer
                     cmd.CommandText = sql;
                     for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
                     using (var r = cmd.ExecuteReader())
-                        while (r.Read())
-                        {
-                            var row = new string[r.FieldCount];
-                            for (int i = 0; i < row.Length; i++)
-                                row[i] = r.IsDBNull(i) ? "" : Convert.ToString(r.GetValue(i), CultureInfo.InvariantCulture);
-                            rows.Add(row);
-                        }
+                        while (r.Read()) rows.Add(Row(r));
                 }
             return rows;
         }
