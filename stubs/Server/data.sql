@@ -216,4 +216,4 @@ INSERT INTO kfxxb (HYID, KFZH, SJBS, XXNR, FSFX, YDZT, XXSJ) VALUES
  (1, 'kf001', '1_12', '请发货后告诉我', '0', '1', '2024-03-02 10:03:00');
 UPDATE kfxxb SET ID = (SELECT max(ID) + 1 FROM kfxxb) WHERE SJBS = 'kf001_1';
 -- jobs 9-11 (upgrade): the package of the app's own version (AndroidManifest versionCode 1)
-INSERT INTO appbb (BBH, URL, DATA) VALUES (1, 'http://127.0.0.1/alsavex/alsavex_1.apk', X'504B0506000000000000000000000000000000000000');
+INSERT INTO appbb (BBH, URL, DATA) VALUES (1, 'http://203.0.113.50:3339/alsavex/alsavex_1.apk', X'504B0506000000000000000000000000000000000000');

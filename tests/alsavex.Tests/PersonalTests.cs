@@ -154,10 +154,11 @@ namespace alsavex.Tests
                 http.PostAsync($"http://127.0.0.1:{Environment.GetEnvironmentVariable("ALSAVEX_WEB_PORT")}/alsavex/alsavex_2.apk",
                     new System.Net.Http.ByteArrayContent(package)).Result.EnsureSuccessStatusCode();
             Assert.Contains("[dialog] 更新提示: 检测到更新，请先更新后再继续使用", Run("click about_btn_upadte") + Run("wait 700"));
-            // Accepted, the package downloads (under a progress dialog) into the device's storage and is handed to the installer.
+            // Accepted, the package downloads (under a progress dialog) into the device's storage and is installed; once
+            // installed, the app's BootReceiver deletes it.
             string apk = System.IO.Path.Combine(Device.Phone.DataFolder, "sdcard", "alsavex.apk");
-            Assert.Contains("(no activity for android.intent.action.VIEW file://" + apk + ")", Run("dialog 确认") + Run("wait 1500"));
-            Assert.Equal(package, System.IO.File.ReadAllBytes(apk));
+            Assert.Contains("[toast] (installed file://" + apk + ")", Run("dialog 确认") + Run("wait 1500"));
+            Assert.False(System.IO.File.Exists(apk));
         }
     }
 }

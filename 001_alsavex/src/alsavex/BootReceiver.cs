@@ -8,6 +8,8 @@ using System;
 
 namespace alsavex
 {
+	[BroadcastReceiver]
+	[Android.App.IntentFilter(new[]{ "android.intent.action.PACKAGE_ADDED" }, DataScheme = "package")]
 	public class BootReceiver : BroadcastReceiver
 	{
 		public override void OnReceive(Context m_Context, Intent m_Intent)

@@ -15,7 +15,6 @@ using alsavex.bll;
 using alsavex.common;
 namespace alsavex
 {
-#if DUPLICATE_MEMBER // left out of the build: an older copy of ProductListForFindActivity, which is the one built (see README)
     [Activity(Label = "产品列表", Theme = "@style/activity_base_style_no_title_black", WindowSoftInputMode = SoftInput.AdjustPan, ScreenOrientation = ScreenOrientation.Portrait)]
     public class ProductListForFindActivity_ : BaseActivity
     {
@@ -384,7 +383,6 @@ namespace alsavex
             public Bitmap bmp;
         }
     }
-#endif
 
     /// <summary>
     /// An image span meant to be centred vertically on the text line. Draw moves the image to the

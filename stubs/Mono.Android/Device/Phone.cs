@@ -124,6 +124,13 @@ namespace Device
                     Toast("(choose a file: pick FILE)");
                     return;
                 }
+                // The package installer: viewing a package installs the app again, and PACKAGE_ADDED goes to its receivers.
+                if (intent.Action == Intent.ActionView && intent.Type == "application/vnd.android.package-archive")
+                {
+                    Toast("(installed " + intent.Data + ")");
+                    SendBroadcast(from, new Intent("android.intent.action.PACKAGE_ADDED").SetData(Android.Net.Uri.Parse("package:" + PackageName)));
+                    return;
+                }
                 Toast("(no activity for " + (intent.Action ?? "intent") + (intent.Data != null ? " " + intent.Data : "") + ")");
                 return;
             }

@@ -5,7 +5,7 @@ namespace Java.IO
 
     public class File : Java.Lang.Object
     {
-        public File(string path) { AbsolutePath = System.IO.Path.GetFullPath(path); }
+        public File(string path) { AbsolutePath = System.IO.Path.GetFullPath(path.StartsWith("/sdcard/") ? Device.Phone.DataDir("sdcard") + path.Substring(7) : path); }
         public File(string dir, string name) : this(System.IO.Path.Combine(dir, name)) { }
         public File(File dir, string name) : this(System.IO.Path.Combine(dir.AbsolutePath, name)) { }
         public string AbsolutePath { get; }
