@@ -204,7 +204,7 @@ namespace ShopServer
                 key = Guid.NewGuid().ToString("N");
                 keys[key] = true;
                 Write("key issued: " + key);
-                return Reply(0, new[] { JsonConvert.SerializeObject(new[] { "127.0.0.1", Port.ToString(), key }) }, key);
+                return Reply(0, new[] { JsonConvert.SerializeObject(new[] { ((IPEndPoint)s.Client.Client.LocalEndPoint).Address.ToString(), Port.ToString(), key }) }, key);
             }
             if (!keys.ContainsKey(key))
             {

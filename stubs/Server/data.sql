@@ -181,7 +181,7 @@ INSERT INTO mdb (ID, MC, DH, DZ, JD, WD) VALUES (1, '华远西湖门店', '0571-
 UPDATE jxsb SET YJBL = 0.05, TCBL = 0.02 WHERE ID = 1;
 INSERT INTO hyb (ID, DLZH, DLMM, XM, SJH, DZYX, XB, AREAID, PHOTO1) VALUES (14, '13800000014', md5('123456'), '赵六', '13800000014', 'zhaoliu@example.com', '男', '111', 'upload/14/license.png');
 INSERT INTO jxshyb (JXSID, HYID) VALUES (1, 14);
-INSERT INTO hybdl (HYID, LX) VALUES ('3', 1), ('3', 1), ('3', 1), ('14', 1);
+INSERT INTO hybdl (HYID, LX) VALUES ('3', 0), ('3', 0), ('3', 0), ('14', 0);
 INSERT INTO hybdjsp (HYID, SPID) VALUES ('3', 1), ('3', 4), ('14', 6);
 INSERT INTO wdgzb (HYBID, GZLB, SPBID, GZJG) VALUES (3, '0', 4, '158.00');
 INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, ZFFS, SHR, SHRDH, YB, XXDZ, CJSJ) VALUES

@@ -23,13 +23,16 @@ namespace alsavex.Tests
         [Fact]
         public void MembersAndTheBusinessOfAChosenRange()
         {
+            // 赵六 signs in and out: the sign-in counts among the active members, the sign-out not.
+            device.StartAndSignIn("13800000014");
+            device.Run("tab 3", "click p_my_fans", "click btn_exit");
             var screen = OpenDealer();
             Assert.Contains("TextView#tv_jxs_name \"张三酒行\"", screen);
             Assert.Contains("TextView#tv_jxs_waitsend_count \"1\"", screen);
 
             screen = device.Run("click layout_jxs_hy");
             Assert.Contains("TextView#tv_hycount \"2\"", screen);
-            Assert.Contains("myListView#lv_body2\n      [0]\n        TextView#tv_username \"13800000003\"\n        TextView#tv_name \"王五\"\n        TextView#tv_num \"3\"", screen);
+            Assert.Contains("myListView#lv_body2\n      [0]\n        TextView#tv_username \"13800000003\"\n        TextView#tv_name \"王五\"\n        TextView#tv_num \"3\"\n      [1]\n        TextView#tv_username \"13800000014\"\n        TextView#tv_name \"赵六\"\n        TextView#tv_num \"2\"", screen);
             Assert.Contains("myListView#lv_body3\n      [0]\n        TextView#tv_username \"13800000014\"\n        TextView#tv_name \"赵六\"\n        TextView#tv_money \"￥554.00\"", screen);
             screen = device.Run("click tv_alllist");
             Assert.Contains("TextView#tv_name \"王五\"\n        TextView#tv_saleman \"华远南京经销部\"", screen);
