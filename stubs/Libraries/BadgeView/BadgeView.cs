@@ -7,7 +7,7 @@ namespace alsavex
 {
     public class BadgeView : TextView
     {
-        public const int POSITION_TOP_LEFT = 1, POSITION_TOP_RIGHT = 2, POSITION_BOTTOM_LEFT = 3, POSITION_BOTTOM_RIGHT = 4, POSITION_CENTER = 5;
+        public const int POSITION_TOP_RIGHT = 2;
 
         public BadgeView(Context context, View target) : this(context, target, POSITION_TOP_RIGHT) { }
 

@@ -33,7 +33,7 @@ namespace Com.Baidu.Location
 
     public class LocationClientOption : Java.Lang.Object
     {
-        public enum LocationMode { HightAccuracy, BatterySaving, DeviceSensors }
+        public enum LocationMode { HightAccuracy }
 
         public LocationMode Mode { get; private set; }
         public string CoorType { get; set; }

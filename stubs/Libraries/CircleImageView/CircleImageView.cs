@@ -8,10 +8,7 @@ namespace alsavex
 {
     public class CircleImageView : ImageView
     {
-        public CircleImageView(Context context) : base(context) { }
         public CircleImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public CircleImageView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-        protected CircleImageView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public Android.Graphics.ColorFilter ColorFilter { get; private set; }
         public void SetColorFilter(Android.Graphics.ColorFilter cf) => ColorFilter = cf;

@@ -14,9 +14,6 @@ namespace Com.Tencent.Tauth
 
     public class UiError : Java.Lang.Object
     {
-        public UiError(int errorCode, string errorMessage) { ErrorCode = errorCode; ErrorMessage = errorMessage; }
-        public int ErrorCode { get; }
-        public string ErrorMessage { get; }
     }
 
     public class Tencent : Java.Lang.Object

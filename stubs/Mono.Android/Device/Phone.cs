@@ -212,8 +212,6 @@ namespace Device
                 s.OnStartCommand(intent, 0, 1);
             });
         }
-
-        public static bool StopService(Intent intent) => intent.Component?.Type != null && StopService(services.GetValueOrDefault(intent.Component.Type));
         public static bool StopService(Service s)
         {
             if (s == null || !services.Remove(s.GetType())) return false;

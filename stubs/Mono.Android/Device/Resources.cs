@@ -75,12 +75,6 @@ namespace Device
 
         public static string String(string name) => values.TryGetValue("string/" + name, out var e) ? Unescape(e.Value) : throw new InvalidOperationException("no string " + name);
         public static string String(int id) => String(NameOf("String", id) ?? throw new InvalidOperationException("no string id " + id));
-        public static string[] Array(int id)
-        {
-            string name = NameOf("Array", id);
-            if (!values.TryGetValue("string-array/" + name, out var e) && !values.TryGetValue("array/" + name, out e)) throw new InvalidOperationException("no array " + name);
-            return e.Elements().Select(i => Unescape(Text(i.Value))).ToArray();
-        }
         public static string Color(int id) => values.TryGetValue("color/" + NameOf("Color", id), out var e) ? e.Value : "#000000";
         static string Unescape(string s) => s.Replace("\\n", "\n").Replace("\\'", "'").Replace("\\\"", "\"");
 
@@ -143,23 +137,9 @@ namespace Android
                 return f == null ? throw new InvalidOperationException("no android:id/" + name) : (int)f.GetValue(null);
             }
         }
-        public static class Layout
-        {
-            public const int SimpleListItem1 = 17367043;
-            public const int SimpleSpinnerItem = 17367048;
-            public const int SimpleSpinnerDropDownItem = 17367049;
-        }
         public static class Color
         {
             public const int Transparent = 17170445;
-        }
-        public static class Style
-        {
-            public const int ThemeTranslucentNoTitleBar = 16973840;
-        }
-        public static class Drawable
-        {
-            public const int IcDialogInfo = 17301659;
         }
     }
 }

@@ -47,26 +47,19 @@ namespace Java.Lang
 
         protected virtual IntPtr ThresholdClass => IntPtr.Zero;
         protected virtual Type ThresholdType => GetType();
-        public IntPtr PeerReference => Handle;
 
         public void Dispose() { Dispose(true); }
         protected virtual void Dispose(bool disposing) { }
-
-        public virtual string ToString_() => base.ToString();
         /// <summary>The Java class of this object: its .NET type.</summary>
         public Class Class => Class.FromType(GetType());
 
         public static implicit operator Object(string s) => s == null ? null : new String(s);
         public static explicit operator string(Object o) => o?.ToString();
         public static implicit operator Object(int i) => new Integer(i);
-        public static implicit operator Object(long l) => new Long(l);
-        public static implicit operator Object(bool b) => new Boolean(b);
     }
 
     public interface ICharSequence : IJavaObject, System.Collections.Generic.IEnumerable<char>
     {
-        int Length();
-        char CharAt(int index);
         string ToString();
     }
 
@@ -74,21 +67,17 @@ namespace Java.Lang
     {
         readonly string value;
         public String(string value) { this.value = value ?? ""; }
-        public int Length() => value.Length;
-        public char CharAt(int index) => value[index];
         public override string ToString() => value;
         public override bool Equals(object obj) => obj is String s ? s.value == value : obj is string t && t == value;
         public override int GetHashCode() => value.GetHashCode();
         public System.Collections.Generic.IEnumerator<char> GetEnumerator() => value.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => value.GetEnumerator();
-        public static implicit operator String(string s) => s == null ? null : new String(s);
     }
 
     public sealed class Integer : Object, IConvertible
     {
         public int Value { get; }
         public Integer(int v) { Value = v; }
-        public int IntValue() => Value;
         IConvertible Inner => Value;
         public TypeCode GetTypeCode() => TypeCode.Int32;
         public bool ToBoolean(IFormatProvider p) => Inner.ToBoolean(p);
@@ -110,21 +99,6 @@ namespace Java.Lang
         public override string ToString() => Value.ToString();
         public override bool Equals(object obj) => obj is Integer i && i.Value == Value;
         public override int GetHashCode() => Value;
-    }
-
-    public sealed class Long : Object
-    {
-        public long Value { get; }
-        public Long(long v) { Value = v; }
-        public override string ToString() => Value.ToString();
-    }
-
-    public sealed class Boolean : Object
-    {
-        public bool Value { get; }
-        public Boolean(bool v) { Value = v; }
-        public bool BooleanValue() => Value;
-        public override string ToString() => Value ? "true" : "false";
     }
 
     public static class JavaSystem

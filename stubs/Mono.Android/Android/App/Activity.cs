@@ -6,28 +6,23 @@ using Android.Views;
 
 namespace Android.App
 {
-    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+    public enum Result { Canceled = 0, Ok = -1 }
 
     public class ContextThemeWrapper : ContextWrapper
     {
-        public void SetTheme(int resid) { }
     }
 
     public class Activity : ContextThemeWrapper
     {
         LayoutInflater inflater;
         public Activity() { }
-        protected Activity(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) { }
 
         public Intent Intent { get; set; }
         public Window Window { get; } = new Window();
         public LayoutInflater LayoutInflater => inflater ??= new LayoutInflater(this);
-        public Application Application => Device.Phone.Application;
         public bool IsFinishing { get; internal set; }
         public bool IsDestroyed { get; internal set; }
-        public Activity Parent => null;
         public string Title { get; set; }
-        public Android.Content.PM.ScreenOrientation RequestedOrientation { get; set; }
         internal Result ResultCode = Result.Canceled;
         internal Intent ResultData;
         internal int RequestCode = -1;
@@ -45,10 +40,6 @@ namespace Android.App
         protected virtual void OnDestroy() { }
         protected virtual void OnNewIntent(Intent intent) { }
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
-        protected virtual void OnSaveInstanceState(Bundle outState) { }
-        protected virtual void OnRestoreInstanceState(Bundle savedInstanceState) { }
-        protected virtual void OnPostCreate(Bundle savedInstanceState) { }
-        public virtual void OnWindowFocusChanged(bool hasFocus) { }
 
         public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e)
         {
@@ -56,7 +47,6 @@ namespace Android.App
             return false;
         }
         public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) => false;
-        public virtual bool DispatchKeyEvent(KeyEvent e) => e.Action == KeyEventActions.Down ? OnKeyDown(e.KeyCode, e) : OnKeyUp(e.KeyCode, e);
         public virtual void OnBackPressed() => Finish();
         public virtual bool OnTouchEvent(MotionEvent e) => false;
         public virtual bool DispatchTouchEvent(MotionEvent e) => OnTouchEvent(e);
@@ -79,7 +69,6 @@ namespace Android.App
 
         public virtual void SetContentView(int layoutResID) => SetContentView(LayoutInflater.Inflate(layoutResID, null));
         public virtual void SetContentView(View view) { Window.DecorView = view; }
-        public virtual void SetContentView(View view, ViewGroup.LayoutParams lp) => SetContentView(view);
         public View FindViewById(int id) => Window.DecorView?.FindViewById(id);
         public IWindowManager WindowManager => (IWindowManager)GetSystemService(WindowService);
         /// <summary>The view of this activity that has the focus, if any.</summary>
@@ -96,7 +85,6 @@ namespace Android.App
         /// <summary>The activity's own preferences, named after its class.</summary>
         public ISharedPreferences GetPreferences(FileCreationMode mode) => GetSharedPreferences(GetType().Name, mode);
         public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
-        public bool RequestWindowFeature(WindowFeatures feature) => true;
 
         public void RunOnUiThread(Action action)
         {
@@ -110,9 +98,6 @@ namespace Android.App
         public void SetResult(Result resultCode) { ResultCode = resultCode; ResultData = null; }
         public void SetResult(Result resultCode, Intent data) { ResultCode = resultCode; ResultData = data; }
         public virtual void Finish() => Device.Phone.Finish(this);
-        public void OverridePendingTransition(int enterAnim, int exitAnim) { }
-        public bool MoveTaskToBack(bool nonRoot) => true;
-        public object LastNonConfigurationInstance => null;
     }
 
     public class Application : ContextWrapper
@@ -120,8 +105,6 @@ namespace Android.App
         public Application() { }
         protected Application(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) { }
         public virtual void OnCreate() { }
-        public virtual void OnTerminate() { }
-        public virtual void OnLowMemory() { }
         public static Context Context => Device.Phone.Application;
     }
 
@@ -130,16 +113,14 @@ namespace Android.App
         public Service() { }
         public virtual void OnCreate() { }
         public virtual StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId) => StartCommandResult.Sticky;
-        public virtual void OnStart(Intent intent, int startId) { }
         public abstract IBinder OnBind(Intent intent);
         public virtual void OnDestroy() { }
         public void StopSelf() => Device.Phone.StopService(this);
         public void StopSelf(int startId) => StopSelf();
-        public void StopForeground(bool removeNotification) { }
     }
 
-    public enum StartCommandResult { StickyCompatibility = 0, Sticky = 1, NotSticky = 2, RedeliverIntent = 3 }
-    [Flags] public enum StartCommandFlags { Redelivery = 1, Retry = 2 }
+    public enum StartCommandResult { Sticky = 1 }
+    [Flags] public enum StartCommandFlags { }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ActivityAttribute : Attribute
@@ -147,44 +128,28 @@ namespace Android.App
         public string Label { get; set; }
         public bool MainLauncher { get; set; }
         public string Theme { get; set; }
-        public string Icon { get; set; }
-        public string Name { get; set; }
-        public bool NoHistory { get; set; }
         public bool Exported { get; set; }
         public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
         public Android.Content.PM.LaunchMode LaunchMode { get; set; }
-        public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
         public SoftInput WindowSoftInputMode { get; set; }
-        public string TaskAffinity { get; set; }
-        public bool ExcludeFromRecents { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ServiceAttribute : Attribute
     {
-        public string Name { get; set; }
-        public string Label { get; set; }
-        public bool Exported { get; set; }
-        public bool Enabled { get; set; }
-        public string Process { get; set; }
         public string Permission { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ApplicationAttribute : Attribute
     {
-        public string Label { get; set; }
-        public string Icon { get; set; }
-        public string Theme { get; set; }
-        public bool Debuggable { get; set; }
     }
 }
 
 namespace Android.Content.PM
 {
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1, User = 2, Behind = 3, Sensor = 4, Nosensor = 5 }
-    public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
-    [Flags] public enum ConfigChanges { Mcc = 1, Mnc = 2, Locale = 4, Touchscreen = 8, Keyboard = 16, KeyboardHidden = 32, Navigation = 64, Orientation = 128, ScreenLayout = 256, UiMode = 512, ScreenSize = 1024 }
+    public enum ScreenOrientation { Portrait = 1 }
+    public enum LaunchMode { Multiple = 0, SingleTask = 2 }
 }
 
 namespace Android.OS
@@ -198,10 +163,6 @@ namespace Android.Content
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class BroadcastReceiverAttribute : Attribute
     {
-        public string Name { get; set; }
-        public bool Enabled { get; set; }
-        public bool Exported { get; set; }
-        public string Permission { get; set; }
     }
 }
 
@@ -213,7 +174,6 @@ namespace Android.App
         public IntentFilterAttribute(string[] actions) { Actions = actions; }
         public string[] Actions { get; }
         public string[] Categories { get; set; }
-        public int Priority { get; set; }
         public string DataScheme { get; set; }
     }
 }

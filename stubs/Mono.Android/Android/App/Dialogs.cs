@@ -10,8 +10,6 @@ namespace Android.Content
 {
     public interface IDialogInterface : Android.Runtime.IJavaObject
     {
-        void Cancel();
-        void Dismiss();
     }
 
     public interface IDialogInterfaceOnClickListener : Android.Runtime.IJavaObject
@@ -19,7 +17,7 @@ namespace Android.Content
         void OnClick(IDialogInterface dialog, int which);
     }
 
-    public enum DialogButtonType { Positive = -1, Negative = -2, Neutral = -3 }
+    public enum DialogButtonType { Positive = -1, Negative = -2 }
 
     public class DialogClickEventArgs : EventArgs
     {
@@ -92,7 +90,6 @@ namespace Android.App
         public string Message { get; private set; } = "";
         public void SetMessage(string message) => Message = message ?? "";
         public void SetIcon(int resId) { }
-        public void SetView(View view) => Content = view;
 
         void SetButton(DialogButtonType which, string text, Action<IDialogInterface, int> click) => buttons[(int)which] = (text, click);
         public void SetButton(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(DialogButtonType.Positive, text, (d, w) => handler?.Invoke(d, new DialogClickEventArgs(w)));

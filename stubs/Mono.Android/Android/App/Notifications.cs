@@ -7,8 +7,8 @@ using Android.Graphics;
 
 namespace Android.App
 {
-    [Flags] public enum NotificationFlags { ShowLights = 1, OngoingEvent = 2, Insistent = 4, OnlyAlertOnce = 8, AutoCancel = 16, NoClear = 32 }
-    [Flags] public enum PendingIntentFlags { OneShot = 1073741824, NoCreate = 536870912, CancelCurrent = 268435456, UpdateCurrent = 134217728 }
+    [Flags] public enum NotificationFlags { AutoCancel = 16 }
+    [Flags] public enum PendingIntentFlags { UpdateCurrent = 134217728 }
 
     public class Notification : Java.Lang.Object
     {
@@ -71,8 +71,6 @@ namespace Android.App
             }
             Device.Phone.Notify(id, Line(notification));
         }
-
-        public void Cancel(int id) { lock (shown) if (shown.RemoveAll(s => s.id == id) > 0) Repost(); }
     }
 
     public class PendingIntent : Java.Lang.Object
@@ -83,7 +81,6 @@ namespace Android.App
         PendingIntent(Context context, Intent intent, Action<Context, Intent> send) { this.context = context; this.intent = intent; this.send = send; }
 
         public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, intent, (c, i) => c.SendBroadcast(i));
-        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, intent, (c, i) => c.StartActivity(i));
 
         public void Send() => send(context ?? Device.Phone.Application, intent);
     }

@@ -13,13 +13,9 @@ namespace Android.Content
         public const string InputMethodService = "input_method";
         public const string LayoutInflaterService = "layout_inflater";
         public const string NotificationService = "notification";
-        public const string ConnectivityService = "connectivity";
-        public const string LocationService = "location";
         public const string WifiService = "wifi";
-        public const string AudioService = "audio";
         public const string WindowService = "window";
         public const string ActivityService = "activity";
-        public const string VibratorService = "vibrator";
         public const string ClipboardService = "clipboard";
 
         public virtual Context ApplicationContext => Device.Phone.Application;
@@ -27,13 +23,8 @@ namespace Android.Content
         public virtual ContentResolver ContentResolver => ContentResolver.Instance;
         public virtual Res.Resources Resources => Res.Resources.Instance;
         public virtual string PackageName => Device.Phone.PackageName;
-        public virtual Java.IO.File FilesDir => new Java.IO.File(Device.Phone.DataDir("files"));
-        public virtual Java.IO.File CacheDir => new Java.IO.File(Device.Phone.DataDir("cache"));
-        public virtual Java.IO.File GetExternalFilesDir(string type) => new Java.IO.File(Device.Phone.DataDir("external"));
 
         public string GetString(int resId) => Resources.GetString(resId);
-        public string GetString(int resId, params Java.Lang.Object[] args) => string.Format(Resources.GetString(resId), args);
-        public Java.Lang.ICharSequence GetText(int resId) => new Java.Lang.String(Resources.GetString(resId));
 
         public virtual void StartActivity(Intent intent) => Device.Phone.StartActivity(this, intent, -1);
         public void StartActivities(Intent[] intents) { foreach (var i in intents) StartActivity(i); }
@@ -41,7 +32,6 @@ namespace Android.Content
         public virtual void UnbindService(IServiceConnection conn) => Binding.Unbind(conn);
         public void StartActivity(Type type) => StartActivity(new Intent(this, type));
         public virtual ComponentName StartService(Intent service) { Device.Phone.StartService(this, service); return service.Component; }
-        public virtual bool StopService(Intent service) => Device.Phone.StopService(service);
         public virtual void SendBroadcast(Intent intent) => Device.Phone.SendBroadcast(this, intent);
         public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter) { Device.Phone.RegisterReceiver(receiver, filter); return null; }
         public virtual void UnregisterReceiver(BroadcastReceiver receiver) => Device.Phone.UnregisterReceiver(receiver);
@@ -50,13 +40,12 @@ namespace Android.Content
         public virtual Java.Lang.Object GetSystemService(string name) => Device.Phone.GetSystemService(this, name);
     }
 
-    public enum FileCreationMode { Private = 0, WorldReadable = 1, WorldWriteable = 2, Append = 32768, MultiProcess = 4 }
+    public enum FileCreationMode { Private = 0 }
 
     public class ContextWrapper : Context
     {
         public ContextWrapper() { }
         readonly Context baseContext;
-        public ContextWrapper(Context baseContext) { this.baseContext = baseContext; }
         /// <summary>The wrapped context; activities and services wrap the application's.</summary>
         public Context BaseContext => baseContext ?? (this == Device.Phone.Application ? this : Device.Phone.Application);
     }
@@ -74,19 +63,12 @@ namespace Android.Content
     {
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionMain = "android.intent.action.MAIN";
-        public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
         public const string ActionScreenOn = "android.intent.action.SCREEN_ON";
         public const string ActionScreenOff = "android.intent.action.SCREEN_OFF";
         public const string ActionUserPresent = "android.intent.action.USER_PRESENT";
-        public const string ActionCall = "android.intent.action.CALL";
         public const string ActionDial = "android.intent.action.DIAL";
-        public const string ActionPick = "android.intent.action.PICK";
         public const string ActionGetContent = "android.intent.action.GET_CONTENT";
-        public const string ActionSend = "android.intent.action.SEND";
-        public const string CategoryLauncher = "android.intent.category.LAUNCHER";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
-        public const string ExtraText = "android.intent.extra.TEXT";
-        public const string ExtraSubject = "android.intent.extra.SUBJECT";
 
         Bundle extras;
 
@@ -94,11 +76,6 @@ namespace Android.Content
         public Intent(string action) { Action = action; }
         public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
         public Intent(Context context, Type type) { Component = new ComponentName(context, type); }
-        public Intent(Intent other)
-        {
-            Action = other.Action; Component = other.Component; Data = other.Data; Flags = other.Flags;
-            if (other.extras != null) extras = new Bundle(other.extras);
-        }
 
         public string Action { get; set; }
         public ComponentName Component { get; set; }
@@ -118,38 +95,26 @@ namespace Android.Content
         public Intent SetData(Android.Net.Uri uri) { Data = uri; return this; }
         public Intent SetType(string type) { Type = type; return this; }
         public Intent SetDataAndType(Android.Net.Uri uri, string type) { Data = uri; Type = type; return this; }
-        public Intent AddCategory(string category) => this;
 
         public Intent PutExtra(string name, string value) { Ex.Map[name] = value; return this; }
         public Intent PutExtra(string name, int value) { Ex.Map[name] = value; return this; }
-        public Intent PutExtra(string name, long value) { Ex.Map[name] = value; return this; }
         public Intent PutExtra(string name, bool value) { Ex.Map[name] = value; return this; }
         public Intent PutExtra(string name, double value) { Ex.Map[name] = value; return this; }
         public Intent PutExtra(string name, Bundle value) { Ex.Map[name] = value; return this; }
-        public Intent PutExtra(string name, string[] value) { Ex.Map[name] = value; return this; }
-        public Intent PutExtra(string name, Java.IO.ISerializable value) { Ex.Map[name] = value; return this; }
         public Intent PutExtra(string name, Android.OS.IParcelable value) { Ex.Map[name] = value; return this; }
         public Intent PutExtras(Bundle extras) { Ex.PutAll(extras); return this; }
-        public Intent PutExtras(Intent src) { Ex.PutAll(src.extras); return this; }
-        public Intent PutStringArrayListExtra(string name, IList<string> value) { Ex.Map[name] = value; return this; }
         public void RemoveExtra(string name) => extras?.Remove(name);
-        public bool HasExtra(string name) => extras != null && extras.ContainsKey(name);
 
         object Get(string name) => extras?.Get(name);
         public string GetStringExtra(string name) => Get(name)?.ToString();
         public int GetIntExtra(string name, int def) => Get(name) is int i ? i : def;
-        public long GetLongExtra(string name, long def) => Get(name) is long l ? l : Get(name) is int i ? i : def;
         public bool GetBooleanExtra(string name, bool def) => Get(name) is bool b ? b : def;
         public double GetDoubleExtra(string name, double def) => Get(name) is double d ? d : def;
-        public string[] GetStringArrayExtra(string name) => Get(name) as string[];
-        public IList<string> GetStringArrayListExtra(string name) => Get(name) as IList<string>;
         public Bundle GetBundleExtra(string name) => Get(name) as Bundle;
-        public Java.IO.ISerializable GetSerializableExtra(string name) => Get(name) as Java.IO.ISerializable;
-        public Java.Lang.Object GetParcelableExtra(string name) => Get(name) as Java.Lang.Object;
     }
 
     [Flags]
-    public enum ActivityFlags { NewTask = 0x10000000, ClearTop = 0x4000000, SingleTop = 0x20000000, ClearTask = 0x8000, NoHistory = 0x40000000, ReorderToFront = 0x20000, ResetTaskIfNeeded = 0x200000, BroughtToFront = 0x400000 }
+    public enum ActivityFlags { NewTask = 0x10000000, ClearTop = 0x4000000, SingleTop = 0x20000000, ReorderToFront = 0x20000, ResetTaskIfNeeded = 0x200000 }
 
     public abstract class BroadcastReceiver : Java.Lang.Object
     {
@@ -162,32 +127,15 @@ namespace Android.Content
         public IntentFilter() { }
         public IntentFilter(string action) { Actions.Add(action); }
         public void AddAction(string action) => Actions.Add(action);
-        public int Priority { get; set; }
     }
 
     public interface ISharedPreferences : Android.Runtime.IJavaObject
     {
         string GetString(string key, string defValue);
-        int GetInt(string key, int defValue);
-        long GetLong(string key, long defValue);
-        bool GetBoolean(string key, bool defValue);
-        float GetFloat(string key, float defValue);
-        bool Contains(string key);
-        ISharedPreferencesEditor Edit();
-        IDictionary<string, object> All { get; }
     }
 
     public interface ISharedPreferencesEditor : Android.Runtime.IJavaObject
     {
-        ISharedPreferencesEditor PutString(string key, string value);
-        ISharedPreferencesEditor PutInt(string key, int value);
-        ISharedPreferencesEditor PutLong(string key, long value);
-        ISharedPreferencesEditor PutBoolean(string key, bool value);
-        ISharedPreferencesEditor PutFloat(string key, float value);
-        ISharedPreferencesEditor Remove(string key);
-        ISharedPreferencesEditor Clear();
-        bool Commit();
-        void Apply();
     }
 
     /// <summary>One JSON file per preferences name in the device's data folder.</summary>
@@ -212,25 +160,6 @@ namespace Android.Content
                 return p;
             }
         }
-
-        T Get<T>(string key, T def) { lock (values) return values.TryGetValue(key, out var v) && v != null ? (T)Convert.ChangeType(v, typeof(T)) : def; }
         public string GetString(string key, string defValue) { lock (values) return values.TryGetValue(key, out var v) ? v?.ToString() : defValue; }
-        public int GetInt(string key, int defValue) => Get(key, defValue);
-        public long GetLong(string key, long defValue) => Get(key, defValue);
-        public bool GetBoolean(string key, bool defValue) => Get(key, defValue);
-        public float GetFloat(string key, float defValue) => Get(key, defValue);
-        public bool Contains(string key) { lock (values) return values.ContainsKey(key); }
-        public IDictionary<string, object> All { get { lock (values) return new Dictionary<string, object>(values); } }
-        public ISharedPreferencesEditor Edit() => this;
-        ISharedPreferencesEditor Put(string key, object value) { lock (values) values[key] = value; return this; }
-        public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
-        public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
-        public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
-        public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
-        public ISharedPreferencesEditor PutFloat(string key, float value) => Put(key, value);
-        public ISharedPreferencesEditor Remove(string key) { lock (values) values.Remove(key); return this; }
-        public ISharedPreferencesEditor Clear() { lock (values) values.Clear(); return this; }
-        public bool Commit() { lock (values) File.WriteAllText(path, JsonConvert.SerializeObject(values)); return true; }
-        public void Apply() => Commit();
     }
 }

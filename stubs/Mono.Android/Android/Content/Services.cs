@@ -13,7 +13,7 @@ namespace Android.Content
         void OnServiceDisconnected(ComponentName name);
     }
 
-    [Flags] public enum Bind { None = 0, AutoCreate = 1, DebugUnbind = 2, NotForeground = 4 }
+    [Flags] public enum Bind { AutoCreate = 1 }
 
     /// <summary>Bound services: the first bind creates the service and takes its binder; the last unbind destroys it.</summary>
     static class Binding

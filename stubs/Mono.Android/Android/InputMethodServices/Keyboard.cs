@@ -74,7 +74,6 @@ namespace Android.InputMethodServices
         }
 
         public KeyboardView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public KeyboardView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
 
         public Keyboard Keyboard { get; set; }
         public bool PreviewEnabled { get; set; }

@@ -4,11 +4,11 @@ using System.IO;
 
 namespace Android.Media
 {
-    public enum AudioSource { Default = 0, Mic = 1 }
-    public enum OutputFormat { Default = 0, ThreeGpp = 1, Mpeg4 = 2, AmrNb = 3 }
-    public enum AudioEncoder { Default = 0, AmrNb = 1, AmrWb = 2, Aac = 3 }
-    public enum MediaRecorderError { Unknown = 1, ServerDied = 100 }
-    public enum MediaError { Unknown = 1, ServerDied = 100 }
+    public enum AudioSource { Mic = 1 }
+    public enum OutputFormat { ThreeGpp = 1 }
+    public enum AudioEncoder { AmrNb = 1 }
+    public enum MediaRecorderError { }
+    public enum MediaError { }
 
     /// <summary>Records silence: Stop leaves an AMR file with no frames at the output path.</summary>
     public class MediaRecorder : Java.Lang.Object

@@ -1,7 +1,7 @@
 // Stand-in for Android.Net: URIs as plain strings.
 namespace Android.Net
 {
-    public enum WifiState { Disabling = 0, Disabled = 1, Enabling = 2, Enabled = 3, Unknown = 4 }
+    public enum WifiState { Enabled = 3 }
 
     public class Uri : Java.Lang.Object, Android.OS.IParcelable
     {

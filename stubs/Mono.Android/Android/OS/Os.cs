@@ -10,27 +10,17 @@ namespace Android.OS
         public Bundle() { }
         public Bundle(Bundle other) { if (other != null) foreach (var kv in other.Map) Map[kv.Key] = kv.Value; }
         public void PutString(string key, string value) => Map[key] = value;
-        public void PutInt(string key, int value) => Map[key] = value;
-        public void PutBoolean(string key, bool value) => Map[key] = value;
         public void PutStringArrayList(string key, IList<string> value) => Map[key] = value;
         public void PutAll(Bundle other) { if (other != null) foreach (var kv in other.Map) Map[kv.Key] = kv.Value; }
         public string GetString(string key) => Map.TryGetValue(key, out var v) ? v?.ToString() : null;
-        public string GetString(string key, string def) => GetString(key) ?? def;
-        public int GetInt(string key, int def = 0) => Map.TryGetValue(key, out var v) && v is int i ? i : def;
-        public bool GetBoolean(string key, bool def = false) => Map.TryGetValue(key, out var v) && v is bool b ? b : def;
-        public bool ContainsKey(string key) => Map.ContainsKey(key);
         public void Remove(string key) => Map.Remove(key);
-        public ICollection<string> KeySet() => Map.Keys;
         public object Get(string key) => Map.TryGetValue(key, out var v) ? v : null;
-        public bool IsEmpty => Map.Count == 0;
-        public int Size() => Map.Count;
     }
 
     /// <summary>The device's one UI thread; Handler, RunOnUiThread and View.Post all queue on it.</summary>
     public class Looper : Java.Lang.Object
     {
         public static Looper MainLooper => Device.Phone.Looper;
-        public static Looper MyLooper() => Device.Phone.Looper.IsCurrentThread ? Device.Phone.Looper : null;
         public static void Prepare() { }
         public static void Loop() { }
 
@@ -46,8 +36,6 @@ namespace Android.OS
             thread = new System.Threading.Thread(RunLoop) { IsBackground = true, Name = "main" };
             thread.Start();
         }
-
-        public Java.Lang.Thread Thread => null;
         public bool IsCurrentThread => System.Threading.Thread.CurrentThread == thread;
 
         /// <summary>Queues work; quiet work (timer ticks) does not count as the UI being busy.</summary>
@@ -59,11 +47,6 @@ namespace Android.OS
                 if (!quiet && delayMs <= 0) LastBusy = System.Environment.TickCount64;
                 System.Threading.Monitor.PulseAll(gate);
             }
-        }
-
-        internal void RemoveAll(Func<Action, bool> match)
-        {
-            lock (gate) queue.RemoveAll(q => match(q.action));
         }
 
         /// <summary>True when no non-quiet work is queued, due soon, or running.</summary>
@@ -113,15 +96,9 @@ namespace Android.OS
     public class Message : Java.Lang.Object
     {
         public int What;
-        public int Arg1;
-        public int Arg2;
         public Java.Lang.Object Obj;
         public Bundle Data { get; set; } = new Bundle();
         public Handler Target { get; set; }
-        public static Message Obtain() => new Message();
-        public static Message Obtain(Handler h, int what) => new Message { Target = h, What = what };
-        public static Message Obtain(Handler h, int what, Java.Lang.Object obj) => new Message { Target = h, What = what, Obj = obj };
-        public void SendToTarget() => Target?.SendMessage(this);
     }
 
     public class Handler : Java.Lang.Object
@@ -129,13 +106,9 @@ namespace Android.OS
         readonly Action<Message> callback;
         public Handler() { }
         public Handler(Looper looper) { }
-        public Handler(Action<Message> handler) { callback = handler; }
         public virtual void HandleMessage(Message msg) => callback?.Invoke(msg);
         public virtual void DispatchMessage(Message msg) => HandleMessage(msg);
         public bool Post(Action action) { Device.Phone.Looper.Post(action); return true; }
-        public bool Post(Java.Lang.IRunnable r) { Device.Phone.Looper.Post(r.Run); return true; }
-        public bool PostDelayed(Action action, long delayMillis) { Device.Phone.Looper.Post(action, delayMillis); return true; }
-        public bool PostDelayed(Java.Lang.IRunnable r, long delayMillis) { Device.Phone.Looper.Post(r.Run, delayMillis); return true; }
         public bool SendMessage(Message msg) => SendMessageDelayed(msg, 0);
         public bool SendMessageDelayed(Message msg, long delayMillis)
         {
@@ -144,12 +117,6 @@ namespace Android.OS
             return true;
         }
         public bool SendEmptyMessage(int what) => SendMessage(new Message { What = what });
-        public bool SendEmptyMessageDelayed(int what, long delayMillis) => SendMessageDelayed(new Message { What = what }, delayMillis);
-        public Message ObtainMessage() => new Message { Target = this };
-        public Message ObtainMessage(int what) => new Message { Target = this, What = what };
-        public Message ObtainMessage(int what, Java.Lang.Object obj) => new Message { Target = this, What = what, Obj = obj };
-        public void RemoveCallbacksAndMessages(Java.Lang.Object token) { }
-        public void RemoveMessages(int what) { }
     }
 
     /// <summary>Ticks on the UI thread until cancelled or finished; its ticks are quiet work for the device.</summary>
@@ -181,14 +148,10 @@ namespace Android.OS
     public static class Build
     {
         public static string Model => "Headless";
-        public static string Manufacturer => "Device";
         public static string Brand => "Device";
         public static class VERSION
         {
-            public static BuildVersionCodes SdkInt => BuildVersionCodes.Kitkat;
             public static string Release => "4.4";
         }
     }
-
-    public enum BuildVersionCodes { Base = 1, Froyo = 8, Gingerbread = 9, Honeycomb = 11, IceCreamSandwich = 14, JellyBean = 16, Kitkat = 19, Lollipop = 21 }
 }

@@ -20,9 +20,7 @@ namespace Android.Runtime
         [FieldOffset(0)] internal IntPtr l;
         public JValue(bool value) : this() { z = value; }
         public JValue(int value) : this() { i = value; }
-        public JValue(long value) : this() { j = value; }
         public JValue(float value) : this() { f = value; }
-        public JValue(double value) : this() { d = value; }
         public JValue(IntPtr value) : this() { l = value; }
         public JValue(IJavaObject value) : this() { l = value == null ? IntPtr.Zero : value.Handle; }
     }
@@ -293,8 +291,6 @@ namespace Android.Runtime
         public static int CallIntMethod(IntPtr obj, IntPtr method, params JValue[] args) => (int)Call(obj, method, args);
         public static IntPtr CallObjectMethod(IntPtr obj, IntPtr method, params JValue[] args) => (IntPtr)Call(obj, method, args);
         public static unsafe void CallVoidMethod(IntPtr obj, IntPtr method, JValue* args) => Call(obj, method, Copy(method, args));
-        public static unsafe bool CallBooleanMethod(IntPtr obj, IntPtr method, JValue* args) => (bool)Call(obj, method, Copy(method, args));
-        public static unsafe int CallIntMethod(IntPtr obj, IntPtr method, JValue* args) => (int)Call(obj, method, Copy(method, args));
         public static unsafe IntPtr CallObjectMethod(IntPtr obj, IntPtr method, JValue* args) => (IntPtr)Call(obj, method, Copy(method, args));
 
         // A Java side object holds the Java class's own bodies, so a nonvirtual call is the same call.

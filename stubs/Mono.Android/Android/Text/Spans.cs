@@ -8,7 +8,7 @@ namespace Android.Text
 {
     public interface ISpanned : Java.Lang.ICharSequence { }
 
-    [Flags] public enum SpanTypes { InclusiveExclusive = 17, InclusiveInclusive = 18, ExclusiveExclusive = 33, ExclusiveInclusive = 34 }
+    [Flags] public enum SpanTypes { ExclusiveExclusive = 33 }
 
     public class SpannableString : Java.Lang.Object, ISpanned
     {
@@ -20,9 +20,6 @@ namespace Android.Text
             if (start < 0 || end > text.Length || start > end) throw new IndexOutOfRangeException($"setSpan ({start} ... {end}) ends beyond length {text.Length}");
             spans.Add((what, start, end, flags));
         }
-        public IReadOnlyList<(Java.Lang.Object what, int start, int end, SpanTypes flags)> Spans => spans;
-        public int Length() => text.Length;
-        public char CharAt(int index) => text[index];
         public override string ToString() => text;
         public IEnumerator<char> GetEnumerator() => text.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => text.GetEnumerator();

@@ -14,8 +14,6 @@ namespace Android.Text
         string value;
         readonly Action<string> changed;
         public Editable(string value, Action<string> changed = null) { this.value = value ?? ""; this.changed = changed; }
-        public int Length() => value.Length;
-        public char CharAt(int index) => value[index];
         public override string ToString() => value;
         public IEditable Delete(int st, int en)
         {
@@ -41,20 +39,9 @@ namespace Android.Text
         public int BeforeCount { get; }
         public int AfterCount { get; }
     }
-
-    [Flags]
-    public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4, TextVariationPassword = 128, TextVariationVisiblePassword = 144, NumberVariationPassword = 16, NumberFlagDecimal = 8192, TextFlagMultiLine = 131072 }
-
-    public static class TextUtils
-    {
-        public enum TruncateAt { Start, Middle, End, Marquee }
-        public static bool IsEmpty(string s) => string.IsNullOrEmpty(s);
-        public static bool IsEmpty(Java.Lang.ICharSequence s) => s == null || s.Length() == 0;
-    }
 }
 
 namespace Android.Text.Method
 {
     public interface IMovementMethod : Android.Runtime.IJavaObject { }
-    public interface ITransformationMethod : Android.Runtime.IJavaObject { }
 }

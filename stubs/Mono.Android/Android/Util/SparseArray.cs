@@ -6,11 +6,8 @@ namespace Android.Util
     public class SparseArray<E> : Java.Lang.Object
     {
         readonly SortedDictionary<int, E> map = new SortedDictionary<int, E>();
-        public SparseArray() { }
         public SparseArray(int initialCapacity) { }
         public E Get(int key) => map.TryGetValue(key, out var v) ? v : default;
         public void Put(int key, E value) => map[key] = value;
-        public void Remove(int key) => map.Remove(key);
-        public int Size() => map.Count;
     }
 }

@@ -9,18 +9,12 @@ namespace Android.Util
         public static bool Verbose = Environment.GetEnvironmentVariable("DEVICE_LOG") == "1";
         static int Write(string level, string tag, string msg) { if (Verbose) Console.Error.WriteLine($"{level}/{tag}: {msg}"); return 0; }
         public static int Debug(string tag, string msg) => Write("D", tag, msg);
-        public static int Info(string tag, string msg) => Write("I", tag, msg);
-        public static int Warn(string tag, string msg) => Write("W", tag, msg);
         public static int Error(string tag, string msg) => Write("E", tag, msg);
-        public static int Verbose_(string tag, string msg) => Write("V", tag, msg);
-        public static int Debug(string tag, string format, params object[] args) => Write("D", tag, string.Format(format, args));
         public static int Error(string tag, string format, params object[] args) => Write("E", tag, string.Format(format, args));
-        public static int Info(string tag, string format, params object[] args) => Write("I", tag, string.Format(format, args));
     }
 
     public interface IAttributeSet : Android.Runtime.IJavaObject
     {
-        int AttributeCount { get; }
         string GetAttributeValue(string ns, string name);
     }
 
@@ -28,7 +22,6 @@ namespace Android.Util
     public sealed class LayoutAttributes : Java.Lang.Object, IAttributeSet
     {
         public readonly Dictionary<string, string> Values = new Dictionary<string, string>();
-        public int AttributeCount => Values.Count;
         public string GetAttributeValue(string ns, string name) => Values.TryGetValue(name, out var v) ? v : null;
         public string this[string name] => Values.TryGetValue(name, out var v) ? v : null;
     }

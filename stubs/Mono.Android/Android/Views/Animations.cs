@@ -9,7 +9,7 @@ namespace Android.Views.Animations
     public interface IInterpolator : Android.Animation.ITimeInterpolator { }
     public class LinearInterpolator : Java.Lang.Object, IInterpolator { }
 
-    public enum Dimension { Absolute = 0, RelativeToSelf = 1, RelativeToParent = 2 }
+    public enum Dimension { RelativeToSelf = 1 }
 
     public abstract class Animation : Java.Lang.Object
     {

@@ -3,9 +3,9 @@ using System.Runtime.CompilerServices;
 
 namespace Android.Views.InputMethods
 {
-    public enum ImeAction { ImeNull = 0, Unspecified = 0, None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6, Previous = 7 }
-    public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
-    public enum ShowFlags { Implicit = 1, Forced = 2 }
+    public enum ImeAction { ImeNull = 0, Unspecified = 0, Search = 3, Done = 6 }
+    public enum HideSoftInputFlags { None = 0 }
+    public enum ShowFlags { }
 
     public class InputMethodManager : Java.Lang.Object
     {

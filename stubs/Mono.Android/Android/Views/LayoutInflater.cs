@@ -9,12 +9,10 @@ namespace Android.Views
 {
     public class LayoutInflater : Java.Lang.Object
     {
-        static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
         readonly Context context;
 
         public LayoutInflater(Context context) { this.context = context; }
         public static LayoutInflater From(Context context) => new LayoutInflater(context);
-        public Context Context => context;
 
         public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
 

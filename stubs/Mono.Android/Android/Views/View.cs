@@ -17,7 +17,6 @@ namespace Android.Views
         public interface IOnLongClickListener : Android.Runtime.IJavaObject { bool OnLongClick(View v); }
         public interface IOnTouchListener : Android.Runtime.IJavaObject { bool OnTouch(View v, MotionEvent e); }
         public interface IOnFocusChangeListener : Android.Runtime.IJavaObject { void OnFocusChange(View v, bool hasFocus); }
-        public interface IOnKeyListener : Android.Runtime.IJavaObject { bool OnKey(View v, Keycode keyCode, KeyEvent e); }
         public interface IOnLayoutChangeListener : Android.Runtime.IJavaObject { void OnLayoutChange(View v, int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom); }
 
         public static class MeasureSpec
@@ -29,7 +28,6 @@ namespace Android.Views
 
         public class LongClickEventArgs : EventArgs
         {
-            public LongClickEventArgs(bool handled) { Handled = handled; }
             public bool Handled { get; set; }
         }
         public class TouchEventArgs : EventArgs
@@ -91,19 +89,13 @@ namespace Android.Views
         public virtual ViewStates Visibility { get; set; }
         public virtual bool Enabled { get; set; } = true;
         public bool Clickable { get; set; }
-        public bool LongClickable { get; set; }
         bool focusable;
         /// <summary>A view that stops being focusable loses the focus.</summary>
         public bool Focusable { get => focusable; set { focusable = value; if (!value) ClearFocus(); } }
         public bool FocusableInTouchMode { get; set; }
         public virtual bool Selected { get; set; }
-        public bool Activated { get; set; }
         public float ScaleX { get; set; } = 1;
         public float ScaleY { get; set; } = 1;
-        public float Alpha { get; set; } = 1;
-        public float TranslationX { get; set; }
-        public float TranslationY { get; set; }
-        public float Rotation { get; set; }
         public Java.Lang.Object Tag { get; set; }
         public IViewParent Parent { get; internal set; }
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
@@ -143,7 +135,6 @@ namespace Android.Views
         public void SetOnLongClickListener(IOnLongClickListener l) { LongClick += (s, e) => e.Handled = l.OnLongClick(this); }
         public void SetOnTouchListener(IOnTouchListener l) { Touch += (s, e) => e.Handled = l.OnTouch(this, e.Event); }
         public IOnFocusChangeListener OnFocusChangeListener { get; set; }
-        public void SetOnKeyListener(IOnKeyListener l) { KeyPress += (s, e) => e.Handled = l.OnKey(this, e.KeyCode, e.Event); }
 
         public virtual bool PerformClick()
         {
@@ -155,14 +146,6 @@ namespace Android.Views
 
         /// <summary>What a view does itself when clicked (a check box toggles...).</summary>
         internal virtual bool OnClickPerformed() => false;
-
-        public bool PerformLongClick()
-        {
-            if (LongClick == null) return false;
-            var e = new LongClickEventArgs(true);
-            LongClick(this, e);
-            return e.Handled;
-        }
 
         public virtual bool DispatchTouchEvent(MotionEvent e)
         {
@@ -213,8 +196,6 @@ namespace Android.Views
             FocusChanged(false);
         }
         public bool IsFocused => focused == this;
-        public bool HasFocus { get { for (var v = focused; v != null; v = v.Parent as View) if (v == this) return true; return false; } }
-        public View FindFocus() => HasFocus ? focused : null;
 
         /// <summary>A finger's tap: the touch goes to the activity and the touch listeners first; unless they take it, a text
         /// field takes the focus and the view is clicked.</summary>
@@ -250,21 +231,15 @@ namespace Android.Views
             Background = Device.Resources.NameOf("Color", resid) != null ? new Android.Graphics.Drawables.ColorDrawable(res.GetColor(resid)) : res.GetDrawable(resid);
         }
         public virtual void SetBackgroundColor(Android.Graphics.Color color) { Background = new Android.Graphics.Drawables.ColorDrawable(color); }
-        public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { Background = d; }
         public void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
         public void SetMinimumHeight(int h) { }
         public void SetMinimumWidth(int w) { }
 
         public bool Post(Action action) { Device.Phone.Looper.Post(action); return true; }
-        public bool PostDelayed(Action action, long delay) { Device.Phone.Looper.Post(action, delay); return true; }
         public void Invalidate() { }
-        public void PostInvalidate() { }
-        public void RequestLayout() { }
         public void Measure(int w, int h) { }
         public void Layout(int l, int t, int r, int b) { }
-        public void BringToFront() { }
         public void ScrollTo(int x, int y) { ScrollX = x; ScrollY = y; }
-        public void ScrollBy(int x, int y) { ScrollX += x; ScrollY += y; }
         public Android.Views.Animations.Animation Animation { get; set; }
         public void StartAnimation(Android.Views.Animations.Animation a) { Animation = a; }
         public void ClearAnimation() { Animation = null; }
@@ -294,27 +269,24 @@ namespace Android.Views
         protected virtual void OnDraw(Android.Graphics.Canvas canvas) { }
         protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) { }
         protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
-        protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
         protected void SetMeasuredDimension(int w, int h) { }
         protected virtual int SuggestedMinimumWidth => 0;
-        protected virtual int SuggestedMinimumHeight => 0;
         public static int GetDefaultSize(int size, int measureSpec) => MeasureSpec.GetMode(measureSpec) == MeasureSpecMode.Unspecified ? size : MeasureSpec.GetSize(measureSpec);
 
         /// <summary>What the device prints for this view after its type and id: its text and state.</summary>
         public virtual string Describe() => null;
     }
 
-    public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824, AtMost = -2147483648 }
+    public enum MeasureSpecMode { Unspecified = 0, AtMost = -2147483648 }
 
-    public enum ScrollbarStyles { InsideOverlay = 0, InsideInset = 16777216, OutsideOverlay = 33554432, OutsideInset = 50331648 }
-    public enum DescendantFocusability { BeforeDescendants = 131072, AfterDescendants = 262144, BlockDescendants = 393216 }
+    public enum ScrollbarStyles { InsideOverlay = 0, OutsideOverlay = 33554432 }
+    public enum DescendantFocusability { BeforeDescendants = 131072, BlockDescendants = 393216 }
 
     public class ViewGroup : View, IViewParent
     {
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
             public int Width;
             public int Height;
@@ -349,12 +321,8 @@ namespace Android.Views
             child.Parent = this;
         }
         public virtual void AddView(View child, LayoutParams lp) { child.LayoutParameters = lp; AddView(child, -1); }
-        public virtual void AddView(View child, int index, LayoutParams lp) { child.LayoutParameters = lp; AddView(child, index); }
-        public virtual void AddView(View child, int width, int height) { child.LayoutParameters = new LayoutParams(width, height); AddView(child, -1); }
         public virtual void RemoveView(View child) { if (children.Remove(child)) child.Parent = null; }
-        public virtual void RemoveViewAt(int index) { if (index >= 0 && index < children.Count) RemoveView(children[index]); }
         public virtual void RemoveAllViews() { foreach (var c in children.ToArray()) RemoveView(c); }
-        public void RemoveAllViewsInLayout() => RemoveAllViews();
 
         /// <summary>The views the device walks when it prints or finds views: the children here.</summary>
         public virtual IEnumerable<View> VisibleChildren => children.ToArray();
@@ -388,7 +356,6 @@ namespace Android.Views
         }
 
         public virtual bool OnInterceptTouchEvent(MotionEvent e) => false;
-        public bool RequestDisallowInterceptTouchEvent(bool disallow) => false;
         public DescendantFocusability DescendantFocusability { get; set; } = DescendantFocusability.BeforeDescendants;
     }
 }

@@ -8,7 +8,7 @@ namespace Android.Webkit
 {
     public class WebSettings : Java.Lang.Object
     {
-        public enum LayoutAlgorithm { Normal = 0, SingleColumn = 1, NarrowColumns = 2, TextAutosizing = 3 }
+        public enum LayoutAlgorithm { SingleColumn = 1 }
         public bool JavaScriptEnabled { get; set; }
         public bool BuiltInZoomControls { get; set; }
         public bool UseWideViewPort { get; set; }
@@ -32,8 +32,6 @@ namespace Android.Webkit
     public class WebView : Android.Views.ViewGroup
     {
         WebChromeClient chrome;
-
-        public WebView(Context context) : base(context) { }
         public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public WebSettings Settings { get; } = new WebSettings();

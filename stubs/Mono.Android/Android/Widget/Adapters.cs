@@ -25,26 +25,15 @@ namespace Android.Widget
     {
         readonly List<DataSetObserver> observers = new List<DataSetObserver>();
         public BaseAdapter() { }
-        protected BaseAdapter(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public abstract int Count { get; }
         public abstract Java.Lang.Object GetItem(int position);
         public abstract long GetItemId(int position);
         public abstract View GetView(int position, View convertView, ViewGroup parent);
         public virtual int ViewTypeCount => 1;
         public virtual int GetItemViewType(int position) => 0;
-        public virtual bool IsEmpty => Count == 0;
-        public virtual bool HasStableIds => false;
-        public virtual bool IsEnabled(int position) => true;
         public void RegisterDataSetObserver(DataSetObserver observer) => observers.Add(observer);
         public void UnregisterDataSetObserver(DataSetObserver observer) => observers.Remove(observer);
         public virtual void NotifyDataSetChanged() { foreach (var o in observers.ToArray()) o.OnChanged(); }
-        public virtual void NotifyDataSetInvalidated() { foreach (var o in observers.ToArray()) o.OnInvalidated(); }
-    }
-
-    public abstract class BaseAdapter<T> : BaseAdapter
-    {
-        public abstract T this[int position] { get; }
-        public override Java.Lang.Object GetItem(int position) => this[position] as Java.Lang.Object;
     }
 
     public abstract class AdapterView : ViewGroup
@@ -57,33 +46,16 @@ namespace Android.Widget
             public int Position { get; }
             public long Id { get; }
         }
-        public class ItemLongClickEventArgs : EventArgs
-        {
-            public ItemLongClickEventArgs(bool handled, AdapterView parent, View view, int position, long id) { Handled = handled; Parent = parent; View = view; Position = position; Id = id; }
-            public bool Handled { get; set; }
-            public AdapterView Parent { get; }
-            public View View { get; }
-            public int Position { get; }
-            public long Id { get; }
-        }
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-            public AdapterView Parent { get; }
-            public View View { get; }
-            public int Position { get; }
-            public long Id { get; }
         }
         public interface IOnItemClickListener : Android.Runtime.IJavaObject { void OnItemClick(AdapterView parent, View view, int position, long id); }
 
         protected AdapterView(Context context) : base(context) { observer = new Observer(this); }
         protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { observer = new Observer(this); }
         protected AdapterView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { observer = new Observer(this); }
-        protected AdapterView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { observer = new Observer(this); }
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
-        public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
-        public event EventHandler<ItemSelectedEventArgs> ItemSelected;
         public IOnItemClickListener OnItemClickListener { get; set; }
 
         IAdapter rawAdapter;
@@ -96,7 +68,6 @@ namespace Android.Widget
             readonly AdapterView owner;
             public Observer(AdapterView owner) { this.owner = owner; }
             public override void OnChanged() => owner.Relayout();
-            public override void OnInvalidated() => owner.Relayout();
         }
 
         public IAdapter RawAdapter
@@ -120,9 +91,6 @@ namespace Android.Widget
         public int Count => RawAdapter?.Count ?? 0;
         public View EmptyView { get; set; }
         public int SelectedItemPosition { get; protected set; } = -1;
-        public int FirstVisiblePosition => 0;
-        public int LastVisiblePosition => Count - 1;
-        public Java.Lang.Object GetItemAtPosition(int position) => RawAdapter?.GetItem(position);
         public long GetItemIdAtPosition(int position) => RawAdapter?.GetItemId(position) ?? 0;
 
         /// <summary>The item views, one for each position: those of the last layout, laid out again from the adapter
@@ -160,7 +128,6 @@ namespace Android.Widget
         protected AdapterView(Context context) : base(context) { }
         protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected AdapterView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-        protected AdapterView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public abstract T Adapter { get; set; }
     }
 
@@ -189,12 +156,10 @@ namespace Android.Widget
         protected AbsListView(Context context) : base(context) { }
         protected AbsListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected AbsListView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-        protected AbsListView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public event EventHandler<ScrollEventArgs> Scroll;
         public event EventHandler<ScrollStateChangedEventArgs> ScrollStateChanged;
         IOnScrollListener scrollListener;
-        public void SetOnScrollListener(IOnScrollListener l) => scrollListener = l;
 
         /// <summary>Scrolls to the end of the list, as a finger would, and tells the listeners.</summary>
         public void ScrollToEnd()
@@ -205,18 +170,10 @@ namespace Android.Widget
             ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.Idle));
             scrollListener?.OnScrollStateChanged(this, ScrollState.Idle);
         }
-
-        public ChoiceMode ChoiceMode { get; set; }
-        public bool FastScrollEnabled { get; set; }
-        public bool SmoothScrollbarEnabled { get; set; }
         public void SmoothScrollToPosition(int position) { }
-        public void SetSelector(int resid) { }
-        public bool IsItemChecked(int position) => false;
-        public void SetItemChecked(int position, bool value) { }
     }
 
-    public enum ScrollState { Idle = 0, TouchScroll = 1, Fling = 2 }
-    public enum ChoiceMode { None = 0, Single = 1, Multiple = 2 }
+    public enum ScrollState { Idle = 0 }
 
     public class ListView : AbsListView
     {
@@ -227,23 +184,13 @@ namespace Android.Widget
         public ListView(Context context) : base(context) { }
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public ListView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-        protected ListView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public override IListAdapter Adapter { get => adapter; set { adapter = value; RawAdapter = value; } }
-        public void AddHeaderView(View v) { headers.Add(v); v.Parent = this; }
-        public void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable) => AddHeaderView(v);
-        public bool RemoveHeaderView(View v) => headers.Remove(v);
-        public void AddFooterView(View v) { footers.Add(v); v.Parent = this; }
-        public void AddFooterView(View v, Java.Lang.Object data, bool isSelectable) => AddFooterView(v);
-        public bool RemoveFooterView(View v) => footers.Remove(v);
         public override int ChildCount => headers.Count + Count + footers.Count;
         public override View GetChildAt(int index) => headers.Concat(RenderItems()).Concat(footers).ElementAtOrDefault(index);
         public int HeaderViewsCount => headers.Count;
-        public int FooterViewsCount => footers.Count;
         public IEnumerable<View> Headers => headers;
         public IEnumerable<View> Footers => footers;
-        public Android.Graphics.Drawables.Drawable Divider { get; set; }
-        public int DividerHeight { get; set; }
 
         public override View FindViewById(int id)
         {
@@ -261,20 +208,8 @@ namespace Android.Widget
         public GridView(Context context) : base(context) { }
         public GridView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public GridView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-        protected GridView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public override IListAdapter Adapter { get => adapter; set { adapter = value; RawAdapter = value; } }
-        public int NumColumns { get; set; }
-        public void SetNumColumns(int n) => NumColumns = n;
-        public GravityFlags Gravity { get; set; }
-        public int HorizontalSpacing { get; set; }
-        public int VerticalSpacing { get; set; }
-        public void SetHorizontalSpacing(int s) => HorizontalSpacing = s;
-        public void SetVerticalSpacing(int s) => VerticalSpacing = s;
-        public void SetColumnWidth(int w) { }
-        public void SetStretchMode(StretchMode mode) { }
     }
-
-    public enum StretchMode { NoStretch = 0, SpacingWidth = 1, ColumnWidth = 2, SpacingWidthUniform = 3 }
 }
 
 namespace Android.Database
@@ -282,7 +217,6 @@ namespace Android.Database
     public abstract class DataSetObserver : Java.Lang.Object
     {
         public virtual void OnChanged() { }
-        public virtual void OnInvalidated() { }
     }
 }
 
@@ -299,11 +233,9 @@ namespace Android.Widget
         public interface IOnCheckedChangeListener : Android.Runtime.IJavaObject { void OnCheckedChanged(RadioGroup group, int checkedId); }
 
         IOnCheckedChangeListener listener;
-        public RadioGroup(Context context) : base(context) { }
         public RadioGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-        public void SetOnCheckedChangeListener(IOnCheckedChangeListener l) => listener = l;
         public int CheckedRadioButtonId { get; private set; } = -1;
 
         /// <summary>A button added checked (android:checked in a layout) is the group's checked one, as Android's addView makes it.</summary>
@@ -317,12 +249,6 @@ namespace Android.Widget
         {
             if (FindViewById(id) is CompoundButton b) b.Checked = true;
             else Changed(id);
-        }
-
-        public void ClearCheck()
-        {
-            for (int i = 0; i < ChildCount; i++) if (GetChildAt(i) is RadioButton r) r.Checked = false;
-            Changed(-1);
         }
 
         internal void ChildChecked(CompoundButton b)

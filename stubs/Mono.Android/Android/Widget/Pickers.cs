@@ -9,9 +9,7 @@ namespace Android.Widget
 {
     public class ProgressBar : View
     {
-        public ProgressBar(Context context) : base(context) { }
         public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public ProgressBar(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
     }
 
     public class RatingBar : ProgressBar
@@ -46,7 +44,6 @@ namespace Android.Widget
         }
 
         float rating;
-        public RatingBar(Context context) : base(context) { }
         public RatingBar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             if (float.TryParse(Attributes?["numStars"], out float n)) NumStars = (int)n;
@@ -79,13 +76,11 @@ namespace Android.Widget
 
     public class TableLayout : LinearLayout
     {
-        public TableLayout(Context context) : base(context) { Orientation = Orientation.Vertical; }
         public TableLayout(Context context, IAttributeSet attrs) : base(context, attrs) { Orientation = Orientation.Vertical; }
     }
 
     public class TableRow : LinearLayout
     {
         public TableRow(Context context) : base(context) { }
-        public TableRow(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }

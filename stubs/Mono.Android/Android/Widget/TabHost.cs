@@ -48,8 +48,6 @@ namespace Android.Widget
         readonly List<TabSpec> tabs = new List<TabSpec>();
         IOnTabChangeListener listener;
         int current = -1;
-
-        public TabHost(Context context) : base(context) { }
         public TabHost(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public TabWidget TabWidget { get; private set; }

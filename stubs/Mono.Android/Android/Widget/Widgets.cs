@@ -12,7 +12,7 @@ namespace Android.Widget
     public class TextView : View
     {
         public interface IOnEditorActionListener : Android.Runtime.IJavaObject { bool OnEditorAction(TextView v, ImeAction actionId, KeyEvent e); }
-        public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
+        public enum BufferType { Normal = 0 }
 
         IOnEditorActionListener editorActionListener;
 
@@ -21,7 +21,6 @@ namespace Android.Widget
         public TextView(Context context) : base(context) { }
         public TextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public TextView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-        protected TextView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         protected override void ApplyAttributes(IAttributeSet attrs)
         {
@@ -51,7 +50,6 @@ namespace Android.Widget
         }
         public Java.Lang.ICharSequence TextFormatted { get => new Java.Lang.String(Text); set => Text = value?.ToString(); }
         public void SetText(string value, BufferType type) => Text = value;
-        public void SetText(Java.Lang.ICharSequence value, BufferType type) => Text = value?.ToString();
         public void SetText(int resid) => Text = Context.GetString(resid);
         public void Append(string s) => Text += s;
         public string Hint { get; set; }
@@ -60,21 +58,7 @@ namespace Android.Widget
         public void SetTextSize(ComplexUnitType unit, float size) { TextSize = size; }
         public void SetTextColor(Android.Graphics.Color color) { }
         public void SetTextColor(Android.Content.Res.ColorStateList colors) { }
-        public void SetHintTextColor(Android.Graphics.Color color) { }
-        public GravityFlags Gravity { get; set; }
-        public Android.Text.InputTypes InputType { get; set; }
-        public int MaxLines { get; set; }
-        public void SetSingleLine(bool single) { }
-        public void SetSingleLine() { }
-        public void SetLines(int lines) { }
-        public void SetMaxLines(int lines) { MaxLines = lines; }
-        public void SetEms(int ems) { }
-        public void SetCompoundDrawables(Android.Graphics.Drawables.Drawable l, Android.Graphics.Drawables.Drawable t, Android.Graphics.Drawables.Drawable r, Android.Graphics.Drawables.Drawable b) { }
-        public void SetCompoundDrawablesWithIntrinsicBounds(int l, int t, int r, int b) { }
-        public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
-        public Android.Text.Method.ITransformationMethod TransformationMethod { get; set; }
         public Android.Graphics.Paint Paint { get; } = new Android.Graphics.Paint();
-        public Android.Text.TextUtils.TruncateAt Ellipsize { get; set; }
         public int LineCount => Text.Split('\n').Length;
         /// <summary>The text laid out in lines: built by a layout pass, which this device (drawing nothing) never makes.</summary>
         public new Android.Text.Layout Layout => null;
@@ -126,18 +110,13 @@ namespace Android.Widget
         }
     }
 
-    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
+    public enum ComplexUnitType { Sp = 2 }
 
     public class EditText : TextView
     {
-        public EditText(Context context) : base(context) { }
         public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public EditText(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
         public void SetSelection(int index) { SelectionStart = index; }
         public int SelectionStart { get; private set; }
-        public int SelectionEnd => SelectionStart;
-        public Android.Text.IEditable EditableText => new Android.Text.Editable(Text, v => Text = v);
-        public void SelectAll() { }
         public bool IsPassword => Attributes?["password"] == "true" || (Attributes?["inputType"]?.Contains("Password") ?? false) || (Attributes?["inputType"]?.Contains("password") ?? false);
         public override string Describe()
         {
@@ -150,7 +129,6 @@ namespace Android.Widget
     {
         public Button(Context context) : base(context) { }
         public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public Button(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
     }
 
     public class CompoundButton : Button
@@ -185,10 +163,8 @@ namespace Android.Widget
 
         public CompoundButton(Context context) : base(context) { }
         public CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { isChecked = Attributes?["checked"] == "true"; }
-        public CompoundButton(Context context, IAttributeSet attrs, int defStyle) : this(context, attrs) { }
 
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-        public void SetOnCheckedChangeListener(IOnCheckedChangeListener l) => listener = l;
         public virtual bool Checked
         {
             get => isChecked;
@@ -211,57 +187,38 @@ namespace Android.Widget
     {
         public CheckBox(Context context) : base(context) { }
         public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public CheckBox(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
     }
 
     public class RadioButton : CompoundButton
     {
-        public RadioButton(Context context) : base(context) { }
         public RadioButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public RadioButton(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
         public override void Toggle() { if (!Checked) Checked = true; }
     }
 
     public class ImageView : View
     {
-        public ImageView(Context context) : base(context) { }
         public ImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public ImageView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-        protected ImageView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public enum ScaleType { Center, CenterCrop, CenterInside, FitCenter, FitEnd, FitStart, FitXy, Matrix }
+        public enum ScaleType { FitCenter }
 
         public Android.Graphics.Bitmap Bitmap { get; private set; }
         public int ImageResource { get; private set; }
         public virtual void SetImageBitmap(Android.Graphics.Bitmap bm) { Bitmap = bm; }
         public virtual void SetImageResource(int resId) { ImageResource = resId; Bitmap = null; }
-        public virtual void SetImageDrawable(Android.Graphics.Drawables.Drawable d) { Drawable = d; }
-        public virtual void SetImageURI(Android.Net.Uri uri) { }
-        public Android.Graphics.Drawables.Drawable Drawable { get; private set; }
         public void SetScaleType(ScaleType type) { }
         public Android.Graphics.Matrix ImageMatrix { get; set; }
-        public void SetImageMatrix(Android.Graphics.Matrix m) { ImageMatrix = m; }
-        public bool AdjustViewBounds { get; set; }
         public void SetMaxWidth(int maxWidth) { }
         public void SetMaxHeight(int maxHeight) { }
         public override string Describe() => Bitmap != null ? $"image {Bitmap.Width}x{Bitmap.Height}" : null;
     }
 
-    public class ImageButton : ImageView
-    {
-        public ImageButton(Context context) : base(context) { }
-        public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public ImageButton(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-    }
-
-    public enum Orientation { Horizontal = 0, Vertical = 1 }
+    public enum Orientation { Vertical = 1 }
 
     public class LinearLayout : ViewGroup
     {
         public new class LayoutParams : ViewGroup.MarginLayoutParams
         {
             public float Weight;
-            public GravityFlags Gravity;
             public LayoutParams(int width, int height) : base(width, height) { }
             public LayoutParams(int width, int height, float weight) : base(width, height) { Weight = weight; }
             public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }
@@ -272,20 +229,15 @@ namespace Android.Widget
             new LayoutParams(LayoutSize(attrs, "layout_width"), LayoutSize(attrs, "layout_height"), float.TryParse((attrs as LayoutAttributes)?["layout_weight"], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float w) ? w : 0);
         public LinearLayout(Context context) : base(context) { }
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public LinearLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
         protected LinearLayout(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public Orientation Orientation { get; set; }
-        public GravityFlags Gravity { get; set; }
-        public void SetGravity(GravityFlags g) => Gravity = g;
     }
 
     public class FrameLayout : ViewGroup
     {
         public new class LayoutParams : ViewGroup.MarginLayoutParams
         {
-            public GravityFlags Gravity;
             public LayoutParams(int width, int height) : base(width, height) { }
-            public LayoutParams(int width, int height, GravityFlags gravity) : base(width, height) { Gravity = gravity; }
         }
         protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.MatchParent, LayoutParams.MatchParent);
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(LayoutSize(attrs, "layout_width"), LayoutSize(attrs, "layout_height"));
@@ -295,30 +247,11 @@ namespace Android.Widget
         protected FrameLayout(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 
-    public class RelativeLayout : ViewGroup
-    {
-        public new class LayoutParams : ViewGroup.MarginLayoutParams
-        {
-            public LayoutParams(int width, int height) : base(width, height) { }
-            public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }
-            public void AddRule(LayoutRules verb) { }
-            public void AddRule(LayoutRules verb, int anchor) { }
-        }
-        protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
-        public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(LayoutSize(attrs, "layout_width"), LayoutSize(attrs, "layout_height"));
-        public RelativeLayout(Context context) : base(context) { }
-        public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public RelativeLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-    }
-
-    public enum LayoutRules { LeftOf = 0, RightOf = 1, Above = 2, Below = 3, AlignParentLeft = 9, AlignParentTop = 10, AlignParentRight = 11, AlignParentBottom = 12, CenterInParent = 13, CenterHorizontal = 14, CenterVertical = 15 }
-
     public class ScrollView : FrameLayout
     {
         public ScrollView(Context context) : base(context) { }
         public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public ScrollView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-        protected ScrollView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
         public bool FullScroll(FocusSearchDirection direction) => true;
         public bool FillViewport { get; set; }
@@ -327,11 +260,9 @@ namespace Android.Widget
     public class HorizontalScrollView : FrameLayout
     {
         public HorizontalScrollView(Context context) : base(context) { }
-        public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
     }
 
-    public enum FocusSearchDirection { Up = 33, Down = 130, Left = 17, Right = 66 }
+    public enum FocusSearchDirection { Down = 130 }
 
     public enum ToastLength { Short = 0, Long = 1 }
 
@@ -343,8 +274,6 @@ namespace Android.Widget
         public View View { get; set; }
         public ToastLength Duration { get; set; }
         public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(context) { Text = text, Duration = duration };
-        public static Toast MakeText(Context context, Java.Lang.ICharSequence text, ToastLength duration) => MakeText(context, text?.ToString(), duration);
-        public static Toast MakeText(Context context, int resId, ToastLength duration) => MakeText(context, context.GetString(resId), duration);
         public void SetText(string text) => Text = text;
         public void SetGravity(GravityFlags gravity, int x, int y) { }
         public void Show() => Device.Phone.ShowToast(this);

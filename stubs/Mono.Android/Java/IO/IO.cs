@@ -1,24 +1,14 @@
 // Stand-in for java.io: files on the device's data folder.
 namespace Java.IO
 {
-    public interface ISerializable : Android.Runtime.IJavaObject { }
 
     public class File : Java.Lang.Object
     {
         public File(string path) { AbsolutePath = System.IO.Path.GetFullPath(path); }
-        public File(string dir, string name) : this(System.IO.Path.Combine(dir, name)) { }
-        public File(File dir, string name) : this(System.IO.Path.Combine(dir.AbsolutePath, name)) { }
         public string AbsolutePath { get; }
-        public string Path => AbsolutePath;
-        public string Name => System.IO.Path.GetFileName(AbsolutePath);
-        public string Parent => System.IO.Path.GetDirectoryName(AbsolutePath);
         public bool Exists() => System.IO.File.Exists(AbsolutePath) || System.IO.Directory.Exists(AbsolutePath);
         public bool IsDirectory => System.IO.Directory.Exists(AbsolutePath);
-        public bool Mkdirs() { System.IO.Directory.CreateDirectory(AbsolutePath); return true; }
-        public bool Mkdir() => Mkdirs();
         public bool Delete() { if (System.IO.File.Exists(AbsolutePath)) System.IO.File.Delete(AbsolutePath); else if (IsDirectory) System.IO.Directory.Delete(AbsolutePath, true); else return false; return true; }
-        public long Length() => System.IO.File.Exists(AbsolutePath) ? new System.IO.FileInfo(AbsolutePath).Length : 0;
-        public bool CreateNewFile() { if (Exists()) return false; System.IO.File.WriteAllBytes(AbsolutePath, new byte[0]); return true; }
         public override string ToString() => AbsolutePath;
     }
 }

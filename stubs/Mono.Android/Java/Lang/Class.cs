@@ -12,7 +12,6 @@ namespace Java.Lang
         /// <summary>The .NET type this class stands for.</summary>
         public System.Type Type { get; }
         public string Name => Type.FullName;
-        public string SimpleName => Type.Name;
         public override string ToString() => "class " + Name;
         public override bool Equals(object obj) => obj is Class c && c.Type == Type;
         public override int GetHashCode() => Type.GetHashCode();
@@ -72,8 +71,6 @@ namespace Java.Interop
     public sealed class ExportAttribute : Attribute
     {
         public ExportAttribute() { }
-        public ExportAttribute(string name) { Name = name; }
-        public string Name { get; }
     }
 }
 

@@ -8,7 +8,7 @@ using Android.App;
 
 namespace Android.Content.PM
 {
-    [Flags] public enum PackageInfoFlags { Activities = 1, MetaData = 128 }
+    [Flags] public enum PackageInfoFlags { }
 
     public class ApplicationInfo : Java.Lang.Object
     {

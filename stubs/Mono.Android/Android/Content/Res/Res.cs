@@ -5,7 +5,6 @@ namespace Android.Content.Res
     {
         internal static readonly Resources Instance = new Resources();
         public string GetString(int id) => Device.Resources.String(id);
-        public string[] GetStringArray(int id) => Device.Resources.Array(id);
         public Android.Graphics.Color GetColor(int id) => Android.Graphics.Color.ParseColor(Device.Resources.Color(id));
         /// <summary>The id of a resource by its name and kind ("drawable", "string"...), 0 when the app has none.</summary>
         public int GetIdentifier(string name, string defType, string defPackage) =>

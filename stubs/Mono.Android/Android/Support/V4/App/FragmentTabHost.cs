@@ -33,8 +33,6 @@ namespace Android.Support.V4.App
         int containerId;
         TabInfo last;
         IOnTabChangeListener listener;
-
-        public FragmentTabHost(Context context) : base(context) { }
         public FragmentTabHost(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         /// <summary>Makes the tab widget and the tabcontent frame itself when the layout lacks them.</summary>

@@ -49,8 +49,6 @@ namespace Android.Support.V4.View
         PagerAdapter adapter;
         IOnPageChangeListener listener;
         int current;
-
-        public ViewPager(Context context) : base(context) { }
         public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public PagerAdapter Adapter
