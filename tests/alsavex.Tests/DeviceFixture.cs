@@ -28,6 +28,14 @@ namespace alsavex.Tests
         /// <summary>Runs the commands in turn and returns the screen after the last.</summary>
         public string Run(params string[] commands) { string s = null; foreach (var c in commands) s = Device.Phone.Run(c); return s; }
 
+        /// <summary>The screen once it shows the text, looked at every 100 ms, at most the given number of times.</summary>
+        public string WaitFor(string text, int tries = 300)
+        {
+            var screen = Run("screen");
+            for (int i = 0; i < tries && !screen.Contains(text); i++) screen = Run("wait 100");
+            return screen;
+        }
+
         /// <summary>A fresh shop server at the next start (as data.sql holds it), no remembered login and no message marked
         /// read on the device.</summary>
         public void Forget()

@@ -11,14 +11,6 @@ namespace alsavex.Tests
     {
         public MessageChatTests(DeviceFixture device) : base(device) { }
 
-        /// <summary>The screen once it shows the text: the notice connection comes up a few seconds after the shop opens.</summary>
-        string WaitFor(string text)
-        {
-            var screen = device.Run("screen");
-            for (int i = 0; i < 300 && !screen.Contains(text); i++) screen = device.Run("wait 100");
-            return screen;
-        }
-
         static int Count(string screen, string pattern) => Regex.Matches(screen, pattern).Count;
 
         [Fact]
@@ -41,13 +33,14 @@ namespace alsavex.Tests
         {
             device.StartAndSignIn();
             device.Run("office message 13800000001 到货通知 华远陈酿已到货");
-            WaitFor("[notification] 到货通知: 华远陈酿已到货");
+            // The notice connection comes up a few seconds after the shop opens.
+            device.WaitFor("[notification] 到货通知: 华远陈酿已到货");
             var screen = device.Run("notification 0");
             Assert.StartsWith("alsavex.MyMessageItemActivity", screen);
             Assert.Contains("WebView#webview html \"华远陈酿已到货\"", screen);
 
             device.Run("office reply 13800000001 明天发货");
-            WaitFor("[notification] 华远客服: 明天发货");
+            device.WaitFor("[notification] 华远客服: 明天发货");
             screen = device.Run("notification 0");
             Assert.StartsWith("alsavex.ChatActivity", screen);
             Assert.Contains("TextView#tv_content \"明天发货\"", screen);
@@ -55,7 +48,7 @@ namespace alsavex.Tests
             screen = device.Run("back", "back", "back", "back", "back");
             Assert.StartsWith("(the app is not running)", screen);
             device.Run("office message 13800000001 提货提醒 请到门店提货");
-            WaitFor("[notification] 提货提醒: 请到门店提货");
+            device.WaitFor("[notification] 提货提醒: 请到门店提货");
             screen = device.Run("notification 0");
             Assert.StartsWith("alsavex.MyMessageItemActivity", screen);
             Assert.Contains("WebView#webview html \"请到门店提货\"", screen);
@@ -99,7 +92,7 @@ namespace alsavex.Tests
             device.StartAndSignIn();
             device.Run("tab 3", "click layout_chat");
             device.Run("office reply 13800000001 请问还需要什么");
-            var screen = WaitFor("TextView#tv_content \"请问还需要什么\"");
+            var screen = device.WaitFor("TextView#tv_content \"请问还需要什么\"");
             Assert.Contains("TextView#tv_content \"请问还需要什么\"", screen);
             Assert.DoesNotContain("[notification]", screen);
 

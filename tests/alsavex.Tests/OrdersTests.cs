@@ -42,9 +42,9 @@ namespace alsavex.Tests
         [Fact]
         public void AllOrdersComeTenOrdersAPageEachOnce()
         {
-            var screen = Orders("p_my_orders");
+            Orders("p_my_orders");
             // The list asks for its next page as it draws its last row: the screen once that page, the eleventh order, came.
-            for (int i = 0; i < 50 && !screen.Contains("\"DD20240001\""); i++) screen = device.Run("wait 100");
+            var screen = device.WaitFor("\"DD20240001\"", 50);
             Assert.Contains("TextView#listitem_myorder_ordercode \"DD20240011\"", screen);
             // The eleventh order, the only one of the second page, once; its two lines are the last items.
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(screen, "\"DD20240001\""));
