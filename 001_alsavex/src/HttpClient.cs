@@ -52,6 +52,7 @@ public class HttpClient {
             StreamReader stReader = new StreamReader(respStream, encoder);
             result = stReader.ReadToEnd();
         } catch {
+            response = null;
         } finally {
             if (reqStream != null)
                 reqStream.Close();
@@ -77,6 +78,7 @@ public class HttpClient {
             reader = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.UTF8);
             result = reader.ReadToEnd();
         } catch {
+            httpWebResponse = null;
         } finally {
             if (reader != null) {
                 reader.Close();
