@@ -91,9 +91,9 @@ public class OrderProcessingPackage : NetPackage
 		i = 0;//记录序号
 		JsonData["Param"] = newArray;
 		JsonData["Param"][i++][1] = userID_in;
-		// Decimals go out through ToString, so 12.5m is sent as "12.5" in the current culture's
-		// format.
-		JsonData["Param"][i++][1] = couponMoney_in.ToString();
+		// Decimals go out through ToString with the invariant culture, so 12.5m is always sent as
+		// "12.5".
+		JsonData["Param"][i++][1] = couponMoney_in.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		JsonData["Param"][i++][1] = addressID_in.ToString();
 		JsonData["Param"][i++][1] = payType_in.ToString();
 
