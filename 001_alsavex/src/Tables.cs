@@ -62,9 +62,9 @@ public class Tables
 		{
             Android.Util.Log.Debug("sqlite", "begin :  SaveItem");
 			key = GetKeyValue(item);
-			// A null, blank or zero key inserts; any other key updates. Convert.ToInt16 throws for
-			// non-numeric keys or values outside -32768 to 32767, such as 40000.
-			if (key == null || string.IsNullOrWhiteSpace(key.ToString()) || Convert.ToInt16(key) == 0)
+			// A null, blank or zero key inserts; any other key, numeric or not, updates.
+			decimal numericKey;
+			if (key == null || string.IsNullOrWhiteSpace(key.ToString()) || (decimal.TryParse(key.ToString(), out numericKey) && numericKey == 0))
 			{
 				rows = database.connection.Insert(item);
 			}
