@@ -24,6 +24,8 @@ public class LoginPackage : NetPackage
 		
 		this.JsonData["recNum"] = 0;
 		this.JsonData["cursRec"] = 0;
+		this.JsonData["Param"][0][1] = usrname;
+		this.JsonData["Param"][1][1] = password;
 	}
 }
 
