@@ -76,7 +76,7 @@ namespace alsavex
             mdata = mdata.Replace("/http:", "http:");
             mdata = mdata.Replace("src=\\", "src=");
             mdata = mdata.Replace("jpg\\", "jpg");
-            lWebView.LoadData(mdata, "text/html; charset=UTF-8", null);
+            lWebView.LoadDataWithBaseURL(null, mdata, "text/html", "UTF-8", null);
 
 
 

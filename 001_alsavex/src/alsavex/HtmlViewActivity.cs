@@ -134,7 +134,7 @@ namespace alsavex
                 // Strips leftover escaping backslashes, as in src=\"…\" and a trailing "jpg\".
                 aa = aa.Replace("src=\\", "src=");
                 aa = aa.Replace("jpg\\", "jpg");
-                myWebView.LoadData(aa, "text/html; charset=UTF-8", null);
+                myWebView.LoadDataWithBaseURL(null, aa, "text/html", "UTF-8", null);
 
             }
             catch(Exception)

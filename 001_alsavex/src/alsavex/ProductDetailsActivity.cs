@@ -346,9 +346,9 @@ namespace alsavex
             // Only closing quotes after "jpg" are unescaped. Other extensions keep their
             // backslash.
             cpsm = cpsm.Replace("jpg\\", "jpg");
-            // The charset is given inside the MIME type and the encoding argument is null, so
-            // non-ASCII text in the description depends on that "charset=UTF-8" part.
-            view.LoadData(cpsm, "text/html; charset=UTF-8", null);
+            // The HTML is loaded as is with UTF-8 as its encoding, so '#' and '%' in the
+            // description stay text and non-ASCII text reads right.
+            view.LoadDataWithBaseURL(null, cpsm, "text/html", "UTF-8", null);
             this.iv_dec.Click += delegate (object param0, EventArgs param1) {
                 int num;
                 // TryParse leaves num at 0 when the text is empty or not a number.

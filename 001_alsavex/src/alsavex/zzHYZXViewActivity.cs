@@ -90,7 +90,7 @@ namespace alsavex
                 h = h.Replace("src=\\", "src=");
                 h = h.Replace("jpg\\", "jpg");
 
-                webView.LoadData(h, "text/html; charset=UTF-8", null);                
+                webView.LoadDataWithBaseURL(null, h, "text/html", "UTF-8", null);                
             }
             catch (Exception)
             {

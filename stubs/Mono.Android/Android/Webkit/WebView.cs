@@ -55,6 +55,8 @@ namespace Android.Webkit
             Loaded();
         }
 
+        public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => LoadData(data, mimeType, encoding);
+
         /// <summary>The page is there at once: the chrome client hears 100%.</summary>
         void Loaded() => Post(() => chrome?.OnProgressChanged(this, 100));
 
