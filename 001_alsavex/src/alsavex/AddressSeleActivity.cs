@@ -78,7 +78,7 @@ namespace alsavex
         protected override void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
         {
             // Reloads after both add and edit, whatever the result code, so a cancelled edit also
-            // refetches the list from the current page counter.
+            // refetches the list from the first page.
             if (requestCode == addRequestCode || requestCode == editRequestCode)
             {
                 mDataAdapter1.Clear();
@@ -320,10 +320,13 @@ namespace alsavex
             }
 
             /// <summary>
-            /// Clears on the UI thread. The page counter and hasMore flags stay as they are.
+            /// Clears on the UI thread. The page counter and paging flags go back to the first page.
             /// </summary>
             public void Clear()
             {
+                startIndex = 1;
+                hasMore = true;
+                loadFailed = false;
                 Action sth = () =>
                 {
                     list.Clear();
