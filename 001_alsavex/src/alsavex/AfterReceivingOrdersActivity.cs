@@ -229,6 +229,12 @@ namespace alsavex
                         }
                         handler.SendEmptyMessage(0);
                     }
+                    else
+                    {
+                        this.isLoading = false;
+                        loadFailed = true;
+                        handler.SendEmptyMessage(1);
+                    }
                 }
             }
         }

@@ -243,6 +243,11 @@ namespace alsavex.bll
                 list.AddRange(listTmp);
                 handler.SendEmptyMessage(7);
             }
+            else
+            {
+                isLoading = false;
+                loadFailed = true;
+            }
         }
 
         public void OnClick(View v)
