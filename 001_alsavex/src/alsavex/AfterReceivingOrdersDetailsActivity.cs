@@ -84,18 +84,21 @@ namespace alsavex
         {
             this.mBtn_ok.Click += (sender, param) =>
             {
+              System.Threading.Tasks.Task.Run(() =>
+              {
                 int result = 0;
                 result = NetworkManager.ConfirmReceiptAndComments(ID, NetworkManager.UserId,"");
                 if (result == 0)
                 {
 
                     handler.SendEmptyMessage(3);
-                    mContext.Finish();//确认发货的操作之后，待收货订单页面被销毁掉。
+                    mContext.RunOnUiThread(() => mContext.Finish());//确认发货的操作之后，待收货订单页面被销毁掉。
                 }
                 else
                 {
                     handler.SendEmptyMessage(4);
                 }
+              });
 
             };
         }
