@@ -50,6 +50,7 @@ namespace alsavex
                  catch (System.Exception ex)
                  {
                      string msg = ex.Message;
+                     StopSelf();
                  }
              };
             w.DownloadProgressChanged +=
@@ -84,6 +85,9 @@ namespace alsavex
         public static int _CurrentProgress = 0;
 
         public static bool downlaodConfig = false;
+
+        /// <summary>The last download failed: the caller stops waiting for 100.</summary>
+        public static bool downloadFailed = false;
 
         public override Android.OS.IBinder OnBind(Android.Content.Intent intent)
         {
@@ -120,6 +124,8 @@ namespace alsavex
                         catch (System.Exception ex)
                         {
                             string msg = ex.Message;
+                            downloadFailed = true;
+                            DownLoadedAction();
                         }
                     };
                 w.DownloadProgressChanged +=

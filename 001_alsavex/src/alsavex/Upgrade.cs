@@ -87,8 +87,9 @@ namespace alsavex
         {
             activity = (Activity)@params[0];
             Intent serviceIntent = new Intent(activity, typeof(AppUpgradeService));
+            AppUpgradeService.downloadFailed = false;
             activity.StartService(serviceIntent);
-            while (loadingDialog.Progress < 100)
+            while (loadingDialog.Progress < 100 && !AppUpgradeService.downloadFailed)
             {
                 loadingDialog.Progress = AppUpgradeService._CurrentProgress;
                 Thread.Sleep(300);
@@ -112,7 +113,8 @@ namespace alsavex
         protected override void OnPostExecute(Java.Lang.Object result)
         {
             loadingDialog.Cancel();
-            AppUpgrateLogic.InstallNewApk(activity);
+            if (!AppUpgradeService.downloadFailed)
+                AppUpgrateLogic.InstallNewApk(activity);
 
         }
     }
