@@ -39,7 +39,7 @@ namespace alsavex
 			}
 			base.OnMeasure (widthMeasureSpec, heightMeasureSpec);
 			initViewInfo (View.GetDefaultSize (this.SuggestedMinimumWidth, widthMeasureSpec),0);
-			// Height is the last child's bottom plus one margin.
+			// Height is the last row's bottom plus one margin.
 			this.SetMeasuredDimension (View.GetDefaultSize (this.SuggestedMinimumWidth, widthMeasureSpec), ViewInfo.parentHeight+margin_);
 		}
 		protected override void OnLayout (bool changed, int l, int t, int r, int b)
@@ -79,7 +79,7 @@ namespace alsavex
 				this.viewLists.Add(info);
 			} 
 			if (this.viewLists.Count >= 1) {
-				ViewInfo.parentHeight = viewLists [viewLists.Count-1].bottom;
+				ViewInfo.parentHeight = top_ + maxHeight;
 			}
 		}
 		public void setAllChecked(bool chked){
