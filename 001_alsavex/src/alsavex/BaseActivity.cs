@@ -77,7 +77,7 @@ namespace alsavex
             // Starts a background loop that never ends. It posts one advance message every 10
             // seconds.
             MyAsync myAsync = new MyAsync();
-            myAsync.Execute();
+            myAsync.ExecuteOnExecutor(AsyncTask.ThreadPoolExecutor);
         }
         public bool MIsclick
         {
