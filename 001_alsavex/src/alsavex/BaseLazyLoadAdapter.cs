@@ -14,7 +14,7 @@ namespace alsavex
 {
     public abstract class BaseLazyLoadAdapter : BaseAdapter
     {
-        protected static Activity mContext;
+        protected Activity mContext;
         public static int VIEW_TYPE_LOADING = 0;
         public static int VIEW_TYPE_USER = 1;
 

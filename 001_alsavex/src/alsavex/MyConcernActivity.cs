@@ -294,7 +294,7 @@ namespace alsavex
                         // Kept in a field because the confirm callback takes no arguments;
                         // deleteConcern reads it.
                         this.sele_id = myCon.ID;//id
-                        new MessageBox(DataAdapter1.mContext).ShowYesOrNoDialog("确定删除关注商品?", new Action(this.deleteConcern));
+                        new MessageBox(mContext).ShowYesOrNoDialog("确定删除关注商品?", new Action(this.deleteConcern));
                     }
                 }
 
