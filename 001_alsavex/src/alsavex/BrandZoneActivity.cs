@@ -90,7 +90,7 @@ namespace alsavex
 
         /// <summary>
         /// Adds rows for one series (LB equal to mType): top-level rows (SJID "0") become orange
-        /// headings, and the rest become gray links.
+        /// headings, and their child rows become gray links listed under each heading.
         /// </summary>
         private void addTextViewToView(int mType)
         {
@@ -106,27 +106,31 @@ namespace alsavex
                         tv.SetTextColor(Resources.GetColor(Resource.Color.txt_orange));
                         tv.SetPadding(20, 0, 0, 0);
                         mLinearLayout_Viewlist.AddView(tv);
-                    }
-                    else
-                    {
-                        TextView tv1 = new TextView(this);
-                        tv1.SetText(NetworkManager.ProductClassifyList[i].SPLBMC, TextView.BufferType.Normal);
-                        tv1.SetTextSize(ComplexUnitType.Sp, 16);
-                        tv1.SetTextColor(Resources.GetColor(Resource.Color.txt_gray_2));
-                        tv1.SetPadding(20, 0, 0, 0);
-                        // The category ID is kept as the view Id so the click handler can read it
-                        // back; a non-numeric ID makes int.Parse throw here.
-                        tv1.Id = int.Parse(NetworkManager.ProductClassifyList[i].ID);
-                        tv1.Click += (sender, e) =>
+                        for (int j = 0; j < NetworkManager.ProductClassifyList.Count; j++)
                         {
-                            Intent mIntent = new Intent(mContext, typeof(SerchProductActivity));
-                            // The search screen receives the category ID with an empty keyword, so
-                            // it searches by category alone.
-                            mIntent.PutExtra("SPLBBID", tv1.Id.ToString());
-                            mIntent.PutExtra("NR", "");
-                            StartActivity(mIntent);
-                        };
-                        mLinearLayout_Viewlist.AddView(tv1);
+                            if (NetworkManager.ProductClassifyList[j].LB == mType.ToString()
+                                && NetworkManager.ProductClassifyList[j].SJID == NetworkManager.ProductClassifyList[i].ID)
+                            {
+                                TextView tv1 = new TextView(this);
+                                tv1.SetText(NetworkManager.ProductClassifyList[j].SPLBMC, TextView.BufferType.Normal);
+                                tv1.SetTextSize(ComplexUnitType.Sp, 16);
+                                tv1.SetTextColor(Resources.GetColor(Resource.Color.txt_gray_2));
+                                tv1.SetPadding(20, 0, 0, 0);
+                                // The category ID is kept as the view Id so the click handler can read it
+                                // back; a non-numeric ID makes int.Parse throw here.
+                                tv1.Id = int.Parse(NetworkManager.ProductClassifyList[j].ID);
+                                tv1.Click += (sender, e) =>
+                                {
+                                    Intent mIntent = new Intent(mContext, typeof(SerchProductActivity));
+                                    // The search screen receives the category ID with an empty keyword, so
+                                    // it searches by category alone.
+                                    mIntent.PutExtra("SPLBBID", tv1.Id.ToString());
+                                    mIntent.PutExtra("NR", "");
+                                    StartActivity(mIntent);
+                                };
+                                mLinearLayout_Viewlist.AddView(tv1);
+                            }
+                        }
                     }
                 }
             }
