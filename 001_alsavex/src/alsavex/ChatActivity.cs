@@ -110,7 +110,7 @@ namespace alsavex
         protected override void OnNewIntent(Intent intent)
         {
             var newkfzh = intent.GetStringExtra("kfzh");
-            var newjxs = this.Intent.GetStringExtra("jxsid");
+            var newjxs = intent.GetStringExtra("jxsid");
             var newkfm = intent.GetStringExtra("kfm");
 
             // Only a change of agent account reloads the history; a repeated intent for the same
@@ -162,7 +162,7 @@ namespace alsavex
                             Intent intent = new Intent(this, typeof(ChatActivity));
                             intent.PutExtra("kfzh", message.XXNR);
                             intent.PutExtra("kfm", message.KFM);
-                            intent.PutExtra("jxs", message.JXSID);
+                            intent.PutExtra("jxsid", message.JXSID);
                             this.StartActivity(intent);
                     });
                     myToast.Cancel();
