@@ -211,12 +211,13 @@ namespace alsavex
             if (!isUnBind)
             {
                 // The handler is removed before End so End's empty-list check sees it gone.
-                if (func != null)
+                if (func != null && binder != null)
                 {
                     binder.funcList.Remove(func);
                 }
                 isUnBind = true;
-                Binder.End();
+                if (binder != null)
+                    Binder.End();
                 activity.UnbindService(this);
             }
         }
