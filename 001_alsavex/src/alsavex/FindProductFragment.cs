@@ -205,15 +205,15 @@ namespace alsavex
         /// <param name="e"></param>
         void listview_ProductCategory_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
-            // Only rows currently on screen exist as child views, so this loop restyles visible
-            // rows and assumes the list is short enough to show every category.
-            for (int i = 0; i < e.Parent.Count; i++)
+            // Only rows currently on screen exist as child views, so this loop restyles the
+            // visible rows, matching each one to its adapter position.
+            for (int i = 0; i < ((ViewGroup)(e.Parent)).ChildCount; i++)
             {
                 View vChild = ((ViewGroup)(e.Parent)).GetChildAt(i);
                 TextView textView = vChild.FindViewById<TextView>(Resource.Id.find_category_text);
                 View viewBar = vChild.FindViewById<View>(Resource.Id.find_category_flag);
 
-                if (e.Position == i)
+                if (e.Position == e.Parent.FirstVisiblePosition + i)
                 {
                     //分类选中效果
                     textView.SetBackgroundResource(Resource.Color.white);

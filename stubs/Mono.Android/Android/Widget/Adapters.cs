@@ -109,6 +109,8 @@ namespace Android.Widget
         }
 
         public override int ChildCount => Count;
+        /// <summary>Every item is laid out, so the first one is always on screen.</summary>
+        public int FirstVisiblePosition => 0;
         public override View GetChildAt(int index) => index >= 0 && index < Count ? RenderItems()[index] : null;
 
         public virtual bool PerformItemClick(View view, int position, long id)
