@@ -29,6 +29,7 @@ namespace alsavex
 
         private AnimTimer animTimer;
         private long exitTime = 0;
+        private volatile bool autoLoginOk = false;
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
@@ -60,6 +61,7 @@ namespace alsavex
                 {
                     
                     activity.DBUpdate();
+                    activity.autoLoginOk = activity.AutoLogin();
 
                     FlashActivity.handler.SendEmptyMessage(0);
                 }
@@ -218,7 +220,7 @@ namespace alsavex
             {
                 if (msg.What == 0)
                 {
-                    if (cxt.AutoLogin())
+                    if (cxt.autoLoginOk)
                     {
                         Intent it = new Intent(cxt, typeof(MainTabsActivity));
                         if (cxt.Intent.Extras != null)
