@@ -171,11 +171,11 @@ namespace alsavex
 				int res = NetworkManager.Login_Sys("YOUR_USERNAME", "YOUR_PASSWORD", "");
 				if (res == 0)
 				{
+					DBUpdate();
 					RunOnUiThread(() =>
 					{
 						// The data upgrade completes before the main screen starts. Only then is
 						// the timer cancelled and this screen closed.
-						DBUpdate();
 						var intent = new Intent(this, typeof(zzActivityMain));
 						// Extras that launched this screen are passed on to the main screen.
 						if (Intent.Extras != null)
@@ -220,25 +220,31 @@ namespace alsavex
 		/// </summary>
 		private void DBUpdate()
 		{
-			loadingDialog.Progress = 0;
+			RunOnUiThread(() => loadingDialog.Progress = 0);
 			new clbMgr().Update(p =>
 			{
-				if (!loadingDialog.IsShowing)
+				RunOnUiThread(() =>
 				{
-					loadingDialog.Show(this, "数据升级", "正在升级数据", false, ProgressDialogStyle.Horizontal);
-				}
-				loadingDialog.Progress = p;
+					if (!loadingDialog.IsShowing)
+					{
+						loadingDialog.Show(this, "数据升级", "正在升级数据", false, ProgressDialogStyle.Horizontal);
+					}
+					loadingDialog.Progress = p;
+				});
 			});
-			loadingDialog.Progress = 0;
+			RunOnUiThread(() => loadingDialog.Progress = 0);
 			new dlqybMgr().Update(p =>
 			{
-				if (!loadingDialog.IsShowing)
+				RunOnUiThread(() =>
 				{
-					loadingDialog.Show(this, "数据升级", "正在升级数据", false, ProgressDialogStyle.Horizontal);
-				}
-				loadingDialog.Progress = p;
+					if (!loadingDialog.IsShowing)
+					{
+						loadingDialog.Show(this, "数据升级", "正在升级数据", false, ProgressDialogStyle.Horizontal);
+					}
+					loadingDialog.Progress = p;
+				});
 			});
-			loadingDialog.Cancel();
+			RunOnUiThread(() => loadingDialog.Cancel());
 		}
 
 		public override bool OnKeyDown(Keycode keyCode, KeyEvent e)
