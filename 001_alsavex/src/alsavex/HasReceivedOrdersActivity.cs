@@ -242,6 +242,12 @@ namespace alsavex
                         }
 
                     }
+                    else
+                    {
+                        isLoading = false;
+                        loadFailed = true;
+                        handler.SendEmptyMessage(1);
+                    }
 
 
                 }
