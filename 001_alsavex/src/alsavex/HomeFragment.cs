@@ -355,6 +355,7 @@ namespace alsavex
             if (Activity.Intent.Extras == null)
                 return;
             string message = Activity.Intent.Extras.GetString("message");
+            Activity.Intent.RemoveExtra("message");
             string type = "", tag = "", kfm = "", jxsid = "";
             if (!string.IsNullOrWhiteSpace(message))
             {
@@ -441,7 +442,10 @@ namespace alsavex
 
         public override void OnDestroy()
         {
-
+            if (myAsync != null)
+            {
+                myAsync.run = false;
+            }
             base.OnDestroy();
 
         }
