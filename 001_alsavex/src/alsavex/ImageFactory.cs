@@ -39,16 +39,16 @@ namespace alsavex
             float hh = pixelH;
             float ww = pixelW;
             int be = 1;
-            // Only the longer side is checked. A square image matches neither branch and keeps be
-            // equal to 1.
-            if (bitmapW > bitmapH && bitmapW > ww)
+            // Only the longer side is checked. A square image is checked against the width limit
+            // first, then the height limit.
+            if (bitmapW >= bitmapH && bitmapW > ww)
             {
                 // The factor is truncated, so the result can stay larger than the limit. For
                 // example, a width of 3000 with a limit of 800 gives be 3, which yields 1000
                 // pixels.
                 be = (int)(options.OutWidth / ww);
             }
-            else if (bitmapW < bitmapH && bitmapH > hh)
+            else if (bitmapW <= bitmapH && bitmapH > hh)
             {
                 be = (int)(options.OutHeight / hh);
             }
@@ -84,11 +84,11 @@ namespace alsavex
             float hh = pixelH;
             float ww = pixelW;
             int be = 1;
-            if (bitmapW > bitmapH && bitmapW > ww)
+            if (bitmapW >= bitmapH && bitmapW > ww)
             {
                 be = (int)(options.OutWidth / ww);
             }
-            else if (bitmapW < bitmapH && bitmapH > hh)
+            else if (bitmapW <= bitmapH && bitmapH > hh)
             {
                 be = (int)(options.OutHeight / hh);
             }
@@ -114,7 +114,10 @@ namespace alsavex
                 }
                 // The bitmap is recycled even on failure, so callers get no bitmap back, only the
                 // bool.
-                bmp.Recycle();
+                if (bmp != null)
+                {
+                    bmp.Recycle();
+                }
             }
             return OK;
         }
@@ -266,7 +269,10 @@ namespace alsavex
                     bw.Close();
                 }
 
-                bitmap.Recycle();
+                if (bitmap != null)
+                {
+                    bitmap.Recycle();
+                }
             }
             return OK;
         }
