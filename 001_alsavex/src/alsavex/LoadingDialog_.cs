@@ -31,6 +31,7 @@ namespace alsavex
                 CreateDialog(title, message);
                 progressDialog.Show();
 
+                outTime = 30000;
                 dialogThread = new Thread(new ThreadStart(dialogAutoClose));
                 dialogThread.Start();
             }
@@ -167,14 +168,15 @@ namespace alsavex
         //自动关闭
         void dialogAutoClose()
         {
-            Thread.Sleep(5000);
+            for (int i = 0; i < 50 && !IsClose; i++)
+                Thread.Sleep(100);
 
             while (outTime > 0 && !IsClose)
             {
                 Android.Util.Log.Debug("loading...", "dialogAutoClose " + outTime);
 
-                outTime -= 1000;
-                Thread.Sleep(1000);
+                outTime -= 100;
+                Thread.Sleep(100);
             }
             CloseDialog();
         }
