@@ -194,6 +194,7 @@ namespace alsavex
                 }
 
                 mDataAdapter1.NotifyDataSetChanged();
+                setListViewHeightBasedOnChildren(this.cxt.FindViewById<ListView>(Resource.Id.listView1));
             }
         }
 
@@ -298,6 +299,7 @@ namespace alsavex
 
                         }
 
+                        viewHolder.bmp = null;
                         if (viewHolder.bmp == null)
                         {
                             viewHolder.bmp = (Android.Graphics.Bitmap)(Android.Graphics.BitmapFactory.DecodeFile(mCard.IMGPATH));
@@ -451,6 +453,12 @@ namespace alsavex
                 if (!isLoading)
                 {
                     isLoading = true;
+                    if (getDataCount() == 0)
+                    {
+                        startIndex = 1;
+                        hasMore = true;
+                        loadFailed = false;
+                    }
                     int ss = 0;
                     ProductCategoryInfo productcateinfo = NetworkManager.ProductCategoryList[mCurIndex];
                     List<ProductInfo> mDatainfos = new List<ProductInfo>();
@@ -541,6 +549,10 @@ namespace alsavex
                             }
                         }
                         handler.SendEmptyMessage(7);
+                    }
+                    else
+                    {
+                        isLoading = false;
                     }
                 }
             }
