@@ -295,8 +295,20 @@ namespace alsavex
                 InitTextView();
                 InitViewPager();
 
-                MyAsync _async = new MyAsync();
-                _async.Execute();
+                _async = new MyAsync();
+                _async.ExecuteOnExecutor(AsyncTask.ThreadPoolExecutor);
+            }
+
+            private MyAsync _async;
+
+            protected override void OnDestroy()
+            {
+                if (_async != null)
+                {
+                    _async.Cancel(true);
+                    _async = null;
+                }
+                base.OnDestroy();
             }
 
 
@@ -374,7 +386,7 @@ namespace alsavex
                     base.HandleMessage(msg);
                     // Moves to the next page index; indexes beyond 3 leave the dots as they are.
                     currIndex++;
-                    if (mPager.CurrentItem > mPager.ChildCount)
+                    if (currIndex >= mPager.Adapter.Count)
                     {
                         currIndex = 0; 
                     }
@@ -418,9 +430,9 @@ namespace alsavex
                 private bool isUpdate = true;
                 protected override Java.Lang.Object DoInBackground(params Java.Lang.Object[] @params)
                 {
-                    // The loop never exits, so OnPostExecute is never reached; an interrupt only
-                    // restarts the wait.
-                    while (true)
+                    // The loop runs until the task is cancelled; an interrupt only restarts the wait
+                    // unless the task was cancelled.
+                    while (!IsCancelled)
                     {
                         try
                         {
@@ -436,6 +448,7 @@ namespace alsavex
                         {
                         }
                     }
+                    return null;
                 }
 
                 protected override void OnProgressUpdate(params Java.Lang.Object[] values)

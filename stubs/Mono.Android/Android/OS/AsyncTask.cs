@@ -16,6 +16,11 @@ namespace Android.OS
         public static readonly Java.Util.Concurrent.IExecutor ThreadPoolExecutor = new Java.Util.Concurrent.ThreadExecutor();
 
         bool started;
+        volatile bool cancelled;
+
+        public bool IsCancelled => cancelled;
+        /// <summary>Marks the task cancelled: DoInBackground sees IsCancelled, and OnPostExecute is not called.</summary>
+        public bool Cancel(bool mayInterruptIfRunning) { cancelled = true; return true; }
 
         protected virtual void OnPreExecute() { }
         protected abstract Java.Lang.Object DoInBackground(params Java.Lang.Object[] @params);
@@ -34,7 +39,7 @@ namespace Android.OS
                 Java.Lang.Object result = null;
                 try { result = DoInBackground(@params); }
                 catch (Exception e) { Device.Phone.Crash(e); return; }
-                Device.Phone.Looper.Post(() => OnPostExecute(result));
+                Device.Phone.Looper.Post(() => { if (!cancelled) OnPostExecute(result); });
             }));
             return this;
         }
