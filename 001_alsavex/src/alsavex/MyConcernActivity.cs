@@ -101,12 +101,18 @@ namespace alsavex
             public void list1Clear()
             {
                 this.list1.Clear();
+                this.startIndex = 1;
+                this.hasMore = true;
+                this.loadFailed = false;
                 this.NotifyDataSetChanged();
             }
 
             public void list2Clear()
             {
                 this.list2.Clear();
+                this.startIndex = 1;
+                this.hasMore = true;
+                this.loadFailed = false;
                 this.NotifyDataSetChanged();
             }
 
