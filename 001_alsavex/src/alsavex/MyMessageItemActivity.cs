@@ -52,7 +52,7 @@ namespace alsavex
         //读取消息
         private void readMessage()
         {
-            int id = Convert.ToInt16(Intent.GetStringExtra("tag"));
+            int id = Convert.ToInt32(Intent.GetStringExtra("tag"));
             Task.Run(new Action(() =>
             {
                 var msg = new UserMessageMgr();
@@ -108,7 +108,7 @@ namespace alsavex
             content = content.Replace("/http:","http:");
             content = content.Replace("src=\\", "src=");
             content = content.Replace("jpg\\", "jpg");
-            webView.LoadData(content, "text/html; charset=UTF-8", null);           
+            webView.LoadDataWithBaseURL(null, content, "text/html", "UTF-8", null);           
         }
         
         /// <summary>
