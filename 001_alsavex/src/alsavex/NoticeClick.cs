@@ -24,7 +24,7 @@ namespace alsavex
 			string kfzh = intent.GetStringExtra ("kfzh");
 			string jxsid = intent.GetStringExtra ("jxsid");
 			var id = intent.GetIntExtra ("id", 0);
-			if (NotiList.ContainsKey (jxsid))
+			if (jxsid != null && NotiList.ContainsKey (jxsid))
 				NotiList.Remove (jxsid);
 
 
