@@ -315,6 +315,7 @@ namespace alsavex
 				Toast.MakeText(this, "请设置 收货人 信息", ToastLength.Short).Show();
 				return;
 			}
+			btn_ok.Enabled = false;
 			string spids = "", nums = "";
 			// The checked items are read on the UI thread before the worker starts, so the stock
 			// check uses the list as it was at tap time.
@@ -331,12 +332,14 @@ namespace alsavex
 					if (!string.IsNullOrWhiteSpace(errString))
 					{
 						myToast.Show(this, errString, ToastLength.Short);
+						RunOnUiThread(() => btn_ok.Enabled = true);
 						return;
 					}
 				}
 				else
 				{
 					myToast.Show(this, myToast.GetNetError(rc), ToastLength.Short);
+					RunOnUiThread(() => btn_ok.Enabled = true);
 					return;
 				}
 				//使用的积分是否有效
@@ -348,12 +351,14 @@ namespace alsavex
 					if (Convert.ToDouble(decIntegral) < Integral_use)
 					{
 						myToast.Show(this, "使用积分无效,请调整积分使用", ToastLength.Short);
+						RunOnUiThread(() => btn_ok.Enabled = true);
 						return;
 					}
 				}
 				else
 				{
 					myToast.Show(this, myToast.GetNetError(rc), ToastLength.Short);
+					RunOnUiThread(() => btn_ok.Enabled = true);
 					return;
 				}
 
@@ -361,12 +366,11 @@ namespace alsavex
 				NetworkManager.EditOrder_UserLastInfo(getOrderItemInfo());
 
 
-				// submitOrder makes network calls but runs on the UI thread; btn_ok is disabled
-				// only while it runs and is turned back on right after.
+				// submitOrder makes its network calls on this worker; btn_ok, disabled at tap
+				// time, is turned back on after it finishes.
+				submitOrder();
 				RunOnUiThread(() =>
 				{
-					btn_ok.Enabled = false;
-					submitOrder();
 					TipNum.Update_ShopingCarCount(this);
 					btn_ok.Enabled = true;
 				});
@@ -398,18 +402,18 @@ namespace alsavex
 					ref orderId, ref errString);
 			if (rc != (int)ErrorCode.Success)
 			{
-				Toast.MakeText(this, "提交订单失败", ToastLength.Short).Show();
+				myToast.Show(this, "提交订单失败", ToastLength.Short);
 				return;
 			}
 			if (!string.IsNullOrWhiteSpace(errString))
 			{
-				Toast.MakeText(this, errString, ToastLength.Short).Show();
+				myToast.Show(this, errString, ToastLength.Short);
 				return;
 			}
 			// A success code without an order ID is treated as a failed placement.
 			if (orderId == 0)
 			{
-				Toast.MakeText(this, "提交订单异常", ToastLength.Short).Show();
+				myToast.Show(this, "提交订单异常", ToastLength.Short);
 				return;
 			}
 
@@ -417,7 +421,7 @@ namespace alsavex
 			SendOrder ret = NetworkManager.GetSendOrderAsk(orderId.ToString());
 			if (string.IsNullOrWhiteSpace(ret.OrderNumber) || string.IsNullOrWhiteSpace(ret.OrderMoney))
 			{
-				Toast.MakeText(this, "订单异常", ToastLength.Short).Show();
+				myToast.Show(this, "订单异常", ToastLength.Short);
 				return;
 			}
 			// A zero-money order needs no payment, so the screen goes straight to the orders list
@@ -429,6 +433,8 @@ namespace alsavex
 				base.Finish();
 				return;
 			}
+			RunOnUiThread(() =>
+			{
 			try
 			{
 				// 实例化Popwindow
@@ -440,6 +446,7 @@ namespace alsavex
 			{
 				Toast.MakeText(this, e.Message, ToastLength.Short).Show();
 			}
+			});
 		}
 
 		//获取积分
