@@ -158,9 +158,9 @@ namespace alsavex.Tests
         public void PickUpNeedsAShopOfTheServerAndATime()
         {
             device.StartAndSignIn();
-            device.Run("start OrderSubmit_PayAndExpressSeleActivity ADDRESS={\"DLQY1\":\"1\",\"DLQY2\":\"11\",\"DLQY3\":\"111\"}");
-            Assert.Contains("[toast] 未选择店铺", device.Run("click btn_ok"));
-            var screen = device.Run("check rb_order_express_self", "click button1");
+            var screen = device.Run("start OrderSubmit_PayAndExpressSeleActivity ADDRESS={\"DLQY1\":\"1\",\"DLQY2\":\"11\",\"DLQY3\":\"111\"}");
+            Assert.Contains("TextView#tv_order_express_shopname \"华远西湖门店\"", screen);
+            screen = device.Run("check rb_order_express_self", "click button1");
             Assert.StartsWith("alsavex.OrderSubmit_PayAndExpress_SelfActivity", screen);
             Assert.Contains("[toast] 请选择自提点", screen);
             screen = device.Run("click layout_shop");

@@ -50,6 +50,7 @@ namespace alsavex
             setupView();
             setControl();
             getData();
+            GetShopList();
         }
 
         private void setupView()
@@ -232,11 +233,6 @@ namespace alsavex
                                 {
                                     express_shopid = shopList[0].SHOPID;
                                     tv_express_shop.Text = shopList[0].ToString();
-                                }
-                                if (string.IsNullOrEmpty(self_shopid))
-                                {
-                                    self_shopid = shopList[0].SHOPID;
-                                    tv_self_shop.Text = shopList[0].ToString();
                                 }
                             }
                         }
