@@ -90,9 +90,12 @@ namespace alsavex
 
 		/// <summary>
 		/// Returns the date as yyyy-MM-dd, e.g. 2014-03-05, with the time flag unchanged under
-		/// "TIME". The result argument is not checked here, so any callback closes the screen.
+		/// "TIME". Only an Ok result closes the screen; any other result leaves it open.
 		/// </summary>
 		private bool dd_SelectEvent(Android.App.Result result,DateTime date,string timeflag){
+			if(result!=Android.App.Result.Ok){
+				return true;
+			}
 			Intent intent=new Intent(this,typeof(OrderSubmit_PayAndExpressSeleActivity));
 			intent.PutExtra("DATE",date.ToString("yyyy-MM-dd"));
 			intent.PutExtra("TIME",timeflag);
