@@ -9,7 +9,7 @@ namespace alsavex.Pay.CIBPay.pay
         private HttpClient httpClient;
         private string opertype = "STEP2";     //方法类型
         private Dictionary<String, String> inpara;
-        private Dictionary<string, string> outpara;
+        private Dictionary<string, string> outpara = new Dictionary<string, string>();
 
         public PayInputCardNo()
         {

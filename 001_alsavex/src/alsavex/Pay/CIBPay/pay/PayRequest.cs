@@ -10,7 +10,7 @@ namespace alsavex.Pay.CIBPay.pay
         HttpClient httpClient;
         private string opertype = "STEP1";     //方法类型
         private Dictionary<String, String> inpara;
-        private Dictionary<string, string> outpara;
+        private Dictionary<string, string> outpara = new Dictionary<string, string>();
 
         public string out_merch_name
         {

@@ -7,7 +7,7 @@ namespace alsavex.Pay.CIBPay.pay
     {
         private HttpClient httpClient;
         Dictionary<string, string> inpara;
-        Dictionary<string, string> outpara;
+        Dictionary<string, string> outpara = new Dictionary<string, string>();
         string opertype = "STEP5";
 
         public PayAuthCancel()
