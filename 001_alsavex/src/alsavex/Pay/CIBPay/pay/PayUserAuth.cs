@@ -10,7 +10,7 @@ namespace alsavex.Pay.CIBPay.pay
         private HttpClient httpClient;
         private string opertype = "STEP3";     //方法类型
         private Dictionary<String, String> inpara;
-        private Dictionary<string, string> outpara;
+        private Dictionary<string, string> outpara = new Dictionary<string, string>();
 
         public PayUserAuth()
         {
@@ -85,8 +85,8 @@ namespace alsavex.Pay.CIBPay.pay
         {
             get
             {
-                if (!outpara.ContainsKey("bank_name")) return "";
-                return outpara["bank_name"];
+                if (!outpara.ContainsKey("trace_no")) return "";
+                return outpara["trace_no"];
             }
         }
         /// <summary>
