@@ -476,14 +476,14 @@ namespace alsavex
 			alsavex.bll.dlqybMgr dlqymgr = new alsavex.bll.dlqybMgr();
 			Task.Run(() =>
 			{
-				areaid3 = Convert.ToInt16(NetworkManager.AreaID);
+				areaid3 = Convert.ToInt32(NetworkManager.AreaID);
 				List<Dlqyb> arealist = new List<Dlqyb>();
 				if (0 == dlqymgr.GetModel(ref arealist, areaid3))
 				{
 					if (1 == arealist.Count)
 					{
 						area3 = arealist[0].MC;
-						areaid2 = Convert.ToInt16(arealist[0].SJID);
+						areaid2 = Convert.ToInt32(arealist[0].SJID);
 						arealist.Clear();
 						if (0 == dlqymgr.GetModel(ref arealist, areaid2))
 						{
@@ -492,8 +492,8 @@ namespace alsavex
 								area2 = arealist[0].MC;
 								// areaid2 is reassigned from the record's own ID, but it is not
 								// used after this line.
-								areaid2 = Convert.ToInt16(arealist[0].ID);
-								areaid1 = Convert.ToInt16(arealist[0].SJID);
+								areaid2 = Convert.ToInt32(arealist[0].ID);
+								areaid1 = Convert.ToInt32(arealist[0].SJID);
 								arealist.Clear();
 								if (0 == dlqymgr.GetModel(ref arealist, areaid1))
 								{
