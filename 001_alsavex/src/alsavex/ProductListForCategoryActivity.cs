@@ -35,10 +35,10 @@ namespace alsavex
         private myGridView gridview1;
 
         /// <summary>
-        /// Static, so it is shared by every instance and overwritten by whichever list page was
-        /// created last; the loader lambda reads it at request time, not at creation.
+        /// Per instance, so each list page keeps its own category; the loader lambda reads it at
+        /// request time, not at creation.
         /// </summary>
-        private static string mCategoryFlag;
+        private string mCategoryFlag;
         private string mCategoryName;
         private ProductLists_Loading load;
         private ProductLists_Adapter adapter;
