@@ -20,8 +20,8 @@ namespace alsavex
     {
         Activity mContext;
         /// <summary>
-        /// The product list is static. It outlives the activity, every instance shares it, and the
-        /// adapter reads it directly.
+        /// The product list is static. It outlives the activity and every instance shares it. Each
+        /// adapter keeps its own list.
         /// </summary>
         private static List<ProductInfo> list = new List<ProductInfo>();
 
@@ -43,7 +43,7 @@ namespace alsavex
         private ImageView mBack;
         private ListView mListView;
 
-        private static DataAdapter1 mDataAdapter1;
+        private DataAdapter1 mDataAdapter1;
         MyHandler handler;
 
         protected override void OnCreate(Bundle bundle)
@@ -80,8 +80,7 @@ namespace alsavex
             spec_ = intent.GetStringExtra("spec");
             flavor_ = intent.GetStringExtra("flavor");
             place_ = intent.GetStringExtra("place");
-            // A new instance drops the old adapter and clears the shared list, so results from an
-            // earlier search do not show.
+            // Any adapter this instance already has is dropped and the shared list is cleared.
             if (mDataAdapter1 != null)
             {
                 mDataAdapter1 = null;
@@ -129,9 +128,8 @@ namespace alsavex
                 {
                     Toast.MakeText(cxt, "无数据", ToastLength.Long).Show();
                 }
-                // This uses the static adapter, which is the one belonging to the most recently
-                // created activity.
-                mDataAdapter1.NotifyDataSetChanged();
+                // This uses the adapter of the activity that created this handler.
+                ((ProductListForFindActivity_)cxt).mDataAdapter1.NotifyDataSetChanged();
             }
         }
         public class DataAdapter1 : BaseLazyLoadAdapter, View.IOnClickListener
@@ -145,6 +143,7 @@ namespace alsavex
 
             private int startIndex = 1;
             private bool hasMore = true;
+            private List<ProductInfo> list = new List<ProductInfo>();
 
             private string bmpfilenametmp_ = "";
             private Android.Graphics.BitmapFactory.Options options = new Android.Graphics.BitmapFactory.Options();
@@ -159,8 +158,8 @@ namespace alsavex
 
             public override Java.Lang.Object GetItem(int position)
             {
-                // Position indexes the shared static list that this adapter does not own.
-                return ProductListForFindActivity_.list[position];
+                // Position indexes this adapter's own list.
+                return list[position];
             }
 
             public override long GetItemId(int position)
@@ -170,11 +169,11 @@ namespace alsavex
 
             protected override int getDataCount()
             {
-                if (ProductListForFindActivity_.list == null)
+                if (list == null)
                 {
                     return 0;
                 }
-                return ProductListForFindActivity_.list.Count;
+                return list.Count;
             }
 
             protected override View getDataView(int position, View convertView, ViewGroup parent)
@@ -201,11 +200,11 @@ namespace alsavex
                 {
                     holder = (ViewHolder)convertView.GetTag(Resource.Layout.product_club_listitem);
                 }
-                if (holder != null && ProductListForFindActivity_.list.Count > position)
+                if (holder != null && list.Count > position)
                 {
                     ProductInfo _pi = null;
 
-                    _pi = ProductListForFindActivity_.list[position];
+                    _pi = list[position];
 
                     // BmpCache.Get is called with a second argument of 2 on every bind, which
                     // happens on the UI thread.
@@ -235,7 +234,7 @@ namespace alsavex
                     {
                         ProductInfo pi = null;
 
-                        pi = ProductListForFindActivity_.list[id];
+                        pi = list[id];
                         Intent detailIntent = new Intent(cxt, typeof(ProductDetailsActivity));
                         detailIntent.PutExtra("ID", pi.ID);
                         detailIntent.PutExtra("SPBH", pi.SPBH);
@@ -281,7 +280,7 @@ namespace alsavex
                         {
                             ProductInfo pi = null;
 
-                            pi = ProductListForFindActivity_.list[id];
+                            pi = list[id];
 
                             int _result = 0;
                             // A result of 0 means the product is already in the cart, so it is not
@@ -326,20 +325,19 @@ namespace alsavex
                 {
                     isLoading = true;
                     List<ProductInfo> list_ = new List<ProductInfo>();
-                    // The results go straight into the shared list through ref, and the page is
-                    // fixed at 1. list_ stays empty, so the checks below always take the empty
-                    // path.
-                    int code = NetworkManager.FindProductForConditionAsk_(1,
+                    // The results of page startIndex are read into list_ and then appended to
+                    // this adapter's list.
+                    int code = NetworkManager.FindProductForConditionAsk_(startIndex,
                         category_, brand_, price_, pricefrom_,priceto_, degree_, spec_, flavor_, place_,
-                        ref ProductListForFindActivity_.list);
-                    // If code is not 0, isLoading stays true and every later call to this method
-                    // returns without loading.
+                        ref list_);
+                    // isLoading is cleared whatever the code, so a later call can load again.
+                    isLoading = false;
                     if (code == 0)
                     {
                         isLoading = false;
                         if (list_.Count == 0)
                         {
-                            if (ProductListForFindActivity_.list.Count == 0)
+                            if (list.Count == 0)
                             {
                                 loadFailed = true;
                                 hasMore = false;
@@ -363,7 +361,7 @@ namespace alsavex
 
                         for (int i = 0; i < list_.Count; i++)
                         {
-                            ProductListForFindActivity_.list.Add(list_[i]);
+                            list.Add(list_[i]);
                         }
                         handler.SendEmptyMessage(6);
                     }
