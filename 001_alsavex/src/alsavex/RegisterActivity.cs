@@ -101,7 +101,11 @@ namespace alsavex
                      myToast.Show(this, "请输入正确的手机号码", ToastLength.Long);
                      return;
                  }
+                 new LoadingDialogRun(this).Show("提示", "请稍后...").Run(() =>
+                 {
                  var ret = new alsavex.bll.UserMgr().GetMobileVerifyCode(0, strTel, out errmsg);
+                 RunOnUiThread(() =>
+                 {
                  if (ret == 0)
                  {
                      if (!string.IsNullOrWhiteSpace(errmsg))
@@ -131,6 +135,8 @@ namespace alsavex
                  {
                      myToast.Show(this, myToast.GetNetError(ret), ToastLength.Long);
                  }
+                 });
+                 });
              };
 
             mBtn_register.Click += (sender, e) =>
