@@ -81,40 +81,46 @@ namespace alsavex
                 }
 
                 UserMgr mgr = new bll.UserMgr();
-                // The leading 1 is passed through as the code-request type for this screen.
-                int ercode = mgr.GetMobileVerifyCode(1, mobile, out vcodevalue);
-                if (ercode == 0)
+                System.Threading.Tasks.Task.Run(() =>
                 {
-                    if (!string.IsNullOrWhiteSpace(vcodevalue))
+                    // The leading 1 is passed through as the code-request type for this screen.
+                    int ercode = mgr.GetMobileVerifyCode(1, mobile, out vcodevalue);
+                    RunOnUiThread(() =>
                     {
-                        myToast.Show(this, vcodevalue);
-                        return;
-                    }
-                    myToast.Show(this, "验证码已通过短信发送至您的手机");
+                        if (ercode == 0)
+                        {
+                            if (!string.IsNullOrWhiteSpace(vcodevalue))
+                            {
+                                myToast.Show(this, vcodevalue);
+                                return;
+                            }
+                            myToast.Show(this, "验证码已通过短信发送至您的手机");
 
-                    // Blocks repeat requests until the countdown's finishAction runs again after
-                    // 60 seconds.
-                    layout_validcode.Clickable = false;
-                    tv_validcode.SetTextColor(Resources.GetColor(Resource.Color.text_secondary));
-                    // 60000 ms with 1000 ms ticks, so the label counts down from about 60 in whole
-                    // seconds (m / 1000, e.g. 59000 ms shows 59).
-                    countTimer = new myCountDownTimer(60000, 1000);
-                    countTimer.tickAction += (m) =>
-                    {
-                        tv_validcode.Text = string.Format("重新获取({0})", m / 1000);
-                    };
-                    countTimer.finishAction += () =>
-                    {
-                        tv_validcode.Text = "获取验证码";
-                        layout_validcode.Clickable = true;
-                        tv_validcode.SetTextColor(this.Resources.GetColor(Resource.Color.text_primary));
-                    };
-                    countTimer.Start();
-                }
-                else
-                {
-                    myToast.Show(this, myToast.GetNetError(ercode));
-                }
+                            // Blocks repeat requests until the countdown's finishAction runs again after
+                            // 60 seconds.
+                            layout_validcode.Clickable = false;
+                            tv_validcode.SetTextColor(Resources.GetColor(Resource.Color.text_secondary));
+                            // 60000 ms with 1000 ms ticks, so the label counts down from about 60 in whole
+                            // seconds (m / 1000, e.g. 59000 ms shows 59).
+                            countTimer = new myCountDownTimer(60000, 1000);
+                            countTimer.tickAction += (m) =>
+                            {
+                                tv_validcode.Text = string.Format("重新获取({0})", m / 1000);
+                            };
+                            countTimer.finishAction += () =>
+                            {
+                                tv_validcode.Text = "获取验证码";
+                                layout_validcode.Clickable = true;
+                                tv_validcode.SetTextColor(this.Resources.GetColor(Resource.Color.text_primary));
+                            };
+                            countTimer.Start();
+                        }
+                        else
+                        {
+                            myToast.Show(this, myToast.GetNetError(ercode));
+                        }
+                    });
+                });
             };
 
             btn_ok.Click += (param0, param1) =>
