@@ -188,7 +188,7 @@ namespace alsavex
 
             btn_cancel.Click += (param0, param1) =>
             {
-                if (parentType == 0)
+                if (parentType == 0 && ispay)
                 {
                     activity.StartActivity(typeof(MyOrdersActivity));
                     activity.Finish();
