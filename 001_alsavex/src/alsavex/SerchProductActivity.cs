@@ -330,6 +330,10 @@ namespace alsavex
 
                         handler.SendEmptyMessage(6);
                     }
+                    else
+                    {
+                        isLoading = false;
+                    }
                 }
             }
         }
