@@ -220,6 +220,9 @@ namespace alsavex
 							}
 						}
 
+						list.Clear();
+						mDataAdapter1 = new DataAdapter1(mContext, (MyHandler)handler);
+						mListView.Adapter = mDataAdapter1;
 						mDataAdapter1.loadMoreData();
 					};
 
@@ -235,6 +238,8 @@ namespace alsavex
 					iCount++;
 				}
 			}
+			if (tr != null && tr.ChildCount > 0 && tr.Parent == null)
+				table.AddView(tr);
 		}
 
 		private void appendOther(string Type,TableLayout table)
@@ -315,6 +320,9 @@ namespace alsavex
 								}
 							}
 						}
+						list.Clear();
+						mDataAdapter1 = new DataAdapter1(mContext, (MyHandler)handler);
+						mListView.Adapter = mDataAdapter1;
 						mDataAdapter1.loadMoreData();
 					};
 
@@ -330,6 +338,8 @@ namespace alsavex
 					iCount++;
 				}
 			}
+			if (tr != null && tr.ChildCount > 0 && tr.Parent == null)
+				table.AddView(tr);
 		}
 
 		public static void setListViewHeightBasedOnChildren(ListView listView)
@@ -454,8 +464,7 @@ namespace alsavex
 						item.IMGPATH = localImgName;
 					}
 
-					if (viewHolder.bmp == null)
-						viewHolder.bmp =  BitmapFactory.DecodeFile(item.IMGPATH);
+					viewHolder.bmp =  BitmapFactory.DecodeFile(item.IMGPATH);
 
 					viewHolder.mProduct_image.SetImageBitmap(viewHolder.bmp);
 					viewHolder.mProduct_name.Text = item.SPMC;
@@ -592,9 +601,9 @@ namespace alsavex
 						strWhere += " and JJD=" + SP_DS; 
 					}
 
-					list.Clear();
 					List<ProductInfo> productInfoList = new List<ProductInfo>();	
 					retcode = NetworkManager.ProductListAsk(startIndex, strWhere, ref productInfoList);
+					isLoading = false;
 					if (retcode == 0)
 					{
 						isLoading = false;
