@@ -103,6 +103,9 @@ namespace alsavex
             {
                 mDataAdapter1 = null;
                 list.Clear();
+                AmountStrings.Clear();
+                PriceStrings.Clear();
+                SelectStrings.Clear();
             }
             mDataAdapter1 = new DataAdapter1(mContext, handler);
             mListView = (ListView)this.FindViewById<ListView>(Resource.Id.mListView);
@@ -139,6 +142,7 @@ namespace alsavex
                         SelectStrings[i] = "0";
                     }
                 }
+                computAllShoppingCart();
                 mDataAdapter1.NotifyDataSetChanged();
             };
         }
@@ -277,15 +281,12 @@ namespace alsavex
                     ShoppingCartInfo m_Info = null;
                     m_Info = (ShoppingCartInfo)list[position];
 
-                    if (m_Info.URL == null)
+                    if (m_Info.URL != null && m_Info.IMGPATH == null)
                     {
                         String appPath = NetworkManager.DownImageAsk(m_Info.URL);
                         m_Info.IMGPATH = appPath;
                     }
-                    if (holder.bmp == null)
-                    {
-                        holder.bmp = Android.Graphics.BitmapFactory.DecodeFile(m_Info.IMGPATH);
-                    }
+                    holder.bmp = Android.Graphics.BitmapFactory.DecodeFile(m_Info.IMGPATH);
                     holder.mProduct_image.SetImageBitmap(holder.bmp);
                     holder.mProduct_name.Text = m_Info.SPMC;
                     holder.mProduct_price_dj.Text = m_Info.JG;
@@ -303,6 +304,9 @@ namespace alsavex
                     holder.mProduct_price_hj.Text = ((decimal.Parse(m_Info.JG) * int.Parse((holder.amount)))).ToString();
                     holder.mEdittext_sl.Text = (holder.amount).ToString();
 
+                    string selected = "0";
+                    SelectStrings.TryGetValue(position, out selected);
+                    holder.mCbox_selected.Checked = selected == "1";
                     holder.mCbox_selected.SetOnClickListener(this);
                     holder.mCbox_selected.SetTag(Resource.Id.mCbox_selected, position);
 
@@ -366,7 +370,18 @@ namespace alsavex
                             {
                                  handler.SendEmptyMessage(1);
                                 list.Clear();
+                                int last = AmountStrings.Count - 1;
+                                for (int i = position; i < last; i++)
+                                {
+                                    AmountStrings[i] = AmountStrings[i + 1];
+                                    PriceStrings[i] = PriceStrings[i + 1];
+                                    SelectStrings[i] = SelectStrings[i + 1];
+                                }
+                                AmountStrings.Remove(last);
+                                PriceStrings.Remove(last);
+                                SelectStrings.Remove(last);
                                 mDataAdapter1.loadMoreData();
+                                computAllShoppingCart();
                             }
                             else
                             {
@@ -484,6 +499,11 @@ namespace alsavex
                         }
 
                         handler.SendEmptyMessage(7);
+                    }
+                    else
+                    {
+                        isLoading = false;
+                        loadFailed = true;
                     }
 
                 }
