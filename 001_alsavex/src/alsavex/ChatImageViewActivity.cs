@@ -189,12 +189,12 @@ namespace alsavex
                         break;
                     case MotionEventActions.PointerDown:
                         isHand = true;
-                        mode = MODE_ZOOM;
                         /** 计算两个手指间的距离 */
                         startDis = distance(e);
                         /** 计算中点 */
                         if (startDis > 10f)
                         { // 如果连续两点距离大于10，则判定为多点模式
+                            mode = MODE_ZOOM;
                             midPoint = mid(e);
                             currentMatrix.Set(imageView.ImageMatrix);// 记录当前的缩放倍数
                         }

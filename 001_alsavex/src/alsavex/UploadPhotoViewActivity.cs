@@ -60,7 +60,7 @@ namespace alsavex
 			bitmap= ReadBmp (Intent.GetStringExtra ("photourl"));
 			if (bitmap == null) {
 				myToast.Show (this, "读取图片异常", ToastLength.Long);
-				Log.Debug("test",Intent.GetStringExtra ("photourl"));
+				Log.Debug("test",Intent.GetStringExtra ("photourl") ?? "");
 				return;
 			}
 			iv_photo.SetImageBitmap (bitmap);
@@ -181,9 +181,9 @@ namespace alsavex{
 				this.mode = 0;  
 				break;  
 			case MotionEventActions.PointerDown:  
-				this.mode = MODE_ZOOM;  
 				startDis = distance(e);  
 				if(startDis > 10f){  
+					this.mode = MODE_ZOOM;  
 					midPoint = mid(e);  
 					currentMatrix.Set(imageView.ImageMatrix);  
 				}  
