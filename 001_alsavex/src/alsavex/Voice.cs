@@ -169,7 +169,13 @@ namespace alsavex
 
             public void OnError(MediaRecorder mr, [GeneratedEnum] MediaRecorderError what, int extra)
             {
-                mr.Stop();
+                try
+                {
+                    mr.Stop();
+                }
+                catch (Exception ex)
+                {
+                }
                 mr.Release();
                 mr = null;
 
