@@ -38,7 +38,6 @@ namespace alsavex.bll
         public async void Refresh() 
         {
             IsLoadComplete = false;
-            adapter.Clear();
 
             PageIndex = 1;
             int state = 0;
@@ -58,10 +57,12 @@ namespace alsavex.bll
                 IsLoadComplete = list_.Count < Defines.Page_Count;
                 // Page 1 is loaded, so the next Load requests page 2.
                 PageIndex = 2;
+                adapter.Clear();
                 UpdateUI(list_);
             }
             else
             {
+                pullRefresh.OnRefreshComplete();
                 myToast.Show(activity, "数据加载失败 " + state, ToastLength.Long);
             }
         }
@@ -87,6 +88,7 @@ namespace alsavex.bll
             }
             else
             {
+                pullRefresh.OnRefreshComplete();
                 myToast.Show(activity, "数据加载失败 " + state, ToastLength.Long);
             }
         }

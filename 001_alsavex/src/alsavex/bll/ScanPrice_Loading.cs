@@ -43,6 +43,7 @@ namespace alsavex.bll
         public void Refresh()
         {
             adapter.Clear();
+            adapter.NotifyDataSetChanged();
             PageIndex = 1;
             Load();
         }
