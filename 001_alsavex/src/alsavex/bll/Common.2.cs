@@ -101,9 +101,10 @@ namespace alsavex.bll
         public static void OpenWeb(Activity activity, string url)
         {
             Intent intent1 = new Intent(Intent.ActionView, Android.Net.Uri.Parse(url));
-            // This pins the intent to the stock browser component. StartActivity throws
-            // ActivityNotFoundException on devices where that component is absent.
+            // This pins the intent to the stock browser component. On devices where that
+            // component is absent, the pin is dropped so any installed browser can open the link.
             intent1.SetClassName("com.android.browser", "com.android.browser.BrowserActivity");
+            if (intent1.ResolveActivity(activity.PackageManager) == null) intent1.SetComponent(null);
             activity.StartActivity(intent1);
         }
 

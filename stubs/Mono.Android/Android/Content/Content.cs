@@ -89,6 +89,9 @@ namespace Android.Content
         public Intent SetClass(Context context, Type type) { Component = new ComponentName(context, type); return this; }
         public Intent SetAction(string action) { Action = action; return this; }
         public Intent SetClassName(string packageName, string className) { Component = new ComponentName(packageName, className); return this; }
+        public Intent SetComponent(ComponentName component) { Component = component; return this; }
+        /// <summary>The device has the app's own activities only: a component of another app resolves to nothing.</summary>
+        public ComponentName ResolveActivity(Android.Content.PM.PackageManager pm) => Component?.Type != null ? Component : null;
         public string DataString => Data?.ToString();
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
