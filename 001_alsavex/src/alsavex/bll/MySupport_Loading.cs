@@ -56,6 +56,7 @@ namespace alsavex.bll
             // Clears before the request, so the list is empty while page 1 loads and stays empty
             // if the load fails.
             adapter.Clear();
+            adapter.NotifyDataSetChanged();
             PageIndex = 1;
 
             int r = 0;
@@ -76,6 +77,7 @@ namespace alsavex.bll
             }
             else
             {
+                activity.RunOnUiThread(() => pullRefresh.OnRefreshComplete());
                 myToast.Show(activity, "数据加载失败 " + r, Android.Widget.ToastLength.Long);
             }
         }
@@ -99,6 +101,7 @@ namespace alsavex.bll
             }
             else
             {
+                activity.RunOnUiThread(() => pullRefresh.OnRefreshComplete());
                 myToast.Show(activity, "数据加载失败 " + r, Android.Widget.ToastLength.Long);
             }        
         }
