@@ -143,6 +143,7 @@ namespace alsavex.bll
         {
             list.Clear();
             startIndex = 1;
+            loadFailed = false;
 
             action_UpdateCount?.Invoke();
 
@@ -554,8 +555,8 @@ namespace alsavex.bll
                     }
 
 
+                    SendOrder order = NetworkManager.GetSendOrderAsk(list[pos].sendid);
                     cxt.RunOnUiThread(() => { 
-                        SendOrder order = NetworkManager.GetSendOrderAsk(list[pos].sendid);
                         // The popup opens only when the server returned both an order number and
                         // an amount.
                         if (!string.IsNullOrWhiteSpace(order.OrderNumber) && !string.IsNullOrWhiteSpace(order.OrderMoney))
@@ -590,27 +591,34 @@ namespace alsavex.bll
             {
                 int pos = int.Parse(oj.ToString());
 
-                String errstr = "";
-                // An empty error text means the receipt was confirmed.
-                NetworkManager.OrderReceAsk(list[pos].orderid, ref errstr);
-                if (!string.IsNullOrWhiteSpace(errstr))
+                string orderid = list[pos].orderid;
+                new LoadingDialogRun(cxt).Show("提示", "请稍后...").Run(() =>
                 {
-                    errstr = "确认失败:" + errstr;
-                    Message msgtemp = new Message();
-                    msgtemp.What = (int)MsgDef.Show_Msg;
-                    Bundle data = new Bundle();
-                    data.PutString("MSG", errstr);
-                    msgtemp.Data = data;
-                    handler.SendMessage(msgtemp);
-                }
-                else
-                {
-                    // The counts are updated before the reload because the order moves to another
-                    // state.
-                    action_UpdateCount.Invoke();
-                    refreshData();
-                    NotifyDataSetChanged(); 
-                }
+                    String errstr = "";
+                    // An empty error text means the receipt was confirmed.
+                    NetworkManager.OrderReceAsk(orderid, ref errstr);
+                    if (!string.IsNullOrWhiteSpace(errstr))
+                    {
+                        errstr = "确认失败:" + errstr;
+                        Message msgtemp = new Message();
+                        msgtemp.What = (int)MsgDef.Show_Msg;
+                        Bundle data = new Bundle();
+                        data.PutString("MSG", errstr);
+                        msgtemp.Data = data;
+                        handler.SendMessage(msgtemp);
+                    }
+                    else
+                    {
+                        cxt.RunOnUiThread(() =>
+                        {
+                            // The counts are updated before the reload because the order moves to another
+                            // state.
+                            action_UpdateCount.Invoke();
+                            refreshData();
+                            NotifyDataSetChanged(); 
+                        });
+                    }
+                });
             }
         }
 
@@ -642,7 +650,8 @@ namespace alsavex.bll
             int err = NetworkManager.OrderCancelAsk(list[curr_position].orderid, ref errstr);
             if (err != 0)
             {
-                // A network error code is reported separately. The text check below still runs.
+                // A network error code is reported separately. The text check below still runs,
+                // but nothing is removed.
                 handler.SendEmptyMessage((int) MsgDef.Get_Data_Failed);
             }
             if (!string.IsNullOrWhiteSpace(errstr))
@@ -655,7 +664,7 @@ namespace alsavex.bll
                 msgtemp.Data = data;
                 handler.SendMessage(msgtemp);
             }
-            else
+            else if (err == 0)
             {
                 //删除
                 string remove_orderid = list[curr_position].orderid;
@@ -712,9 +721,9 @@ namespace alsavex.bll
             // isLoading stops a second page request while one is still running.
             if (!isLoading)
             {
+                isLoading = true;
                 new LoadingDialogRun(cxt).Show("提示", "请稍后...").Run(new Action(() =>
                 {
-                    isLoading = true;
                     Android.Util.Log.Debug("loading...", this.Class + "-----begin");
                     loadDataing();
                     Android.Util.Log.Debug("loading...", this.Class + "-----end");
