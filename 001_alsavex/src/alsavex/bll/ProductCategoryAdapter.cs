@@ -22,11 +22,11 @@ namespace alsavex.bll
         private Activity cxt;
         private int mCurIndex=0;
         GridView mGridView;
-        static List<ProductInfo> list0 = new List<ProductInfo>();
-        static List<ProductInfo> list1 = new List<ProductInfo>();
-        static List<ProductInfo> list2 = new List<ProductInfo>();
-        static List<ProductInfo> list3 = new List<ProductInfo>();
-        static List<ProductInfo> list4 = new List<ProductInfo>();
+        List<ProductInfo> list0 = new List<ProductInfo>();
+        List<ProductInfo> list1 = new List<ProductInfo>();
+        List<ProductInfo> list2 = new List<ProductInfo>();
+        List<ProductInfo> list3 = new List<ProductInfo>();
+        List<ProductInfo> list4 = new List<ProductInfo>();
         public List<ProductInfo> List0
         {
             get { return list0; }
