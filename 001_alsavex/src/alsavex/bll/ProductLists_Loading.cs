@@ -46,6 +46,7 @@ namespace alsavex.bll
         {
             IsLoadComplete = false;
             adapter.Clear();
+            adapter.NotifyDataSetChanged();
             listTmp.Clear();
             this.PageIndex = 1;
             int val = 0;
@@ -64,7 +65,10 @@ namespace alsavex.bll
                 UpdateUI(listTmp);
             }
             else
+            {
+                pullRefresh.OnRefreshComplete();
                 myToast.Show(activity, "数据加载失败 " + val, ToastLength.Long);
+            }
         }
         public async void Load()
         {
@@ -80,7 +84,10 @@ namespace alsavex.bll
                 UpdateUI(listTmp);
             }
             else
+            {
+                pullRefresh.OnRefreshComplete();
                 myToast.Show(activity, "数据加载失败 " + val, ToastLength.Long);
+            }
         }
 
         void UpdateUI(List<ProductInfo> list)
