@@ -237,10 +237,9 @@ namespace alsavex
         {
             Intent intent = base.Intent;
             this.id = intent.GetStringExtra("ID");
-            // The click is traced on a worker task. Convert.ToInt16 throws for an ID that is not
-            // numeric or is above 32767. That exception stays inside the task and does not stop
-            // the screen from loading.
-            Task.Run(() => UserTrace.ProductClick(Convert.ToInt16(this.id)));
+            // The click is traced on a worker task. Convert.ToInt32 throws for an ID that is not
+            // numeric. That exception stays inside the task and does not stop the screen from loading.
+            Task.Run(() => UserTrace.ProductClick(Convert.ToInt32(this.id)));
             this.textview_mc.Text = intent.GetStringExtra("SPMC");
             this.textview_spbz.Text = intent.GetStringExtra("SPBZ");
             this.textview_price1.Text = "e批价：" + intent.GetStringExtra("PRICE1");

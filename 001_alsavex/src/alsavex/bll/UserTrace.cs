@@ -5,6 +5,7 @@ using CFDL;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace alsavex.bll {
 
@@ -19,7 +20,10 @@ namespace alsavex.bll {
             objs.Add(common.NetExecute.Output);
             DataEventArgs res = netExecute.Execute(proc, objs, 0, 0, 2, 302);
 
-            HYBDL_LastID = Convert.ToInt16(JsonConvert.DeserializeObject<List<string>>(res.datalist[0])[0]);
+            if (res == null || res.ercode != 0 || res.datalist == null || !res.datalist.Any()) {
+                return;
+            }
+            HYBDL_LastID = Convert.ToInt32(JsonConvert.DeserializeObject<List<string>>(res.datalist[0])[0]);
         }
 
         public static void UserLogout() {
