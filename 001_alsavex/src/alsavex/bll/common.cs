@@ -113,6 +113,7 @@ namespace alsavex.bll
             else
             {
                 myToast.Show(activity, "数据加载失败 " + rest, ToastLength.Long);
+                pullRefresh.OnRefreshComplete();
             }
         }
 
@@ -140,6 +141,7 @@ namespace alsavex.bll
             else
             {
                 myToast.Show(activity, "数据加载失败 " + rest, ToastLength.Long);
+                pullRefresh.OnRefreshComplete();
             }
         }
 
@@ -430,7 +432,7 @@ namespace alsavex.bll
                 //标记为已读
                 alsavex.LocalStorage.HYZX hyzx = new LocalStorage.HYZX() 
                 {
-                    NewsID = Convert.ToInt16(dateset.ID)
+                    NewsID = Convert.ToInt32(dateset.ID)
                 };
 
                 // The read state is persisted first, then the in-memory item is updated. The
@@ -501,6 +503,7 @@ namespace alsavex.bll
             // The rows are cleared before the fetch, unlike myBaseLoading. The list stays empty if
             // the fetch fails.
             adapter.Clear();
+            adapter.NotifyDataSetChanged();
             PageIndex = 1;                        
             // Each fetch gets its own list, so a page is never appended twice.
             List<zz_HYZS> list_ = new List<zz_HYZS>();
@@ -520,6 +523,7 @@ namespace alsavex.bll
             else
             {
                 myToast.Show(activity, "数据加载失败 " + rest, ToastLength.Long);
+                pullRefresh.OnRefreshComplete();
             }
         }
 
@@ -541,6 +545,7 @@ namespace alsavex.bll
             else
             {
                 myToast.Show(activity, "数据加载失败 " + rest, ToastLength.Long);
+                pullRefresh.OnRefreshComplete();
             }
         }
 
