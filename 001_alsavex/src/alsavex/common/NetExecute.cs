@@ -93,12 +93,12 @@ namespace alsavex.common
             JArray param_array_ = new JArray();
             if (para != null)
             {
-                // The type name test matches List<T> for any T. The cast to List<object> gives
-                // null for other element types, and the foreach then throws.
+                // The type name test matches List<T> for any T. The list is read as an
+                // IEnumerable, so any element type is accepted.
                 if (para.GetType().Name.IndexOf("List") == 0)
                 {
 
-                    var para_list = para as List<object>;
+                    var para_list = para as System.Collections.IEnumerable;
                     foreach (var item in para_list)
                     {
                         JArray param_array = new JArray();
