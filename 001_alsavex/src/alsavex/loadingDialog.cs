@@ -91,7 +91,7 @@ namespace alsavex
                 if (context == null)
                     return;
 
-                context.RunOnUiThread(() => { progressDialog.SetMessage(value); });
+                context.RunOnUiThread(() => { progressDialog?.SetMessage(value); });
             }
         }
 
@@ -106,7 +106,7 @@ namespace alsavex
                 if (context == null)
                     return;
 
-                context.RunOnUiThread(() => { progressDialog.Progress = value; });
+                context.RunOnUiThread(() => { if (progressDialog != null) progressDialog.Progress = value; });
             }
         }
 
@@ -117,7 +117,7 @@ namespace alsavex
                 if (context == null)
                     return;
 
-                context.RunOnUiThread(() => { progressDialog.SetIcon(value); });
+                context.RunOnUiThread(() => { progressDialog?.SetIcon(value); });
             }
         }
         static void CreateDialog(string title, string message, bool cancel, ProgressDialogStyle style)
@@ -317,7 +317,10 @@ namespace alsavex
         {
             // Example: unless closed earlier, the 5 s wait plus 30 steps of 1000 ms dismiss the
             // dialog about 35 s after it was first shown.
-            System.Threading.Thread.Sleep(5000);
+            for (int i = 0; i < 50 && !IsClose; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
 
             while (outTime > 0 && !IsClose)
             {
