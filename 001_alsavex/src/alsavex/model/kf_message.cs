@@ -96,7 +96,7 @@ namespace alsavex.model
         /// </summary>
         public static kf_message Create(List<string> strList)
         {
-            if (strList == null || strList.Count <= 10)
+            if (strList == null || strList.Count <= 11)
                 return null;
             kf_message messgae = new kf_message();
             int i = 0;
