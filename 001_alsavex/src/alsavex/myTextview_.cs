@@ -36,10 +36,9 @@ namespace alsavex
         }
 
         /// <summary>
-        /// Estimates the line count from the text's pixel width divided by the screen width minus
-        /// the parent's side padding. The context must be an Activity and the parent a View.
-        /// Example: 2000 px of text on a 1080 px screen with 20 px parent padding on each side
-        /// gives ceil(2000 / 1040) = 2 lines. Empty text gives 0 lines.
+        /// Takes the line count from the current Layout, which wraps at the measured width and
+        /// honours line breaks. The context must be an Activity and the parent a View.
+        /// Empty text gives 0 lines.
         /// </summary>
         float GetMaxLineHeight(string str)
         {
@@ -53,7 +52,7 @@ namespace alsavex
             float sreenWidth = dm.WidthPixels;
             float paddingLeft = ((Android.Views.View)Parent).PaddingLeft;
             float paddingRight = ((Android.Views.View)Parent).PaddingRight;
-            int lgth = (int)System.Math.Ceiling(((float)Paint.MeasureText(str) / (sreenWidth - paddingLeft - paddingRight))); //得到行数
+            int lgth = string.IsNullOrEmpty(str) ? 0 : Layout.LineCount; //得到行数
 
             fonttHeight = ((float)Paint.GetFontMetrics().Descent - (float)Paint.GetFontMetrics().Ascent) * lgth;
             fonttHeight += this.PaddingTop + this.PaddingBottom;

@@ -287,5 +287,6 @@ namespace Android.Text
     public abstract class Layout : Java.Lang.Object
     {
         public abstract int GetLineTop(int line);
+        public abstract int LineCount { get; }
     }
 }
