@@ -98,16 +98,26 @@ namespace alsavex
 
             layout_but2.Click += delegate
             {
-                if (AutoLogin())
+                // The extras are taken now: messagehandler removes the notice's message right
+                // after this click, before the login below ends.
+                Bundle extras = Intent.Extras;
+                Task.Run(() =>
                 {
-                    OpenMain();
-                }
-                else
-                {
-                    Intent intent = new Intent(this, typeof(LoginActivity));
-                    intent.PutExtra("logintype", "2");
-                    this.StartActivityForResult(intent, loginRequestCode);
-                }
+                    bool loggedIn = AutoLogin();
+                    RunOnUiThread(() =>
+                    {
+                        if (loggedIn)
+                        {
+                            OpenMain(extras);
+                        }
+                        else
+                        {
+                            Intent intent = new Intent(this, typeof(LoginActivity));
+                            intent.PutExtra("logintype", "2");
+                            this.StartActivityForResult(intent, loginRequestCode);
+                        }
+                    });
+                });
             };
 
             layout_but3.Click += delegate
@@ -144,8 +154,25 @@ namespace alsavex
 
         void OpenMain()
         {
-            bool photoValid;
-            int err = new UserMgr().PhotoValid(out photoValid);
+            OpenMain(Intent.Extras);
+        }
+
+        /// <summary>
+        /// The photo check asks the server, so it runs off the UI thread; the screen then opens on
+        /// the UI thread with the given extras.
+        /// </summary>
+        void OpenMain(Bundle extras)
+        {
+            Task.Run(() =>
+            {
+                bool photoValid;
+                int err = new UserMgr().PhotoValid(out photoValid);
+                RunOnUiThread(() => OpenMain(extras, err, photoValid));
+            });
+        }
+
+        void OpenMain(Bundle extras, int err, bool photoValid)
+        {
             if (err == 0)
             {
                 //如果服务器上面的信息不完整，显示完善信息
@@ -160,8 +187,8 @@ namespace alsavex
 
                 Intent intent = new Intent(this, typeof(MainTabsActivity));
 
-                if (Intent.Extras != null)
-                    intent.PutExtras(Intent.Extras);
+                if (extras != null)
+                    intent.PutExtras(extras);
 
                 this.StartActivity(intent);
             }
@@ -210,8 +237,9 @@ namespace alsavex
                     });
                     Java.Lang.JavaSystem.Exit(0);
                 }
+                return true;
             }
-            return true;
+            return base.OnKeyDown(keyCode, e);
         }
     }
 }
