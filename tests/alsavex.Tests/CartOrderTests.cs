@@ -38,6 +38,8 @@ namespace alsavex.Tests
             device.StartAndSignIn();
             var screen = device.Run("start ShoppingCartActivity");
             Assert.Contains("TextView#mProduct_name \"华远小酒 125ml\"", screen);
+            Assert.Contains("TextView#mTview_allprice \"￥25\"", device.Run("check mCbox_all"));
+            Assert.Contains("TextView#mTview_allprice \"￥0\"", device.Run("check mCbox_all"));
             Assert.Contains("TextView#mTview_allprice \"￥25\"", device.Run("click mCbox_selected in mListView 0"));
             Assert.Contains("TextView#mTview_allprice \"￥50\"", device.Run("click mButton_add in mListView 0"));
         }

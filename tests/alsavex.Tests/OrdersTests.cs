@@ -85,6 +85,17 @@ namespace alsavex.Tests
         }
 
         [Fact]
+        public void ACancelThatFailsLeavesTheOrderListed()
+        {
+            Orders("layout_iv_daifukuan");
+            device.Run("click listitem_myorder_ordercancel in feedback_history 1");
+            device.Shop.Down();
+            var screen = device.Run("dialog YES");
+            Assert.Contains("[toast] 读取数据失败！", screen);
+            Assert.Contains("TextView#listitem_myorder_ordercode \"DD20240001\"", screen);
+        }
+
+        [Fact]
         public void ConfirmedReceiptMovesTheOrderToWaitingForAComment()
         {
             var screen = Orders("layout_iv_daishouhuo");

@@ -159,6 +159,14 @@ namespace alsavex.Tests
             string apk = System.IO.Path.Combine(Device.Phone.DataFolder, "sdcard", "alsavex.apk");
             Assert.Contains("[toast] (installed file://" + apk + ")", Run("dialog 确认") + Run("wait 1500"));
             Assert.False(System.IO.File.Exists(apk));
+
+            // A download that fails closes the progress dialog and installs nothing.
+            Assert.Contains("[dialog] 更新提示", Run("click about_btn_upadte") + Run("wait 700"));
+            device.Shop.Down();
+            Run("dialog 确认");
+            var screen = Run("wait 1500");
+            Assert.DoesNotContain("[dialog] 正在下载", screen);
+            Assert.DoesNotContain("[toast] (installed", screen);
         }
     }
 }
