@@ -98,14 +98,14 @@ INSERT INTO spb (ID, SPBH, SPMC, MCJX, SCJ, CXJ, JZL, CD, JC, SL, JJD, GG, CXSPL
  (11, 'SP0011', '江南春黑啤 500ml*12', '江南春黑啤', 96, 86, '500ml*12', '江苏南京', '6度', 120, '6', '500ml*12', 2, '整箱装', 3, 'images/product/11.png', 86, 82, 80, 78, 76, 2, 75),
  (12, 'SP0012', '西湖白啤 330ml*24', '西湖白啤', 108, 92, '330ml*24', '浙江杭州', '5度', 150, '5', '330ml*24', 3, '整箱装', 3, 'images/product/12.png', 92, 88, 85, 83, 80, 3, 130);
 INSERT INTO kcb (SPID, AREAID, SL) VALUES (9, 111, 80), (10, 111, 10), (11, 111, 30), (12, 111, 25);
--- jobs 4 and 5 (browse, search, product details):
+-- browse, search, product details:
 -- comments: three on 华远陈酿 (good, middling, anonymous and poor), one on 西湖干红
 INSERT INTO spplb (SPID, HYBID, NM, PLLR, PF, CJSJ) VALUES
  (1, 1, '0', '口感醇厚，回味悠长', 5, '2024-03-01 10:00:00'),
  (1, 3, '0', '包装一般，酒还可以', 3, '2024-03-05 09:30:00'),
  (1, 3, '1', '物流太慢', 1, '2024-03-08 16:20:00'),
  (4, 1, '0', '果香浓郁', 5, '2024-03-02 11:00:00');
--- jobs 17-20: the pages of About, the register agreement and the support info
+-- the pages of About, the register agreement and the support info
 INSERT INTO wbzsb (JM, NR) VALUES
  ('pssm', '<p>杭州市区订单当天发货，浙江省内次日送达，其他地区三天内送达。</p><p><img src="/kindeditor/attached/image/pssm.jpg" /></p>'),
  ('shfw', '<p>收货七日内，酒品未开封可退换。</p>'),
@@ -124,7 +124,7 @@ INSERT INTO txmjgb (TXM, LY, JG) VALUES
  ('6901234567892', '沃尔玛', 139), ('6901234567892', '家乐福', 138), ('6901234567892', '华远直营店', 128),
  ('6901234567892', '永辉超市', 140), ('6901234567892', '麦德龙', 142),
  ('6909876543217', '京东', 155), ('6909876543217', '也买酒', 149);
--- job 14, questions: 13800000001 has one answered and not yet read, and one waiting
+-- questions: 13800000001 has one answered and not yet read, and one waiting
 INSERT INTO askb (HYID, ASKTIME, ASKITEM1, ASKITEM2, ASKITEM3, ASKITEM4, ASKITEM5, REPLYTIME, REPLYCONTENT, REPLYED) VALUES
  (1, '2024-03-01 09:30:00', '酱香白酒', '华远', '53度', '500ml', '整箱', '2024-03-02 10:00:00', '华远珍藏白酒 1000ml 已上架，可在找酒中查看', 1),
  (1, '2024-03-05 14:20:00', '干红', '西湖', '12度', '750ml', '', '', '', 0);
@@ -147,24 +147,24 @@ INSERT INTO hyzxb (ID, BT, BTTP, BTNR, NR, SJ, WYDZXD, TPDZXD, SCBZ) VALUES
  (11, '华远酒业新品发布', 'images/hyzx/11.png', '华远珍藏十年上市', '<p>华远珍藏十年上市。</p><p><img src="/kindeditor/attached/image/hyzx11.jpg" /></p>', '2024-06-03 09:00:00', 'http://news.example/hyzx/11.html', 'http://news.example/hyzx/11.png', 0),
  (12, '酒类流通新规解读', 'images/hyzx/12.png', '新规要求酒类流通可追溯', '<p>新规要求酒类流通可追溯。</p><p><img src="/kindeditor/attached/image/hyzx12.jpg" /></p>', '2024-06-17 09:00:00', 'http://news.example/hyzx/12.html', 'http://news.example/hyzx/12.png', 0),
  (13, '已撤下的资讯', '', '不再显示', '<p>不再显示</p>', '2024-12-01 09:00:00', '', '', 1);
--- job 16, my support: four steps; 西湖干红 and 华远精酿 earn cumulative integral, 西湖纯生 10 a case
+-- my support: four steps; 西湖干红 and 华远精酿 earn cumulative integral, 西湖纯生 10 a case
 INSERT INTO sczcjtb (QSJE, JSJE, FLBL) VALUES (0, 50000, 0.01), (50000, 100000, 0.02), (100000, 300000, 0.03), (300000, 1000000, 0.05);
 UPDATE spb SET SCZC = '1' WHERE ID IN (4, 6);
 UPDATE spb SET SCZC = '2', JF = 10, JFSM = '每箱积10分' WHERE ID = 7;
 
--- my orders (job 8): the order to pay has a second line; a received order already commented and a cancelled one; deliveries
+-- my orders: the order to pay has a second line; a received order already commented and a cancelled one; deliveries
 INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (1, 3, 25, 2);
 UPDATE ddb SET HJJE = 178 WHERE ID = 1;
 INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, ZFFS, SHR, SHRDH, YB, XXDZ, SFPJ) VALUES
  (5, 'DD20240005', 1, 4, 228, '1', '张三', '13800000001', '310013', '杭州市西湖区文三路1号', 1),
  (6, 'DD20240006', 1, 5, 18, '1', '张三', '13800000001', '310013', '杭州市西湖区文三路1号', 0);
 INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (5, 2, 228, 1), (6, 9, 18, 1);
--- jobs 4 and 5: the categories' series (白酒 0, 葡萄酒 1, 啤酒 2); the series screen's price ranges (PARENTID 1), sizes (2) and degrees (3)
+-- the categories' series (白酒 0, 葡萄酒 1, 啤酒 2); the series screen's price ranges (PARENTID 1), sizes (2) and degrees (3)
 UPDATE splbb SET LB = CASE WHEN ID IN (2, 21, 22) THEN 1 WHEN ID IN (3, 31, 32) THEN 2 ELSE 0 END;
 INSERT INTO clb (ID, SHOWNAME, PARENTID, TITLE, PX) VALUES
  (501, '0~100', 1, '价格', 21), (502, '100~300', 1, '价格', 22), (503, '300~1000', 1, '价格', 23),
  (511, '500ml', 2, '规格', 24), (512, '750ml', 2, '规格', 25), (521, '52', 3, '度数', 26), (522, '12', 3, '度数', 27);
--- jobs 4 and 5: each product sits in a sub-category (浓香 11, 酱香 12, 红 21, 白 22, 整箱啤酒 32); a category takes in its sub-categories' products
+-- each product sits in a sub-category (浓香 11, 酱香 12, 红 21, 白 22, 整箱啤酒 32); a category takes in its sub-categories' products
 UPDATE spb SET SPLBBID = CASE WHEN ID IN (1, 2, 3, 9) THEN 11 WHEN ID = 8 THEN 12 WHEN ID IN (4, 10) THEN 21 WHEN ID = 5 THEN 22 ELSE 32 END;
 INSERT INTO spplb (DDID, SPID, HYBID, NM, PLLR, PF, CJSJ) VALUES (5, 2, 1, '0', '送货很快', 5, '2024-03-10 12:00:00');
 UPDATE ddb SET WLGS = '中国邮政EMS', WLBH = 'EA123456789CN' WHERE ID = 3;
@@ -173,10 +173,10 @@ UPDATE ddb SET WLGS = '商家配送' WHERE ID IN (4, 5);
 INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, SHR, SHRDH, YB, XXDZ)
   SELECT ID + 6, printf('DD2024%04d', ID + 6), 1, 5, 18, SHR, SHRDH, YB, XXDZ FROM ddb WHERE ID BETWEEN 1 AND 5;
 INSERT INTO ddmxb (DDID, SPBID, JG, SL) SELECT ID, 9, 18, 1 FROM ddb WHERE ID BETWEEN 7 AND 11;
--- jobs 6 and 7, cart, order and pay: the shops to pick an order up at
+-- cart, order and pay: the shops to pick an order up at
 INSERT INTO mdb (ID, MC, DH, DZ, JD, WD) VALUES (1, '华远西湖门店', '0571-88881111', '杭州市西湖区文三路8号', 120.13, 30.28),
  (2, '华远滨江门店', '0571-88882222', '杭州市滨江区江南大道9号', 120.21, 30.21);
--- job 15, the dealer 张三酒行 (managed by 13800000001) also serves 赵六; their sign-ins, clicks and follows; this month 王五's
+-- the dealer 张三酒行 (managed by 13800000001) also serves 赵六; their sign-ins, clicks and follows; this month 王五's
 -- received order and 赵六's order to send; three received orders settled in two settlements (January to confirm, December paid)
 UPDATE jxsb SET YJBL = 0.05, TCBL = 0.02 WHERE ID = 1;
 INSERT INTO hyb (ID, DLZH, DLMM, XM, SJH, DZYX, XB, AREAID, PHOTO1) VALUES (14, '13800000014', md5('123456'), '赵六', '13800000014', 'zhaoliu@example.com', '男', '111', 'upload/14/license.png');
@@ -195,12 +195,12 @@ INSERT INTO jsdb (ID, JSDH, JXSID, PAREAID, CAREAID, AREAID, BTIME, ETIME, ZFBSX
  (1, 'JSD20240101', 1, '1', '11', '111', '2024-01-01', '2024-01-31', 1.19, 0, 0, 1),
  (2, 'JSD20231201', 1, '1', '11', '111', '2023-12-01', '2023-12-31', 0, 0, 1.37, 3);
 INSERT INTO jsdmxb (JSDID, DDID, QRSHSJ) VALUES (1, 103, '2024-01-12 09:00:00'), (1, 104, '2024-01-22 11:30:00'), (2, 105, '2023-12-18 16:00:00');
--- jobs 4 and 5: two activities in the zone (a third one withdrawn)
+-- two activities in the zone (a third one withdrawn)
 INSERT INTO hdzqb (ID, MC, HDTP, HDMS, PX, SCBZ) VALUES
  (1, '春季白酒节', 'images/activity/1.png', '<p>华远白酒满两瓶送酒杯</p>', 1, 0),
  (2, '干红品鉴会', 'images/activity/2.png', '<p>西湖干红买二赠一</p>', 2, 0),
  (3, '冬季啤酒节', 'images/activity/3.png', '<p>已结束</p>', 3, 1);
--- jobs 12 and 13, chat: 13800000001's read history with the shop's service, longer than a page of ten; the unread answer stays the last
+-- chat: 13800000001's read history with the shop's service, longer than a page of ten; the unread answer stays the last
 INSERT INTO kfxxb (HYID, KFZH, SJBS, XXNR, FSFX, YDZT, XXSJ) VALUES
  (1, 'kf001', '1_1', '你好，请问华远陈酿有货吗', '0', '1', '2024-03-01 09:00:00'),
  (1, 'kf001', 'kf001_2', '您好，有货，500ml装', '1', '1', '2024-03-01 09:01:00'),
@@ -215,5 +215,5 @@ INSERT INTO kfxxb (HYID, KFZH, SJBS, XXNR, FSFX, YDZT, XXSJ) VALUES
  (1, 'kf001', '1_11', '谢谢', '0', '1', '2024-03-02 10:02:00'),
  (1, 'kf001', '1_12', '请发货后告诉我', '0', '1', '2024-03-02 10:03:00');
 UPDATE kfxxb SET ID = (SELECT max(ID) + 1 FROM kfxxb) WHERE SJBS = 'kf001_1';
--- jobs 9-11 (upgrade): the package of the app's own version (AndroidManifest versionCode 1)
+-- upgrade: the package of the app's own version (AndroidManifest versionCode 1)
 INSERT INTO appbb (BBH, URL, DATA) VALUES (1, 'http://203.0.113.50:3339/alsavex/alsavex_1.apk', X'504B0506000000000000000000000000000000000000');

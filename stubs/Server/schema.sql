@@ -82,16 +82,16 @@ CREATE TABLE kfxxb (ID INTEGER PRIMARY KEY, HYID INTEGER NOT NULL, KFZH TEXT NOT
 -- dealers (jxsb): HYID the member who manages it; jxshyb the members it serves
 CREATE TABLE jxsb (ID INTEGER PRIMARY KEY, MC TEXT NOT NULL, HYID INTEGER NOT NULL, SCBZ INTEGER NOT NULL DEFAULT 0);
 CREATE TABLE jxshyb (JXSID INTEGER NOT NULL, HYID INTEGER NOT NULL, PRIMARY KEY (JXSID, HYID));
--- jobs 4 and 5 (browse, search, product details):
+-- browse, search, product details:
 -- product comments (spplb): DDID the order commented (0 none), NM 1 anonymous, PF the score 1..5
 CREATE TABLE spplb (ID INTEGER PRIMARY KEY, DDID INTEGER NOT NULL DEFAULT 0, SPID INTEGER NOT NULL, HYBID INTEGER NOT NULL, NM TEXT NOT NULL DEFAULT '0',
   PLLR TEXT NOT NULL, PF INTEGER NOT NULL DEFAULT 5, CJSJ TEXT NOT NULL DEFAULT (datetime('now','localtime')), SCBZ INTEGER NOT NULL DEFAULT 0);
--- jobs 17-20: the shop's pages (wbzsb: JM the key TextNoteMgr names, NR the HTML)
+-- the shop's pages (wbzsb: JM the key TextNoteMgr names, NR the HTML)
 CREATE TABLE wbzsb (JM TEXT PRIMARY KEY, NR TEXT NOT NULL);
 -- bar codes the scan knows (txmb: name, picture, degree, size, maker) and their prices at the shops (txmjgb: LY the shop)
 CREATE TABLE txmb (TXM TEXT PRIMARY KEY, SPMC TEXT NOT NULL, TPLJ TEXT NOT NULL DEFAULT '', SPDS TEXT NOT NULL DEFAULT '', SPGG TEXT NOT NULL DEFAULT '', CJ TEXT NOT NULL DEFAULT '');
 CREATE TABLE txmjgb (ID INTEGER PRIMARY KEY, TXM TEXT NOT NULL, LY TEXT NOT NULL, JG REAL NOT NULL);
--- job 14, questions (askb): the five parts a member asks for; REPLYED 1 once the shop answered, REPLYREADED 1 once the member read it
+-- questions (askb): the five parts a member asks for; REPLYED 1 once the shop answered, REPLYREADED 1 once the member read it
 CREATE TABLE askb (ID INTEGER PRIMARY KEY, HYID INTEGER NOT NULL, ASKTIME TEXT NOT NULL DEFAULT (datetime('now','localtime')),
   ASKITEM1 TEXT NOT NULL DEFAULT '', ASKITEM2 TEXT NOT NULL DEFAULT '', ASKITEM3 TEXT NOT NULL DEFAULT '', ASKITEM4 TEXT NOT NULL DEFAULT '',
   ASKITEM5 TEXT NOT NULL DEFAULT '', REPLYTIME TEXT NOT NULL DEFAULT '', REPLYCONTENT TEXT NOT NULL DEFAULT '', REPLYED INTEGER NOT NULL DEFAULT 0,
@@ -99,23 +99,23 @@ CREATE TABLE askb (ID INTEGER PRIMARY KEY, HYID INTEGER NOT NULL, ASKTIME TEXT N
 -- member news (hyzxb): BTTP the list picture, BTNR the summary, NR the HTML, WYDZXD and TPDZXD the web page and picture that a share names
 CREATE TABLE hyzxb (ID INTEGER PRIMARY KEY, BT TEXT NOT NULL, BTTP TEXT NOT NULL DEFAULT '', BTNR TEXT NOT NULL DEFAULT '', NR TEXT NOT NULL,
   SJ TEXT NOT NULL, WYDZXD TEXT NOT NULL DEFAULT '', TPDZXD TEXT NOT NULL DEFAULT '', SCBZ INTEGER NOT NULL DEFAULT 0);
--- job 16, market support steps (sczcjtb): a year's buying of cumulative-rebate products (spb.SCZC '1') from QSJE up to JSJE
+-- market support steps (sczcjtb): a year's buying of cumulative-rebate products (spb.SCZC '1') from QSJE up to JSJE
 -- earns FLBL of it as integral; a product with SCZC '2' earns its JF per unit instead
 CREATE TABLE sczcjtb (ID INTEGER PRIMARY KEY, QSJE REAL NOT NULL, JSJE REAL NOT NULL, FLBL REAL NOT NULL);
 -- this year's lines of members' paid orders (to send, to receive or pick up, received) with the integral rebate of their product
 CREATE VIEW sczcmx AS SELECT o.HYBID, o.ZT, s.ID AS SPID, s.SPMC, s.URL, s.SCZC, m.JG * m.SL AS JE, s.JF * m.SL AS JF
   FROM ddb o JOIN ddmxb m ON m.DDID = o.ID JOIN spb s ON s.ID = m.SPBID
   WHERE o.SCBZ = 0 AND o.ZT BETWEEN 1 AND 4 AND s.SCZC IN ('1', '2') AND strftime('%Y', o.CJSJ) = strftime('%Y', 'now', 'localtime');
--- jobs 9-11 (addresses): an address needs the receiver's name and a mobile number (11 digits, 1 then 3-9)
+-- addresses: an address needs the receiver's name and a mobile number (11 digits, 1 then 3-9)
 CREATE TRIGGER shdzb_add_valid BEFORE INSERT ON shdzb
 WHEN trim(NEW.SHRMC) = '' OR NEW.SHRDH NOT GLOB '1[3-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9]'
 BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;
 CREATE TRIGGER shdzb_update_valid BEFORE UPDATE OF SHRMC, SHRDH ON shdzb
 WHEN trim(NEW.SHRMC) = '' OR NEW.SHRDH NOT GLOB '1[3-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9][0-9]'
 BEGIN SELECT RAISE(ABORT, '收货人或手机号码不正确'); END;
--- jobs 4 and 5: the series (LB 0, 1, 2) a product category shows under in the brand zone
+-- the series (LB 0, 1, 2) a product category shows under in the brand zone
 ALTER TABLE splbb ADD COLUMN LB INTEGER NOT NULL DEFAULT 0;
--- jobs 6 and 7, cart, order and pay: JSBZ 1 on the cart lines chosen for the order being made (HT_Order_Refresh);
+-- cart, order and pay: JSBZ 1 on the cart lines chosen for the order being made (HT_Order_Refresh);
 -- ddb: YHJE the money taken off for integral, FPTT the invoice title ('' none), ZZBZ the note of a bank transfer;
 -- ddsyxx the member's last order choices; mdb the shops to pick an order up at
 ALTER TABLE sphgb ADD COLUMN JSBZ INTEGER NOT NULL DEFAULT 1;
@@ -126,13 +126,13 @@ CREATE TABLE ddsyxx (HYID TEXT PRIMARY KEY, DZID TEXT, ZFFS TEXT, PSFS TEXT, PSR
   FPTTLX TEXT, FPTT TEXT, FPJSFS TEXT, FPLXR TEXT, FPDH TEXT, FPDZ TEXT, FPSJ TEXT, FPYX TEXT, FPNRLX TEXT);
 CREATE TABLE mdb (ID INTEGER PRIMARY KEY, MC TEXT NOT NULL, DH TEXT NOT NULL DEFAULT '', DZ TEXT NOT NULL DEFAULT '', JD REAL NOT NULL DEFAULT 0,
   WD REAL NOT NULL DEFAULT 0, SCBZ INTEGER NOT NULL DEFAULT 0);
--- jobs 4 and 5: the activity zone (hdzqb): MC the name, HDTP the picture, HDMS the description (HTML), FWURL a link, PX the order
+-- the activity zone (hdzqb): MC the name, HDTP the picture, HDMS the description (HTML), FWURL a link, PX the order
 CREATE TABLE hdzqb (ID INTEGER PRIMARY KEY, MC TEXT NOT NULL, HDTP TEXT NOT NULL DEFAULT '', HDMS TEXT NOT NULL DEFAULT '', FWURL TEXT NOT NULL DEFAULT '',
   PX INTEGER NOT NULL DEFAULT 0, SCBZ INTEGER NOT NULL DEFAULT 0);
--- job 8, my orders: ddb WLGS the delivery company ('商家配送' the shop's own), WLBH its tracking number
+-- my orders: ddb WLGS the delivery company ('商家配送' the shop's own), WLBH its tracking number
 ALTER TABLE ddb ADD COLUMN WLGS TEXT NOT NULL DEFAULT '';
 ALTER TABLE ddb ADD COLUMN WLBH TEXT NOT NULL DEFAULT '';
--- job 15, dealers: YJBL the shop's commission on what the dealer's members bought, TCBL the dealer's bonus on it
+-- dealers: YJBL the shop's commission on what the dealer's members bought, TCBL the dealer's bonus on it
 ALTER TABLE jxsb ADD COLUMN YJBL REAL NOT NULL DEFAULT 0;
 ALTER TABLE jxsb ADD COLUMN TCBL REAL NOT NULL DEFAULT 0;
 -- settlements (jsdb) of a dealer for a period, with the pay fees of its orders; ZT 1 to confirm, 2 confirmed, 3 paid;
@@ -146,5 +146,5 @@ CREATE VIEW jsdmx AS SELECT j.ID AS JSDID, o.DDBH, o.CJSJ, x.QRSHSJ, s.SPMC, m.S
   round(m.JG * m.SL * r.YJBL, 2) AS YJ, round(m.JG * m.SL * r.TCBL, 2) AS TCJE, m.ID AS MXID
   FROM jsdb j JOIN jxsb r ON r.ID = j.JXSID JOIN jsdmxb x ON x.JSDID = j.ID JOIN ddb o ON o.ID = x.DDID
   JOIN ddmxb m ON m.DDID = o.ID JOIN spb s ON s.ID = m.SPBID;
--- jobs 9-11 (upgrade): the app's packages on the web side (AppPackages.cs): BBH the version code, URL where it is
+-- upgrade: the app's packages on the web side (AppPackages.cs): BBH the version code, URL where it is
 CREATE TABLE appbb (BBH INTEGER PRIMARY KEY, URL TEXT NOT NULL, DATA BLOB NOT NULL);

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace alsavex.Tests
 {
-    /// <summary>Job 2: sign in, activation, register, password reset and change, sign out, auto-login.
+    /// <summary>Sign in, activation, register, password reset and change, sign out, auto-login.
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]
     public class AccountTests : IDisposable

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace alsavex.Tests
 {
-    /// <summary>Job 14: the questions of 13800000001 from the home tab's 问答 (one answered and unread, one waiting).
+    /// <summary>The questions of 13800000001 from the home tab's 问答 (one answered and unread, one waiting).
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]
     public class AskTests : FreshShopTests

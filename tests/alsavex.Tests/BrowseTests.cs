@@ -3,7 +3,7 @@ using Xunit;
 
 namespace alsavex.Tests
 {
-    /// <summary>Jobs 4 and 5: browsing, searching and a product's details, signed in as 13800000001 on a fresh shop.</summary>
+    /// <summary>Browsing, searching and a product's details, signed in as 13800000001 on a fresh shop.</summary>
     [Collection("device")]
     public class BrowseTests : FreshShopTests
     {

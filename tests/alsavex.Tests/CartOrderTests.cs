@@ -4,7 +4,7 @@ using Xunit;
 
 namespace alsavex.Tests
 {
-    /// <summary>Jobs 6 and 7: the cart of 13800000001 (华远小酒, 2 x ￥25.00), the order made from it and its payment.
+    /// <summary>The cart of 13800000001 (华远小酒, 2 x ￥25.00), the order made from it and its payment.
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]
     public class CartOrderTests : FreshShopTests

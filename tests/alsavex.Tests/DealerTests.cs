@@ -3,7 +3,7 @@ using Xunit;
 
 namespace alsavex.Tests
 {
-    /// <summary>Job 15: 13800000001 manages the dealer 张三酒行, which serves 王五 and 赵六 (13800000014): 赵六's order DD20240102
+    /// <summary>13800000001 manages the dealer 张三酒行, which serves 王五 and 赵六 (13800000014): 赵六's order DD20240102
     /// is to send, January 2024 is settled and waits for confirming, December 2023 is paid.
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]

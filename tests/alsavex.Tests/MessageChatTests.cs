@@ -4,7 +4,7 @@ using Xunit;
 
 namespace alsavex.Tests
 {
-    /// <summary>Jobs 12 and 13: the messages of 13800000001, the back office's notices and the customer service chat.
+    /// <summary>The messages of 13800000001, the back office's notices and the customer service chat.
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]
     public class MessageChatTests : FreshShopTests

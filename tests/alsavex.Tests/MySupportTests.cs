@@ -3,7 +3,7 @@ using Xunit;
 
 namespace alsavex.Tests
 {
-    /// <summary>Job 16: 我的市场支持 of 13800000001, computed by the server from this year's paid orders: 西湖干红 316 and
+    /// <summary>我的市场支持 of 13800000001, computed by the server from this year's paid orders: 西湖干红 316 and
     /// 华远精酿 99 earn 1% (the 0-5万 step), 西湖纯生 (received) 10 a case.
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]

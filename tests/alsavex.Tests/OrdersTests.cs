@@ -2,7 +2,7 @@ using Xunit;
 
 namespace alsavex.Tests
 {
-    /// <summary>Job 8: my orders of 13800000001, by state from the personal tab, and what can be done on each.</summary>
+    /// <summary>My orders of 13800000001, by state from the personal tab, and what can be done on each.</summary>
     [Collection("device")]
     public class OrdersTests : FreshShopTests
     {

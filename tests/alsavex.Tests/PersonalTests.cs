@@ -3,7 +3,7 @@ using Xunit;
 
 namespace alsavex.Tests
 {
-    /// <summary>Jobs 9-11 of 13800000001: addresses, followed products, personal info, photo, about and upgrade.
+    /// <summary>The addresses, followed products, personal info, photo, about and upgrade of 13800000001.
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]
     public class PersonalTests : FreshShopTests

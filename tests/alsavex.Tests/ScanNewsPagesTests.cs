@@ -6,7 +6,7 @@ using Xunit;
 
 namespace alsavex.Tests
 {
-    /// <summary>Jobs 17-20: scan, member news, pages, share and location.
+    /// <summary>Scan, member news, pages, share and location.
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]
     public class ScanNewsPagesTests : FreshShopTests

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace alsavex.Tests
 {
-    /// <summary>Job 3: the shop's tabs (home, find, cart, personal) of 13800000001 and the screens they open.
+    /// <summary>The shop's tabs (home, find, cart, personal) of 13800000001 and the screens they open.
     /// Each test starts on a fresh shop server and with no remembered login, and leaves it so.</summary>
     [Collection("device")]
     public class ShopTabsTests : FreshShopTests

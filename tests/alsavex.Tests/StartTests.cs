@@ -2,7 +2,7 @@ using Xunit;
 
 namespace alsavex.Tests
 {
-    /// <summary>Job 1: the splash logs in, upgrades the local tables and opens the dashboard.</summary>
+    /// <summary>The splash logs in, upgrades the local tables and opens the dashboard.</summary>
     [Collection("device")]
     public class StartTests : FreshShopTests
     {
