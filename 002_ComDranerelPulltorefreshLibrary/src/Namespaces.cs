@@ -1,5 +1,5 @@
 // Namespaces that using directives name but whose types nobody uses: declared so that those directives resolve.
-// PullToRefreshBase.3.cs names Extras; the app (AskActivity, AskListActivity, AskViewActivity, ActivityOrderInfo) names Demo and
+// PullToRefreshBase.ScrollingAndMode.cs names Extras; the app (AskActivity, AskListActivity, AskViewActivity, ActivityOrderInfo) names Demo and
 // PullToRefresh, which need a type to be seen from another assembly: an internal marker, nothing more.
 namespace Com.Dranerel.Pulltorefresh.Library.Extras { }
 namespace Com.Dranerel.Pulltorefresh.Library.Demo { internal static class NamespaceMarker { } }
