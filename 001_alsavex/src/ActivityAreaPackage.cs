@@ -4,7 +4,7 @@ public class ActivityAreaPackage : NetPackage
 {
 	public ActivityAreaPackage(int pageindex,string pagewhere):base(18)
 	{
-		this.PacketCommand = 302;
+		this.PacketCommand = Defines.PKT_CMD_EXEC;
 		this.JsonData["FunName"] = "HT_hdzqb_GetList";
 
 		JArray param = new JArray();

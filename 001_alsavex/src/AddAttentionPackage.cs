@@ -4,7 +4,7 @@ public class AddAttentionPackage : NetPackage
 {
 	public AddAttentionPackage(string HYBID,string GZLB,string SPBID,string GZJG,string JJTZ):base(9)
 	{
-		this.PacketCommand = 302;
+		this.PacketCommand = Defines.PKT_CMD_EXEC;
 		this.JsonData["FunName"] = "HT_WDGZB_ADD";
 
 		JArray param = new JArray();

@@ -9,7 +9,7 @@ public class AddUserAddressInfoPackage : NetPackage
      string DLQY2, string DLQY3)
         : base(33)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "HT_shdzb_Add";
         JArray Param = new JArray();
         for (int i = 0; i < 12; i++)

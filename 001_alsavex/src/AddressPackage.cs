@@ -5,7 +5,7 @@ public class AddressPackage : NetPackage
 {
     public AddressPackage(int pageindex, string pagewhere) : base(22)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "HT_shdzb_GetList";
         JArray Param = new JArray();
         for (int i = 0; i < 5; i++)

@@ -5,7 +5,7 @@ public class CheckAttentionPackage : NetPackage
 	public CheckAttentionPackage(int pageindex,string pagewhere)
 		: base(10)
 	{
-		this.PacketCommand = 302;
+		this.PacketCommand = Defines.PKT_CMD_EXEC;
 		this.JsonData["FunName"] = "HT_WDGZB_getlist";
 
 		JArray param = new JArray();

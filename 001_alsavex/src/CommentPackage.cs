@@ -4,7 +4,7 @@ public class CommentPackage : NetPackage
 {
 	public CommentPackage(int pageindex,string pagewhere):base(11)
 	{
-		this.PacketCommand = 302;
+		this.PacketCommand = Defines.PKT_CMD_EXEC;
 		this.JsonData["FunName"] = "HT_spplb_GetList";
 		this.JsonData["recNum"] = 0;//起始位置
 		this.JsonData["cursRec"] = 10;//查询的记录数

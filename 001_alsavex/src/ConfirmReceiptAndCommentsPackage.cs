@@ -6,7 +6,7 @@ public class ConfirmReceiptAndCommentsPackage : NetPackage
     public ConfirmReceiptAndCommentsPackage(string DDID, string HYBID, string PLNR)
         : base(29)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "QT_Order_Comment";
         JArray Param = new JArray();
         for (int i = 0; i < 4; i++)

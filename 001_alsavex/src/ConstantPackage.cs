@@ -4,7 +4,7 @@ public class ConstantPackage : NetPackage
 {
 	public ConstantPackage():base(2)
 	{
-		this.PacketCommand = 302;
+		this.PacketCommand = Defines.PKT_CMD_EXEC;
 		this.JsonData["FunName"] = "HT_clb_GetList";
 
 		JArray param = new JArray();

@@ -6,7 +6,7 @@ public class CreateOrderPackage : NetPackage
 		string JQZ_in,string SFSYJQ_in,string ZFFS_in,string SFKP_in,string FPTT_in,string HJJE_in,string YHJE_in,
 		string ZFJE_in,string DDLY_in,string SFYLP_in,string IPDZ_in, string DLQY1, string DLQY2, string DLQY3) : base(13)
 	{
-		this.PacketCommand = 302;
+		this.PacketCommand = Defines.PKT_CMD_EXEC;
 		this.JsonData["FunName"] = "QT_Order_Processing";
 		this.JsonData["recNum"] = 0;//起始位置
 		this.JsonData["cursRec"] = 0;//查询的记录数

@@ -6,7 +6,7 @@ public class DelMyConcernInfoPackage : NetPackage
     public DelMyConcernInfoPackage(string ID)
         : base(26)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "HT_WDGZB_Delete";
         JArray Param = new JArray();
         for (int i = 0; i < 1; i++)

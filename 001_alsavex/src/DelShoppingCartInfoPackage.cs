@@ -6,7 +6,7 @@ public class DelShoppingCartInfoPackage : NetPackage
     public DelShoppingCartInfoPackage(string ID)
         : base(30)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "HT_SPHGB_Delete";
         JArray Param = new JArray();
         for (int i = 0; i < 1; i++)

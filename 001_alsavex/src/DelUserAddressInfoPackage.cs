@@ -6,7 +6,7 @@ public class DelUserAddressInfoPackage : NetPackage
     public DelUserAddressInfoPackage(string ID)
         : base(24)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "HT_shdzb_Delete";
         JArray Param = new JArray();
         for (int i = 0; i < 1; i++)

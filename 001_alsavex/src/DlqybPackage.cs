@@ -5,7 +5,7 @@ public class DlqybPackage : NetPackage
 {
     public DlqybPackage(string pagewhere) : base(14)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "HT_dlqyb_GetList";
         JArray Param = new JArray();
         for (int i = 0; i < 5; i++)

@@ -10,7 +10,7 @@ public class DownImagePackage : NetPackage
     public DownImagePackage(String imagePath)
         : base(4)
     {
-        this.PacketCommand = 306;
+        this.PacketCommand = Defines.PKT_CMD_GETPIC;
 
         JArray Params = new JArray();
 

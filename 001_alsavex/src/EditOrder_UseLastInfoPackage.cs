@@ -5,7 +5,7 @@ public class EditOrder_UseLastInfoPackage : NetPackage
 {
     public EditOrder_UseLastInfoPackage(Order_UserLastInfo info) : base(14)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "HT_order_userlastinfo_Edit";
         JArray Param = new JArray();
         for (int i = 0; i < 19; i++)

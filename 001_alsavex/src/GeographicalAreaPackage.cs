@@ -4,7 +4,7 @@ public class GeographicalAreaPackage : NetPackage
 {
 	public GeographicalAreaPackage(int pageindex,string pagewhere):base(14)
 	{
-		this.PacketCommand = 302;
+		this.PacketCommand = Defines.PKT_CMD_EXEC;
 		this.JsonData["FunName"] = "HT_dlqyb_GetList";
 		this.JsonData["recNum"] = 0;//起始位置
 		this.JsonData["cursRec"] = 10;//查询的记录数

@@ -5,7 +5,7 @@ public class GetAddressModelPackage : NetPackage
 {
     public GetAddressModelPackage(string id) : base(34)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "HT_shdzb_GetModel";
         JArray Param = new JArray();
         for (int i = 0; i < 1; i++)

@@ -6,7 +6,7 @@ public class HomePageImagePackage : NetPackage
     public HomePageImagePackage()
         : base(3)
     {
-        this.PacketCommand = 302;
+        this.PacketCommand = Defines.PKT_CMD_EXEC;
 
         JsonData["FunName"] = "HT_sytpb_getlist";
         JArray Params = new JArray();

@@ -8,7 +8,7 @@ public class HomePageSalesImagePackage : NetPackage
     public HomePageSalesImagePackage()
         : base(31)
     {
-        this.PacketCommand = 302;
+        this.PacketCommand = Defines.PKT_CMD_EXEC;
 
         JsonData["FunName"] = "HT_CXSPLBB_GetList";
         JArray Params = new JArray();

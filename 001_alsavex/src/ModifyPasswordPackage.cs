@@ -4,7 +4,7 @@ public class ModifyPasswordPackage : NetPackage
 {
 	public ModifyPasswordPackage(string oldpwd,string newpwd):base(49)
 	{
-		this.PacketCommand = 302;
+		this.PacketCommand = Defines.PKT_CMD_EXEC;
 		this.JsonData["FunName"] = "HT_HYB_UpdateMM";
 
 		JArray param = new JArray();

@@ -4,7 +4,7 @@ public class ModifyUserInfoPackage : NetPackage
 {
 	public ModifyUserInfoPackage(string id,string XM,string SJH,string DZYX,string XB,string AreaID):base(20)
 	{
-		this.PacketCommand = 302;
+		this.PacketCommand = Defines.PKT_CMD_EXEC;
 		this.JsonData["FunName"] = "HT_HYB_Update_v2";
 
 		JArray param = new JArray();

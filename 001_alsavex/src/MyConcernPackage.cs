@@ -6,7 +6,7 @@ public class MyConcernPackage : NetPackage
     public MyConcernPackage(string userid, string gzlb)
         : base(25)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "QT_Get_My_Concern_Info";
         JArray Param = new JArray();
         for (int i = 0; i < 2; i++)

@@ -161,7 +161,7 @@ public class NetworkManager
             Init();
             Connect(Defines.serverip, Defines.port);
         }
-        LoginPackage package = new LoginPackage(name, password, 6);
+        LoginPackage package = new LoginPackage(name, password, Defines.LOGON_TYPE_COMMAND);
         DataEventArgs e = WLYNetworkProxy.SendPacket(package);
         if (e.datalist == null && e.ercode == 0)
         {
@@ -211,7 +211,7 @@ public class NetworkManager
                 Connect(Defines.serverip_base, Defines.port_base);
             }
         }
-        LoginSysPackage package = new LoginSysPackage(user,pwd,key, 6);
+        LoginSysPackage package = new LoginSysPackage(user,pwd,key, Defines.LOGON_TYPE_COMMAND);
         DataEventArgs e = WLYNetworkProxy.SendPacket(package);
         if (e.ercode !=0)
         {
@@ -255,7 +255,7 @@ public class NetworkManager
             Thread.Sleep(100);
             Init();
             NetworkManager.Connect(Defines.serverip, Defines.port);
-            LoginSysPackage package1 = new LoginSysPackage("admin", "admin", key_auth, 6);
+            LoginSysPackage package1 = new LoginSysPackage("admin", "admin", key_auth, Defines.LOGON_TYPE_COMMAND);
             DataEventArgs e1 = NetworkManager.WLYNetworkProxy.SendPacket(package1);
             Defines.net_key = key_auth;
             return e1.ercode;
@@ -268,7 +268,7 @@ public class NetworkManager
             Init();
             Connect(Defines.serverip, Defines.port);            
         }
-        UserLoginPackage package = new UserLoginPackage(name, password, 302);
+        UserLoginPackage package = new UserLoginPackage(name, password, Defines.PKT_CMD_EXEC);
         DataEventArgs e = WLYNetworkProxy.SendPacket(package);
         if (e.datalist != null)
         {
@@ -987,7 +987,7 @@ public class NetworkManager
             Init();
             Connect(Defines.serverip, Defines.port);
         }
-        LoginPackage package = new LoginPackage("", "", 6);
+        LoginPackage package = new LoginPackage("", "", Defines.LOGON_TYPE_COMMAND);
         NetworkManager.WLYNetworkProxy.SendPacket(package);
     }  
 

@@ -10,7 +10,7 @@ public class OrderCommentSubmitPackage : NetPackage
     public OrderCommentSubmitPackage(string orderid, string spid, string userid, string anonymity, string content, string score)
         : base(18)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "QT_Orders_AddComment";
         JArray param_array_ = new JArray();
         // The slot count must match the number of parameters the server function expects, and the

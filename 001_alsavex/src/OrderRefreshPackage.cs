@@ -5,7 +5,7 @@ public class OrderRefreshPackage : NetPackage
 {
     public OrderRefreshPackage(string userid, string ids, string nums) : base(35)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "HT_Order_Refresh";
         JArray Param = new JArray();
         for (int i = 0; i < 4; i++)

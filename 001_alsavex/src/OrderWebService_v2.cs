@@ -8,7 +8,7 @@ public class CommentListPackage : NetPackage
 	{
 		// Every package here sends command 302 and names the server routine in FunName; the
 		// routine reads its arguments by position from Param.
-		PacketCommand = 302;
+		PacketCommand = Defines.PKT_CMD_EXEC;
 
 		JsonData["FunName"] = "QT_Orders_GetComment";
 
@@ -72,7 +72,7 @@ public class OrderProcessingPackage : NetPackage
 		)
 		: base(13)
 	{
-		PacketCommand = 302;
+		PacketCommand = Defines.PKT_CMD_EXEC;
 
 		JsonData["FunName"] = "QT_Order_Processing";
 
@@ -128,7 +128,7 @@ public class OrderQueryPackage : NetPackage
 	public OrderQueryPackage(string userid, int ordertype, string wherestr, string orderstr, int pageindex)
 		: base(13)
 	{
-		PacketCommand = 302;
+		PacketCommand = Defines.PKT_CMD_EXEC;
 
 		JsonData["FunName"] = "QT_Orders_GetList";
 
@@ -170,7 +170,7 @@ public class OrderQueryCountPackage : NetPackage
 	public OrderQueryCountPackage(string userid)
 		: base(18)
 	{
-		PacketCommand = 302;
+		PacketCommand = Defines.PKT_CMD_EXEC;
 
 		JsonData["FunName"] = "QT_Orders_GetCount";
 
@@ -210,7 +210,7 @@ public class OrderCancelPackage : NetPackage
 	public OrderCancelPackage(string userid,string orderid)
 		: base(18)
 	{
-		PacketCommand = 302;
+		PacketCommand = Defines.PKT_CMD_EXEC;
 
 		JsonData["FunName"] = "QT_Orders_Cancel";
 
@@ -242,7 +242,7 @@ public class OrderRecePackage : NetPackage
 	public OrderRecePackage(string userid, string orderid)
 		: base(18)
 	{
-		PacketCommand = 302;
+		PacketCommand = Defines.PKT_CMD_EXEC;
 
 		JsonData["FunName"] = "QT_Order_Received";
 

@@ -5,7 +5,7 @@ public class Order_UseLastInfoPackage : NetPackage
 {
     public Order_UseLastInfoPackage(string userid) : base(14)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "HT_order_userlastinfo_GetModel";
         JArray Param = new JArray();
         for (int i = 0; i < 1; i++)

@@ -4,7 +4,7 @@ public class OtherChoicesPackage : NetPackage
 {
 	public OtherChoicesPackage(int pageindex, string pagewhere):base(12)
 	{
-		this.PacketCommand = 302;
+		this.PacketCommand = Defines.PKT_CMD_EXEC;
 		this.JsonData["FunName"] = "HT_dslbb_GetList";
 		this.JsonData["recNum"] = 0;//起始位置
 		this.JsonData["cursRec"] = 11;//查询的记录数

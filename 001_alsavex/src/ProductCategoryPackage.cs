@@ -10,7 +10,7 @@ public class PProductCategoryPackage : NetPackage
     public PProductCategoryPackage()
         : base(5)
     {
-        this.PacketCommand = 302;
+        this.PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "HT_CXSPLBB_getlist";
         JsonData["recNum"] = 1;
         JsonData["cursRec"] = 8;
@@ -37,7 +37,7 @@ public class AllProductCategoryPackage : NetPackage
     public AllProductCategoryPackage()
         : base(5)
     {
-        this.PacketCommand = 302;
+        this.PacketCommand = Defines.PKT_CMD_EXEC;
 
         JArray Params = new JArray();
         JsonData["FunName"] = "[HT_SPLBB_GetList]";

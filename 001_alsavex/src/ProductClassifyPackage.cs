@@ -4,7 +4,7 @@ public class ProductClassifyPackage : NetPackage
 {
 	public ProductClassifyPackage(int pageindex, string pagewhere,string pageorder):base(17)
 	{
-		this.PacketCommand = 302;
+		this.PacketCommand = Defines.PKT_CMD_EXEC;
 		this.JsonData["FunName"] = "HT_SPLBB_GetList_New";
 		this.JsonData["recNum"] = 1;
 		this.JsonData["cursRec"] = 29;//查询的记录数

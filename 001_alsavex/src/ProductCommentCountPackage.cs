@@ -10,7 +10,7 @@ public class ProductCommentCountPackage : NetPackage
     public ProductCommentCountPackage(string spid)
         : base(18)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "QT_Orders_GetCommentCount";
         JArray param_array_ = new JArray();
         for (int i = 0; i < 2; i++)

@@ -8,7 +8,7 @@ public class ProductPackage : NetPackage
     public ProductPackage(int pageindex, string pagewhere, string orderstr = " ")
         : base(6)
     {
-        this.PacketCommand = 302;
+        this.PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "QT_Get_Commodity_Info";
         JsonData["recNum"] = 1;
         JsonData["cursRec"] = 29;
@@ -35,7 +35,7 @@ public class ProductForCategoryPackage : NetPackage
     public ProductForCategoryPackage(int pageindex, string categoryflag, string orderbyflag, int orderby)
         : base(32)
     {
-        this.PacketCommand = 302;
+        this.PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "[SJ_Get_Commodity_Info_v1]";
         JArray Params = new JArray();
         for (int i = 0; i < 7; i++)
@@ -60,7 +60,7 @@ public class ProductForCategoryPackage_ : NetPackage
     public ProductForCategoryPackage_(int pageindex, string categoryflag)
         : base(32)
     {
-        this.PacketCommand = 302;
+        this.PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "[SJ_Get_Commodity_Info]";
         JArray Params = new JArray();
         for (int i = 0; i < 5; i++)
@@ -84,7 +84,7 @@ public class FindProductForConditionPackage : NetPackage
     public FindProductForConditionPackage(int pageindex, string wherestr, string orderbyflag, int orderby)
         : base(32)
     {
-        this.PacketCommand = 302;
+        this.PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "[SJ_Find_Commodity_Info2_v1]";
         JArray Params = new JArray();
         for (int i = 0; i < 7; i++)
@@ -110,7 +110,7 @@ public class FindProductForConditionPackage__ : NetPackage
     public FindProductForConditionPackage__(int pageindex, string wherestr)
         : base(32)
     {
-        this.PacketCommand = 302;
+        this.PacketCommand = Defines.PKT_CMD_EXEC;
 
         JsonData["FunName"] = "[SJ_Find_Commodity_Info2]";
         JArray Params = new JArray();
@@ -137,7 +137,7 @@ public class FindProductForConditionPackage_ : NetPackage
                                  string pricefrom, string priceto, string degreelist, string speclist, string flavorlist, string placelist)
         : base(32)
     {
-        this.PacketCommand = 302;
+        this.PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "[SJ_Find_Commodity_Info]";
         JArray Params = new JArray();
         for (int i = 0; i < 12; i++)
@@ -168,7 +168,7 @@ public class BuyOrAddShoppingCartPackage_ : NetPackage
     public BuyOrAddShoppingCartPackage_(string SPBID, string HYBID, string JG, string SL, string HJJE, string SFCJYH, string ORDERID)
         : base(7)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
 
         JsonData["FunName"] = "HT_SPHGB_ADD";
         JArray Params = new JArray();
@@ -196,7 +196,7 @@ public class BuyOrAddShoppingCartPackage : NetPackage
     public BuyOrAddShoppingCartPackage(string areaid, string hybid, string spbid, string sl)
         : base(7)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
 
         JsonData["FunName"] = "HT_SPHGB_ADD_v1";
         JArray Params = new JArray();
@@ -220,7 +220,7 @@ public class CheckShoppingCartPackage : NetPackage
     public CheckShoppingCartPackage(string WHERESTR)
         : base(8)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
 
         JsonData["FunName"] = "QT_CarCheck";
         JsonData["recNum"] = 0;

@@ -6,7 +6,7 @@ public class ReceiveOrdersPackage : NetPackage
     public ReceiveOrdersPackage(string pagewhere)
         : base(28)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "QT_Get_ORDERSINFO";
         JArray Param = new JArray();
         for (int i = 0; i < 1; i++)

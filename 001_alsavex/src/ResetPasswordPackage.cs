@@ -5,7 +5,7 @@ public class ResetPasswordPackage : NetPackage
 	public ResetPasswordPackage(string email)
 		: base(16)
 	{
-		this.PacketCommand = 302;
+		this.PacketCommand = Defines.PKT_CMD_EXEC;
 		this.JsonData["FunName"] = "QT_ResetPassword_SendEmail";
 
 		JArray param = new JArray();

@@ -48,7 +48,7 @@ public class SendOrderPackage : NetPackage
     public SendOrderPackage(string id)
         : base(19)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
 		JsonData["FunName"] = "HT_SendOrder_GetModel2_V1";
 
         JArray newArray = new JArray();

@@ -5,7 +5,7 @@ public class ShopNearPackage : NetPackage
 {
     public ShopNearPackage(string jd, string wd) : base(35)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "QT_Shops_getnear";
         JArray Param = new JArray();
         for (int i = 0; i < 2; i++)

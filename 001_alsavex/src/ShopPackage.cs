@@ -5,7 +5,7 @@ public class ShopPackage : NetPackage
 {
     public ShopPackage(string userid, string jd, string wd) : base(35)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "QT_Orders_PayAndExpress_GetShops";
         JArray Param = new JArray();
         for (int i = 0; i < 4; i++)

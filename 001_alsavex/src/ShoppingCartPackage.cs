@@ -6,7 +6,7 @@ public class ShoppingCartPackage : NetPackage
     public ShoppingCartPackage(string pagewhere)
         : base(27)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "QT_Get_Shopping_Cart_Info";
         JArray Param = new JArray();
         for (int i = 0; i < 1; i++)

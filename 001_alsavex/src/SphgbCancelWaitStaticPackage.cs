@@ -5,7 +5,7 @@ public class SphgbCancelWaitStaticPackage : NetPackage
 {
     public SphgbCancelWaitStaticPackage(string userid) : base(35)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "HT_SPHGB_Cancel_WaitStatus";
         JArray Param = new JArray();
         for (int i = 0; i < 1; i++)

@@ -5,7 +5,7 @@ public class SphgbWaitStaticPackage : NetPackage
 {
     public SphgbWaitStaticPackage(string userid, string spid, string num) : base(35)
     {
-        PacketCommand = 302;
+        PacketCommand = Defines.PKT_CMD_EXEC;
         JsonData["FunName"] = "HT_SPHGB_Set_WaitStatus";
         JArray Param = new JArray();
         for (int i = 0; i < 3; i++)

@@ -4,7 +4,7 @@ public class UserInfoListPackage : NetPackage
 {
 	public UserInfoListPackage(string userid):base(19)
 	{
-		this.PacketCommand = 302;
+		this.PacketCommand = Defines.PKT_CMD_EXEC;
 		this.JsonData["FunName"] = "HT_HYB_GetModel";
 
 		JArray param = new JArray();

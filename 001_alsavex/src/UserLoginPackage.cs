@@ -3,10 +3,10 @@ using Newtonsoft.Json.Linq;
 //会员登入
 public class LoginPackage : NetPackage
 {
-	public LoginPackage(string usrname, string password,int type = 6)
+	public LoginPackage(string usrname, string password,int type = Defines.LOGON_TYPE_COMMAND)
 		: base(1)
 	{
-		this.PacketCommand = 300;
+		this.PacketCommand = Defines.PKT_CMD_LOGIN;
 		this.JsonData["FunName"] = "";
 		JArray param = new JArray();
 		for (int i = 0; i < 5; ++i)
@@ -19,7 +19,7 @@ public class LoginPackage : NetPackage
 
 		this.JsonData["Param"] = param;
 
-		this.JsonData["version"] = 538249510;
+		this.JsonData["version"] = Defines.LOGON_VERSION;
 		this.JsonData["logonType"] = type;
 		
 		this.JsonData["recNum"] = 0;
@@ -32,10 +32,10 @@ public class LoginPackage : NetPackage
 //系统登录
 public class LoginSysPackage : NetPackage
 {
-	public LoginSysPackage(string user = "admin",string pwd = "admin",string key = "",int type = 6)
+	public LoginSysPackage(string user = "admin",string pwd = "admin",string key = "",int type = Defines.LOGON_TYPE_COMMAND)
 		: base(1)
 	{
-		this.PacketCommand = 300;
+		this.PacketCommand = Defines.PKT_CMD_LOGIN;
 		this.JsonData["FunName"] = "";
 		JArray param = new JArray();
 		for (int i = 0; i < 12; ++i)
@@ -48,7 +48,7 @@ public class LoginSysPackage : NetPackage
 
 		this.JsonData["Param"] = param;
 
-		this.JsonData["version"] = 538249510;
+		this.JsonData["version"] = Defines.LOGON_VERSION;
 		this.JsonData["logonType"] = type;
 
 		this.JsonData["recNum"] = 0;
@@ -61,7 +61,7 @@ public class LoginSysPackage : NetPackage
 
 public class UserLoginPackage : NetPackage
 {
-	public UserLoginPackage(string usrname, string password, int type = 302)
+	public UserLoginPackage(string usrname, string password, int type = Defines.PKT_CMD_EXEC)
 		: base(15)
 	{
 		this.PacketCommand = type;

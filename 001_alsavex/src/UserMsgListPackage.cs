@@ -4,7 +4,7 @@ public class UserMsgListPackage : NetPackage
 {
 	public UserMsgListPackage(string userid):base(21)
 	{
-		this.PacketCommand = 302;
+		this.PacketCommand = Defines.PKT_CMD_EXEC;
 		this.JsonData["FunName"] = "HT_HYXXB_GetModel_New";
 
 		JArray param = new JArray();

@@ -8,7 +8,7 @@ public class UserRegPackage : NetPackage
 		string email,
 		string phone):base(16)
 	{
-		this.PacketCommand = 302;
+		this.PacketCommand = Defines.PKT_CMD_EXEC;
 		this.JsonData["FunName"] = "QT_USER_REG";
 
 		JArray param = new JArray();

@@ -107,10 +107,10 @@ namespace alsavex
         public BroadcastPackage()
             : base(NetPackageType.NetPackageType_Boardcast)
         {
-            PacketCommand = 300;
+            PacketCommand = Defines.PKT_CMD_LOGIN;
             // The broadcast packet always carries command 300 and logonType 5; nothing here varies
             // them.
-            JsonData["logonType"] = (int)5;
+            JsonData["logonType"] = Defines.LOGON_TYPE_NOTIFY;
         }
     }
     public class DataEntity

@@ -28,7 +28,7 @@ namespace alsavex.bll
             list.Add(NetExecute.Output);
 
             var result = netExecute.Execute(strSql, list, 
-                0, 1, 2, 302);
+                0, 1, 2, Defines.PKT_CMD_EXEC);
 
             if (result.ercode == 0 && result.datalist != null)
             {
@@ -53,7 +53,7 @@ namespace alsavex.bll
 
 
 
-            var result = netExecute.Execute(strSql, list, 0, 0, 2, 302);
+            var result = netExecute.Execute(strSql, list, 0, 0, 2, Defines.PKT_CMD_EXEC);
             return result.ercode;
         }
 
@@ -64,7 +64,7 @@ namespace alsavex.bll
             List<object> list = new List<object>();
             list.Add(id);
 
-            var result = netExecute.Execute(strSql, list, 0, 0, 2, 302);
+            var result = netExecute.Execute(strSql, list, 0, 0, 2, Defines.PKT_CMD_EXEC);
             return result.ercode;
         }
     }

@@ -123,7 +123,7 @@ namespace alsavex.bll
             methodParameterValueSet.Add(NetExecute.Output);
             methodParameterValueSet.Add(NetExecute.Output);
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 0, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (e.ercode == Defines.RequestOK && e.datalist != null)
             {
                 List<string> strs = (List<string>)JsonConvert.DeserializeObject<List<string>>(e.datalist[0]);
@@ -152,7 +152,7 @@ namespace alsavex.bll
             methodParameterValueSet.Add(NetExecute.Output);
 
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, Defines.PKT_CMD_EXEC);
             if (e.ercode == Defines.RequestOK && e.datalist != null)
             {
                 lists = kf_message.Create(e.datalist);
@@ -177,7 +177,7 @@ namespace alsavex.bll
             methodParameterValueSet.Add(NetExecute.Output);
 
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, Defines.PKT_CMD_EXEC);
             if (e.ercode == Defines.RequestOK && e.datalist != null)
             {
                 lists = kf_message.Create(e.datalist);
@@ -192,7 +192,7 @@ namespace alsavex.bll
             methodParameterValueSet.Add(NetworkManager.UserId);
             methodParameterValueSet.Add(NetExecute.Output);
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, Defines.PKT_CMD_EXEC);
             if (e.ercode == Defines.RequestOK && e.datalist != null)
             {
                 List<string> strs = (List<string>)JsonConvert.DeserializeObject<List<string>>(e.datalist[0]);
@@ -262,7 +262,7 @@ namespace alsavex.bll
             List<object> methodParameterValueSet = new List<object>();
             methodParameterValueSet.Add(NetExecute.CheckParam(sjbs));
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 0, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 0, 2, Defines.PKT_CMD_EXEC);
             return e.ercode;
         }
 
@@ -272,7 +272,7 @@ namespace alsavex.bll
             List<object> methodParameterValueSet = new List<object>();
             methodParameterValueSet.Add(NetExecute.CheckParam(kfzh));
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 0, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 0, 2, Defines.PKT_CMD_EXEC);
             return e.ercode;
         }
         /// <summary>

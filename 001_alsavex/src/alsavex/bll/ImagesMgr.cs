@@ -23,7 +23,7 @@ namespace alsavex.bll {
             string proc = "sytpb2_getlist";
 
             List<object> objs = new List<object>();
-            DataEventArgs res = new NetExecute().Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = new NetExecute().Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (res.ercode == 0 && res.datalist != null) {
                 foreach (string data in res.datalist) {
                     try {

@@ -26,7 +26,7 @@ namespace alsavex.bll
             List<object> methodParameterValueSet = new List<object>();
             methodParameterValueSet.Add(hyid);
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 0, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (e.ercode == Defines.RequestOK && e.datalist != null)
             {
                 // Takes only the first row; this throws if the server returns an empty list.
@@ -52,7 +52,7 @@ namespace alsavex.bll
             methodParameterValueSet.Add(NetExecute.Output);
 
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, Defines.PKT_CMD_EXEC);
             if (e.ercode == Defines.RequestOK && e.datalist != null)
             {
                 lists = jxs_hy_list.Create(e.datalist, 0);
@@ -76,7 +76,7 @@ namespace alsavex.bll
             methodParameterValueSet.Add(NetExecute.Output);
 
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, Defines.PKT_CMD_EXEC);
             if (e.ercode == Defines.RequestOK && e.datalist != null)
             {
                 lists = jxs_hy_consume.Create(e.datalist, 0);
@@ -98,7 +98,7 @@ namespace alsavex.bll
             methodParameterValueSet.Add(NetExecute.Output);
 
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, Defines.PKT_CMD_EXEC);
             if (e.ercode == Defines.RequestOK && e.datalist != null)
             {
                 lists = jxs_hy_active.Create(e.datalist, 0);
@@ -119,7 +119,7 @@ namespace alsavex.bll
             methodParameterValueSet.Add(NetExecute.CheckParam(bdate));
             methodParameterValueSet.Add(NetExecute.CheckParam(edate));
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 0, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (e.ercode == Defines.RequestOK && e.datalist != null)
             {
                 // Only the first row is used, as in GetInfo.
@@ -144,7 +144,7 @@ namespace alsavex.bll
             methodParameterValueSet.Add(NetExecute.Output);
 
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, Defines.PKT_CMD_EXEC);
             if (e.ercode == Defines.RequestOK && e.datalist != null)
             {
                 lists = jxs_js_list.Create(e.datalist, 0);
@@ -169,7 +169,7 @@ namespace alsavex.bll
             methodParameterValueSet.Add(NetExecute.Output);
 
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, Defines.PKT_CMD_EXEC);
             if (e.ercode == Defines.RequestOK && e.datalist != null)
             {
                 lists = jxs_js_detail.Create(e.datalist, 0);
@@ -191,7 +191,7 @@ namespace alsavex.bll
             methodParameterValueSet.Add(NetExecute.Output);
 
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, Defines.PKT_CMD_EXEC);
             if (e.ercode == Defines.RequestOK && e.datalist != null)
             {
                 lists = jxs_js_tc_detail.Create(e.datalist, 0);
@@ -211,7 +211,7 @@ namespace alsavex.bll
             methodParameterValueSet.Add(NetExecute.Output);
             methodParameterValueSet.Add(NetExecute.Output);
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 0, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (e.ercode == Defines.RequestOK && e.datalist != null)
             {
                 //id,msga,msg
@@ -238,7 +238,7 @@ namespace alsavex.bll
 
             methodParameterValueSet.Add(NetExecute.Output);
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 1, 2, Defines.PKT_CMD_EXEC);
             if (e.ercode == Defines.RequestOK && e.datalist != null)
             {
                 // Reads e.count rows and drops any that OrderReport.Create returns null for. Rows
@@ -270,7 +270,7 @@ namespace alsavex.bll
             methodParameterValueSet.Add(NetExecute.Output);
             methodParameterValueSet.Add(NetExecute.Output);
 
-            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 0, 2, 302);
+            CFDL.DataEventArgs e = netExecute.Execute(completeNetAddress, methodParameterValueSet, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (e.ercode == Defines.RequestOK && e.datalist != null)
             {
                 //id,msga,msg

@@ -29,7 +29,7 @@ namespace alsavex.bll {
             objs.Add(NetExecute.CheckParam(""));
             objs.Add(NetExecute.CheckParam(""));
             objs.Add(NetExecute.Output);
-            DataEventArgs res = this.netExecute.Execute(proc, objs, 1, 0, 2, 302);
+            DataEventArgs res = this.netExecute.Execute(proc, objs, 1, 0, 2, Defines.PKT_CMD_EXEC);
             if (res.ercode == 0 && res.datalist != null) {
                 lists = MySupport_Sell.Create(res.datalist);
             }
@@ -90,7 +90,7 @@ namespace alsavex.bll {
             objs.Add(NetExecute.Output);
             objs.Add(NetExecute.Output);
             objs.Add(NetExecute.Output);
-            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (res.ercode == 0 && res.datalist != null) {
                 try {
                     

@@ -25,7 +25,7 @@ namespace alsavex.bll {
 
             List<object> objs = new List<object>();
             objs.Add(NetworkManager.UserId); 
-            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
 
             return res.ercode;
         }
@@ -35,7 +35,7 @@ namespace alsavex.bll {
 
             List<object> objs = new List<object>();
             objs.Add(id);           //id
-            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (res.ercode == 0 && res.datalist != null) {
                 info = OrderInfo.Create(res.datalist)[0];
             }
@@ -48,7 +48,7 @@ namespace alsavex.bll {
 
             List<object> objs = new List<object>();
             objs.Add(orderid);           //id
-            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (res.ercode == 0 && res.datalist != null) {
 
                 for (int i = 0; i < res.count; ++i) {
@@ -78,7 +78,7 @@ namespace alsavex.bll {
             objs.Add(NetExecute.CheckParam(ids)); 
             objs.Add(NetExecute.CheckParam(nums)); 
             objs.Add(NetExecute.Output);
-            DataEventArgs res = new NetExecute().Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = new NetExecute().Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (res.ercode == 0 && res.datalist != null) {
                 List<string> jsonData = Newtonsoft.Json.JsonConvert.DeserializeObject<List<string>>(res.datalist[0]);
                 if (jsonData[0] != "ok") {
@@ -98,7 +98,7 @@ namespace alsavex.bll {
             List<object> objs = new List<object>();
             objs.Add("and a.SCBZ=0 and a.itemtype=0 and  isnull(orderid,'')='' and a.HYBID=" + NetworkManager.UserId);
             objs.Add(NetExecute.Output); 
-            DataEventArgs res = new NetExecute().Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = new NetExecute().Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (res.ercode == 0 && res.datalist != null) {
                 count = Convert.ToInt16(Newtonsoft.Json.JsonConvert.DeserializeObject<List<string>>(res.datalist[0])[0]);
             }
@@ -115,7 +115,7 @@ namespace alsavex.bll {
             objs.Add(NetworkManager.AreaID);
             objs.Add(orderid);
             objs.Add(NetExecute.Output); 
-            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (res.ercode == 0 && res.datalist != null) {
                 List<string> jsonData = Newtonsoft.Json.JsonConvert.DeserializeObject<List<string>>(res.datalist[0]);
                 valid = (jsonData[0] == "ok");
@@ -132,7 +132,7 @@ namespace alsavex.bll {
             List<object> objs = new List<object>();
             objs.Add(orderid);
             objs.Add(NetExecute.CheckParam(note)); 
-            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
 
             return res.ercode;
         }

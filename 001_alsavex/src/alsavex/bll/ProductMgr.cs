@@ -24,7 +24,7 @@ namespace alsavex.bll
             List<Object> inputlist = new List<Object>();
             inputlist.Add(NetworkManager.AreaID);
             NetExecute d = new NetExecute();
-            DataEventArgs data = d.Execute(procedure, inputlist, 0, 0, 2, 302);
+            DataEventArgs data = d.Execute(procedure, inputlist, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (data.ercode == 0 && data.datalist != null)
             { list_ = ProductBar.Create(data.datalist); }
             return data.ercode;
@@ -53,7 +53,7 @@ namespace alsavex.bll
             List<Object> inputlist = new List<Object>();
             inputlist.Add(NetworkManager.AreaID);
             inputlist.Add(id);
-            DataEventArgs data = netExecute.Execute(procedure, inputlist, 0, 0, 2, 302);
+            DataEventArgs data = netExecute.Execute(procedure, inputlist, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (data.ercode == 0 && data.datalist != null)
             { lists = SalesActivitys.Create(data.datalist); }
 
@@ -68,7 +68,7 @@ namespace alsavex.bll
             inputlist.Add(NetworkManager.AreaID);
             inputlist.Add(spid);
             inputlist.Add(NetExecute.Output);
-            DataEventArgs data = netExecute.Execute(procedure, inputlist, 0, 0, 2, 302);
+            DataEventArgs data = netExecute.Execute(procedure, inputlist, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (data.ercode == 0 && data.datalist != null)
             {
                 List<string> outstr = JsonConvert.DeserializeObject<List<string>>(data.datalist[0]);

@@ -28,7 +28,7 @@ namespace alsavex.bll {
             objs.Add(NetExecute.Output);        //spds
             objs.Add(NetExecute.Output);        //spgg
             objs.Add(NetExecute.Output);        //cj
-            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (res.ercode == 0 && res.datalist != null) {
                 List<string> jsonData = Newtonsoft.Json.JsonConvert.DeserializeObject<List<string>>(res.datalist[0]);
                 spmc = jsonData[0];
@@ -52,7 +52,7 @@ namespace alsavex.bll {
             objs.Add(Defines.Page_Count);
             objs.Add(NetExecute.CheckParam(barcode));
             objs.Add(NetExecute.Output);
-            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (res.ercode == 0 && res.datalist != null) {
                 lists = Scan_Price.Create(res.datalist);
             }

@@ -31,7 +31,7 @@ namespace alsavex.bll {
 
             List<object> objs = new List<object>();
             objs.Add(NetExecute.CheckParam(textkey));
-            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (res.ercode == 0 && res.datalist != null) {
                 List<string> jsonData = Newtonsoft.Json.JsonConvert.DeserializeObject<List<string>>(res.datalist[0]);
                 textvalue = jsonData[0];

@@ -19,7 +19,7 @@ namespace alsavex.bll {
 
             List<object> objs = new List<object>();
             objs.Add(id);
-            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             List<UserMessage> msList = UserMessage.Create(res.datalist);
             if (msList.Count > 0) {
                 message = msList[0];

@@ -110,7 +110,7 @@ namespace alsavex.bll {
         private int execute(string proc, List<object> objs, out List<string> outs) {
             outs = null;
             // 带输出参数的过程：数量不符时 SendPacket 已返回 -2
-            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (res.ercode == 0)
                 outs = JsonConvert.DeserializeObject<List<string>>(res.datalist[0]);
             return res.ercode;

@@ -18,7 +18,7 @@ namespace alsavex.bll {
             objs.Add(0);
             objs.Add(getInfo());
             objs.Add(common.NetExecute.Output);
-            DataEventArgs res = netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
 
             if (res == null || res.ercode != 0 || res.datalist == null || !res.datalist.Any()) {
                 return;
@@ -33,7 +33,7 @@ namespace alsavex.bll {
             objs.Add(NetworkManager.UserId);
             objs.Add(HYBDL_LastID);
             objs.Add(common.NetExecute.Output);
-            DataEventArgs res = netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             Log.Debug("UserTrace", "logout:" + res.ercode);
         }
 
@@ -43,7 +43,7 @@ namespace alsavex.bll {
             List<object> objs = new List<object>();
             objs.Add(NetworkManager.UserId);
             objs.Add(productID);
-            DataEventArgs res = netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             Log.Debug("UserTrace", "product:" + res.ercode);
         }
 

@@ -47,7 +47,7 @@ namespace alsavex.bll {
             objs.Add(NetExecute.CheckParam(""));
             objs.Add(NetExecute.CheckParam(""));
             objs.Add(NetExecute.Output);
-            DataEventArgs res = new NetExecute().Execute(proc, objs, 1, 1, 2, 302);
+            DataEventArgs res = new NetExecute().Execute(proc, objs, 1, 1, 2, Defines.PKT_CMD_EXEC);
             if (res.ercode == 0 && res.datalist != null) {
                 lists = Const.Create(res.datalist, 1);
             }

@@ -104,7 +104,7 @@ namespace alsavex.bll
             objlist.Add(common.NetExecute.CheckParam(""));
             objlist.Add(common.NetExecute.CheckParam(""));
             objlist.Add(common.NetExecute.Output);
-            CFDL.DataEventArgs rdata = new common.NetExecute().Execute(rsql, objlist, 1, 1, 2, 302);
+            CFDL.DataEventArgs rdata = new common.NetExecute().Execute(rsql, objlist, 1, 1, 2, Defines.PKT_CMD_EXEC);
             if (rdata.ercode == 0)
             {
                 if (rdata.datalist != null)

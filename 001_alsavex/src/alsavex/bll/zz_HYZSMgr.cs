@@ -26,7 +26,7 @@ namespace alsavex.bll {
             objs.Add(pageIndex.ToString());
             objs.Add("10");
             objs.Add(NetExecute.Output);
-            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (res.ercode == 0 && res.datalist != null) {
                 lists = zz_HYZS.Create(res.datalist);
             }
@@ -46,7 +46,7 @@ namespace alsavex.bll {
 
             List<object> objs = new List<object>();
             objs.Add(id);
-            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, 302);
+            DataEventArgs res = this.netExecute.Execute(proc, objs, 0, 0, 2, Defines.PKT_CMD_EXEC);
             if (res.ercode == 0 && res.datalist != null) {
                 List<zz_HYZS> lists = zz_HYZS.Create(res.datalist);
                 if (lists.Count > 0) {

@@ -48,7 +48,7 @@ namespace alsavex.common
         /// <param name="otherPara2_Name"></param>
         /// <param name="otherPara2_Value"></param>
         /// <returns></returns>
-        public CFDL.DataEventArgs Execute(string sql, object para = null, int datalist_begin_index = 0, int datalist_begin_column_index = 0, int pack_type = 2, int packet_command = 302, string otherPara1_Name = "", string otherPara1_Value = "", string otherPara2_Name = "", string otherPara2_Value = "")
+        public CFDL.DataEventArgs Execute(string sql, object para = null, int datalist_begin_index = 0, int datalist_begin_column_index = 0, int pack_type = 2, int packet_command = Defines.PKT_CMD_EXEC, string otherPara1_Name = "", string otherPara1_Value = "", string otherPara2_Name = "", string otherPara2_Value = "")
         {
             var pack = GetPackage(sql, para, pack_type, packet_command, otherPara1_Name, otherPara1_Value,
                 otherPara2_Name, otherPara2_Value);
@@ -83,7 +83,7 @@ namespace alsavex.common
         /// <param name="otherPara2_Name"></param>
         /// <param name="otherPara2_Value"></param>
         /// <returns></returns>
-        public NetPackage GetPackage(string sql, object para = null, int pack_type = 2, int packet_command = 302,
+        public NetPackage GetPackage(string sql, object para = null, int pack_type = 2, int packet_command = Defines.PKT_CMD_EXEC,
             string otherPara1_Name = "", string otherPara1_Value = "", string otherPara2_Name = "", string otherPara2_Value = "")
         {
             NetPackage pack = new NetPackage(pack_type);
