@@ -216,7 +216,7 @@ public class NetworkManager
         if (e.ercode !=0)
         {
             Log.Debug("network", "Login_Sys error:"+e.ercode);
-            HttpClient http = new HttpClient("http://config.example/serverip.txt", null);
+            HttpClient http = new HttpClient(Defines.serverip_url, null);
             if (http.Get()&& !string.IsNullOrEmpty(http.resultData))
             {
                 Connect(http.resultData, Defines.port_base);
