@@ -606,7 +606,6 @@ namespace alsavex
 					isLoading = false;
 					if (retcode == 0)
 					{
-						isLoading = false;
 						if (productInfoList.Count == 0)
 						{
 							if (list.Count == 0)
