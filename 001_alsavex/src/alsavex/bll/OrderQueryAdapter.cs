@@ -722,13 +722,20 @@ namespace alsavex.bll
             if (!isLoading)
             {
                 isLoading = true;
+                int countBefore = list.Count;
                 new LoadingDialogRun(cxt).Show("提示", "请稍后...").Run(new Action(() =>
                 {
                     Android.Util.Log.Debug("loading...", this.Class + "-----begin");
                     loadDataing();
                     Android.Util.Log.Debug("loading...", this.Class + "-----end");
 
-                    isLoading = false;
+                    // Cleared on the UI thread, after the page was added there; a page that came is drawn
+                    // once more, so its last row finds the flag clear when it asks for the next page.
+                    RunOnUI(() =>
+                    {
+                        isLoading = false;
+                        if (list.Count != countBefore) NotifyDataSetChanged();
+                    });
                 }));
             }
         }
