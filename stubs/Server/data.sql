@@ -217,3 +217,12 @@ INSERT INTO kfxxb (HYID, KFZH, SJBS, XXNR, FSFX, YDZT, XXSJ) VALUES
 UPDATE kfxxb SET ID = (SELECT max(ID) + 1 FROM kfxxb) WHERE SJBS = 'kf001_1';
 -- upgrade: the package of the app's own version (AndroidManifest versionCode 1)
 INSERT INTO appbb (BBH, URL, DATA) VALUES (1, 'http://203.0.113.50:3339/alsavex/alsavex_1.apk', X'504B0506000000000000000000000000000000000000');
+-- 孙七 (13800000015): more than a page each of orders to send (DD20250001-10), sent orders (DD20250011-20) and followed
+-- products, and a received order of two products to comment on (DD20250021)
+INSERT INTO hyb (ID, DLZH, DLMM, XM, SJH, DZYX, XB, AREAID, PHOTO1) VALUES (15, '13800000015', md5('123456'), '孙七', '13800000015', 'sunqi@example.com', '男', '111', 'upload/15/license.png');
+WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 21)
+INSERT INTO ddb (ID, DDBH, HYBID, ZT, HJJE, SHR, SHRDH, YB, XXDZ)
+  SELECT 200 + i, printf('DD2025%04d', i), 15, CASE WHEN i <= 10 THEN 1 WHEN i <= 20 THEN 2 ELSE 4 END, CASE WHEN i <= 20 THEN 18 ELSE 43 END, '孙七', '13800000015', '310013', '杭州市西湖区文三路10号' FROM n;
+INSERT INTO ddmxb (DDID, SPBID, JG, SL) SELECT ID, 9, 18, 1 FROM ddb WHERE HYBID = 15;
+INSERT INTO ddmxb (DDID, SPBID, JG, SL) VALUES (221, 3, 25, 1);
+INSERT INTO wdgzb (HYBID, GZLB, SPBID, GZJG) SELECT 15, '0', ID, printf('%.2f', CXJ) FROM spb WHERE ID <= 10;

@@ -101,6 +101,17 @@ namespace alsavex.Tests
         }
 
         [Fact]
+        public void MoreThanAPageOfFollowedProductsIsListedOnce()
+        {
+            // 孙七 follows ten products; the reply holds them all.
+            device.StartAndSignIn("13800000015");
+            var screen = Run("tab 3", "click p_my_concern");
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(screen, "\"华远陈酿白酒 500ml\""));
+            Assert.Contains("[9]", screen);
+            Assert.DoesNotContain("[10]", screen);
+        }
+
+        [Fact]
         public void PersonalTabShowsTheSalesmansHotlineAndInfoIsSavedOnTheServer()
         {
             device.StartAndSignIn();

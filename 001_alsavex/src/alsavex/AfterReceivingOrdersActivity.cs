@@ -219,7 +219,8 @@ namespace alsavex
                         }
                         else
                         {
-                            hasMore = true;
+                            // The request names no page: its reply holds every order, so none comes after it.
+                            hasMore = false;
                             startIndex++;
                         }
 

@@ -230,7 +230,8 @@ namespace alsavex
                                 hasMore = false;
                             else
                             {
-                                hasMore = true;
+                                // The request names no page: its reply holds every order, so none comes after it.
+                                hasMore = false;
                                 startIndex++;
 
                             }

@@ -370,16 +370,15 @@ namespace alsavex
                     }
                     else
                     {
-                        // A short page is the last one. For example, with Page_Count 10, a page of
-                        // 7 sets hasMore to false, while a page of 10 keeps paging and advances
-                        // startIndex.
+                        // The request names no page: its reply holds every followed product, so none
+                        // comes after it, however many there are.
                         if (NetworkManager.MyConcernList.Count < Defines.Page_Count)
                         {
                             this.hasMore = false;
                         }
                         else
                         {
-                            this.hasMore = true;
+                            this.hasMore = false;
                             this.startIndex++;
                         }
                         // The lists are changed on the UI thread because the ListView reads them
