@@ -131,6 +131,37 @@ namespace alsavex.Tests
     
 
         [Fact]
+        public void ACommentTypedInAnEarlierRowIsSavedAndAPartStarShows()
+        {
+            // 孙七's received order DD20250021 holds two products; the text goes into the first row, not the last bound.
+            device.StartAndSignIn("13800000015");
+            device.Run("tab 3", "click layout_iv_weipingjia", "click order_comment in feedback_history 0");
+            Assert.Contains("RatingBar#nfcomments_level_rat rating 4.5/5", device.Run("rate nfcomments_level_rat in lv_items 1 4.5"));
+            var screen = device.Run("type et_comment_detail in lv_items 0 入口绵柔", "click button1");
+            Assert.Contains("[toast] 评价成功", screen);
+            screen = device.Run("click llt_item in feedback_history 0", "click product_info in listView 0", "click layout_comment");
+            Assert.Contains("TextView#common_evaluaction_layout_tv_product \"华远二锅头 500ml\"", screen);
+            Assert.Contains("入口绵柔", screen);
+            Assert.DoesNotContain("默认好评", screen);
+        }
+
+        [Fact]
+        public void OlderScreensListEveryOrderOnceWhenThereIsMoreThanAPage()
+        {
+            // 孙七 has ten orders to send and ten sent; the reply holds them all, and a list that asked again would
+            // add them again for ever.
+            device.StartAndSignIn("13800000015");
+            foreach (var (screen, first) in new[] { ("AfterReceivingOrdersActivity", "DD20250001"), ("HasReceivedOrdersActivity", "DD20250011") })
+            {
+                var run = System.Threading.Tasks.Task.Run(() => device.Run("start " + screen));
+                Assert.True(run.Wait(30000), screen + " kept loading");
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(run.Result, "\"" + first + "\""));
+                Assert.Contains("[9]", run.Result);
+                Assert.DoesNotContain("[10]", run.Result);
+            }
+        }
+
+        [Fact]
         public void OlderScreensListOrdersByStateAndConfirmReceiptFromTheDetails()
         {
             device.StartAndSignIn();

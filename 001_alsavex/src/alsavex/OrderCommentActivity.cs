@@ -126,16 +126,20 @@ namespace alsavex
 			}
 
 			public void SetContentFocus(bool focus){
-				// Changes only the most recently bound holder, not every row.
-				holder.et_content.Focusable=focus;
+				// Changes every row's field, so the one still being edited, whichever it is, loses the focus.
+				foreach(ViewHolder h in holders){
+					h.et_content.Focusable=focus;
+				}
 			}
 			private ViewHolder holder;
+			private List<ViewHolder> holders=new List<ViewHolder>();
 			protected override Android.Views.View getDataView(int position, Android.Views.View convertView, Android.Views.ViewGroup parent)
 			{
 				if (convertView == null)
 				{
 					convertView = cxt.LayoutInflater.Inflate(Resource.Layout.comment_item, null);
 					holder = new ViewHolder();
+					holders.Add(holder);
 					holder.img_product_image = convertView.FindViewById<ImageView>(Resource.Id.img_comment_imageicon);
 					holder.tv_product_name = convertView.FindViewById<TextView>(Resource.Id.tv_comment_productname);
 					holder.et_content = convertView.FindViewById<EditText>(Resource.Id.et_comment_detail);
@@ -163,9 +167,9 @@ namespace alsavex
 					// Removing the handler before setting Rating stops the programmatic change
 					// from writing back into the list.
 					holder.rb_score.RatingBarChange-=rb_score_RatingBarChange;
-					// An empty score is shown as 5. PF holds text from rb.Rating.ToString(), so a
-					// value such as "4.5" would make int.Parse throw.
-					holder.rb_score.Rating=int.Parse(string.IsNullOrEmpty(c.PF)?"5":c.PF);
+					// An empty score is shown as 5. PF holds text from rb.Rating.ToString(), which
+					// may be a part star such as "4.5".
+					holder.rb_score.Rating=float.Parse(string.IsNullOrEmpty(c.PF)?"5":c.PF);
 					holder.rb_score.SetTag(Resource.Id.nfcomments_level_rat,(int)position);
 					holder.rb_score.RatingBarChange+=rb_score_RatingBarChange;
 
