@@ -87,6 +87,11 @@ namespace alsavex.Tests
             Assert.StartsWith("alsavex.SerchProductActivity", screen);
             Assert.Contains("TextView#product_name \"华远桃红葡萄酒 750ml\"", screen);
             Assert.DoesNotContain("干白", screen);
+            // Another search screen on top leaves this one's results as they were.
+            Assert.Contains("西湖纯生啤酒", device.Run("start SerchProductActivity SPLBBID=0 NR=啤酒"));
+            screen = device.Run("back");
+            Assert.Contains("TextView#product_name \"华远桃红葡萄酒 750ml\"", screen);
+            Assert.DoesNotContain("啤酒", screen);
 
             device.Run("start SeriesAreaActivity", "click img_ppmc", "click img_jg", "choose tablelayout_ppmc 浓香白酒");
             screen = device.Run("choose tablelayout_jg 100~300");

@@ -19,8 +19,8 @@ namespace alsavex
         private ImageView mBack;
         private ListView mListView;
 
-        private static List<ProductInfo> list = new List<ProductInfo>();
-        private static DataAdapter1 mDataAdapter1;
+        private List<ProductInfo> list = new List<ProductInfo>();
+        private DataAdapter1 mDataAdapter1;
 
         private MyHandler handler;
 
@@ -89,12 +89,12 @@ namespace alsavex
                     Toast.MakeText(cxt, "无数据", ToastLength.Long).Show();
                 }
 
-                mDataAdapter1.NotifyDataSetChanged();
+                ((SerchProductActivity)cxt).mDataAdapter1.NotifyDataSetChanged();
             }
         }
 
-        private static int mSplbbid;
-        private static string mNR;
+        private int mSplbbid;
+        private string mNR;
         public class DataAdapter1 : BaseLazyLoadAdapter, View.IOnClickListener
         {
             private Activity cxt;
@@ -106,12 +106,20 @@ namespace alsavex
             private bool loadFailed;
 
             MyHandler handler;
+            // Each search screen's own results and query, so that another search screen opened on top changes none of them.
+            private List<ProductInfo> list;
+            private int mSplbbid;
+            private string mNR;
 
             public DataAdapter1(Activity context, MyHandler h)
                 : base(context)
             {
                 cxt = context;
                 handler = h;
+                var screen = (SerchProductActivity)context;
+                list = screen.list;
+                mSplbbid = screen.mSplbbid;
+                mNR = screen.mNR;
             }
 
             public override Java.Lang.Object GetItem(int position)
