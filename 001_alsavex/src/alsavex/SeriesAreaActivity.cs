@@ -326,7 +326,7 @@ namespace alsavex
 						mDataAdapter1.loadMoreData();
 					};
 
-					if (iCount % 3 == 1 || i >= NetworkManager.ConstList.Count - 1)
+					if (iCount % 3 == 2 || i >= NetworkManager.ConstList.Count - 1)
 					{
 						tr.AddView(cbox);
 						table.AddView(tr);
