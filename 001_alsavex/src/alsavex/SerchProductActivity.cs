@@ -19,7 +19,6 @@ namespace alsavex
         private ImageView mBack;
         private ListView mListView;
 
-        private List<ProductInfo> list = new List<ProductInfo>();
         private DataAdapter1 mDataAdapter1;
 
         private MyHandler handler;
@@ -48,12 +47,6 @@ namespace alsavex
             Intent _intent = this.Intent;
             mSplbbid = int.Parse(_intent.GetStringExtra("SPLBBID"));
             mNR = _intent.GetStringExtra("NR");
-
-            if (mDataAdapter1 != null)
-            {
-                mDataAdapter1 = null;
-                list.Clear();
-            }
 
             mDataAdapter1 = new DataAdapter1(mContext, handler);
 
@@ -107,7 +100,7 @@ namespace alsavex
 
             MyHandler handler;
             // Each search screen's own results and query, so that another search screen opened on top changes none of them.
-            private List<ProductInfo> list;
+            private List<ProductInfo> list = new List<ProductInfo>();
             private int mSplbbid;
             private string mNR;
 
@@ -117,7 +110,6 @@ namespace alsavex
                 cxt = context;
                 handler = h;
                 var screen = (SerchProductActivity)context;
-                list = screen.list;
                 mSplbbid = screen.mSplbbid;
                 mNR = screen.mNR;
             }
